@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DetachCharacter : MonoBehaviour {
+
+	public DetachCharacter () {}
+
+}

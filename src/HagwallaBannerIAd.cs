@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty component that only serves as an attachable type.
+/// </summary>
+public class HagwallaBannerIAd : MonoBehaviour {
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class KickedPlayerHandler : MonoBehaviour {
+
+	public popUpManager popUpManagerComponent;
+
+	void Awake () {
+		popUpManagerComponent = GameObject.Find("Pop up maneger").GetComponent<popUpManager>();
+	}
+
+	void Start () {
+		// The notice shows once, then the key is deleted and saved so it does not come back next
+		// launch.
+		if(PlayerPrefs.HasKey("GKOBOP")){
+			string temp = PlayerPrefs.GetString("GKOBOP");
+			popUpManagerComponent.enableKickedOutPopUp(temp);
+			PlayerPrefs.DeleteKey("GKOBOP");
+			PlayerPrefs.Save ();
+		}
+	}
+}

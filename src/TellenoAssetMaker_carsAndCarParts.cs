@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TellenoAssetMaker_carsAndCarParts
+{
+	public TellenoAssetMaker_carsAndCarParts (){
+	}
+}

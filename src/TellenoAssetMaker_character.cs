@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TellenoAssetMaker_character
+{
+	public TellenoAssetMaker_character(){
+	}
+}
