@@ -3,7 +3,6 @@ using System;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Net.NetworkInformation;
-using CnControls;
 
 
 public class CarShopTrigger : MonoBehaviour {

@@ -3,9 +3,6 @@ using System.Collections;
 
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using MarkLight.Views.UI;
-using MarkLight;
-using MarkLight.ViewModel;
 using System;
 
 // This import is for reflection mainly, so I can filter though TellenoProducts and return 
@@ -15,7 +12,6 @@ using System.Text;
 // cheap hackers
 using CodeStage.AntiCheat.ObscuredTypes;
 using ArabicSupport;
-using RallaZa;
 
 public class Car_Move : Photon.MonoBehaviour {
 

@@ -924,31 +924,6 @@ public class alainEmartyTshirt_6: tshirt_2 {
 
 
 // ====================================== hats ======================================= //
-public class head_4: character_3 {
-	
-	/// <summary>
-	/// Category node for headwear. Its constructor writes the letma string and "5". Every subclass
-	/// replaces both, so only a directly constructed head_4 keeps them.
-	/// </summary>
-	public head_4(){
-		productName 		= hagwallah_strings.letma;		
-		productID           = "5";
-	}
-	public head_4(string _productID,
-		string _productName,
-		string _productDescribtion,
-		int _productPrice,
-		bool _locked,
-		TellenoProduct.ProductGameobjectStruct _productGameobject)
-		: base (
-			_productID,
-			_productName,
-			_productDescribtion,
-			_productPrice,
-			_locked,
-			_productGameobject) {
-	}
-}
 
 //kobra
 public class kobra_4: head_4 {

@@ -159,7 +159,7 @@ public class UserInformationManager : MonoBehaviour
     void checkConnection()
     {
         #region checkConnection()
-        if (AsynchronousClient.currentConnictionState == AsynchronousClient.ConnictionState.notConnected || asyncClient.isConnected() == false)
+        if (AsynchronousClient.currentConnictionState == AsynchronousClient.ConnectionState.disconnected || asyncClient.isConnected() == false)
         {
             asyncClient.connect();
             if ((SceneManager.GetActiveScene().buildIndex == 0 || SceneManager.GetActiveScene().buildIndex == 1))

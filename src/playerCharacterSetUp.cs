@@ -34,7 +34,7 @@ public class playerCharacterSetUp : Photon.MonoBehaviour
         // owner's custom properties.
         if (photonView.isMine)
         {
-            UserInformation userInformation = characterReference.networkManagerComponent.userInformationComponent.userInformation;
+            UserInformationManager.UserInformation userInformation = characterReference.networkManagerComponent.userInformationComponent.userInformation;
             usernameTextmesh.text = userInformation.userName;
 
             if (gameObject.transform.GetChild(0).gameObject == null)

@@ -1,0 +1,187 @@
+// Stand-in for Unity's uGUI (UnityEngine.UI) and UnityEngine.Events: the widgets hold their
+// values (texts, interactable, alpha) and a Button's onClick runs its listeners when pressed.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+        public void RemoveAllListeners() { listeners.Clear(); }
+        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
+        public void RemoveAllListeners() { listeners.Clear(); }
+        public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
+    }
+}
+
+namespace UnityEngine
+{
+    public class CanvasRenderer : Component
+    {
+        float alpha = 1f;
+        public void SetAlpha(float a) { alpha = a; }
+        public float GetAlpha() { return alpha; }
+        public void SetColor(Color c) { alpha = c.a; }
+    }
+
+    public class Sprite : Object { public Texture2D texture; public Rect rect; }
+
+    public class CanvasGroup : Behaviour { public float alpha = 1f; public bool interactable = true; public bool blocksRaycasts = true; }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : MonoBehaviour
+    {
+        public Color color = Color.white;
+        public Material material;
+        public bool raycastTarget = true;
+
+        public CanvasRenderer canvasRenderer
+        {
+            get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); }
+        }
+
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
+
+        /// <summary>Fades at once: the stand-in draws nothing, so the end value is all there is to hold.</summary>
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.SetAlpha(alpha); }
+        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = targetColor; }
+    }
+
+    public class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+        public Font font;
+        public FontStyle fontStyle;
+        public TextAnchor alignment;
+        public bool supportRichText = true;
+        public bool resizeTextForBestFit;
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite;
+        public Sprite overrideSprite;
+        public float fillAmount = 1f;
+        public Type type;
+        public bool preserveAspect;
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture;
+        public Rect uvRect = new Rect(0, 0, 1, 1);
+    }
+
+    public struct ColorBlock
+    {
+        public Color normalColor, highlightedColor, pressedColor, disabledColor;
+        public float colorMultiplier, fadeDuration;
+    }
+
+    public class Selectable : MonoBehaviour
+    {
+        public bool interactable = true;
+        public Graphic targetGraphic;
+        public ColorBlock colors;
+        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+        public bool IsInteractable() { return interactable; }
+        public void Select() { }
+    }
+
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+
+        /// <summary>What a tap on the button does.</summary>
+        public void Press() { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
+    }
+
+    public class Toggle : Selectable
+    {
+        public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        bool value;
+        public ToggleGroup group;
+        public bool isOn { get { return value; } set { if (this.value == value) return; this.value = value; onValueChanged.Invoke(value); } }
+    }
+
+    public class ToggleGroup : MonoBehaviour { public bool allowSwitchOff; }
+
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float> { }
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue, maxValue = 1f, value;
+    }
+
+    public class InputField : Selectable
+    {
+        public class SubmitEvent : UnityEvent<string> { }
+        public class OnChangeEvent : UnityEvent<string> { }
+        public SubmitEvent onEndEdit = new SubmitEvent();
+        public OnChangeEvent onValueChanged = new OnChangeEvent();
+        string value = "";
+        public bool readOnly;
+        public int characterLimit;
+        public Text textComponent;
+        public Graphic placeholder;
+        public bool isFocused;
+
+        public string text
+        {
+            get { return value; }
+            set
+            {
+                string v = value ?? "";
+                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
+                if (this.value == v) return;
+                this.value = v;
+                if (textComponent != null) textComponent.text = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+
+        public void ActivateInputField() { isFocused = true; }
+        public void DeactivateInputField() { isFocused = false; }
+    }
+
+    public class ScrollRect : MonoBehaviour
+    {
+        public RectTransform content;
+        public bool horizontal = true;
+        public bool vertical = true;
+        public Vector2 velocity;
+        public Vector2 normalizedPosition;
+        public float verticalNormalizedPosition;
+        public float horizontalNormalizedPosition;
+        public void StopMovement() { velocity = Vector2.zero; }
+    }
+
+    public class Mask : MonoBehaviour { }
+    public class LayoutElement : MonoBehaviour { public float preferredHeight, preferredWidth, minHeight, minWidth; }
+    public class ContentSizeFitter : MonoBehaviour { }
+    public class VerticalLayoutGroup : MonoBehaviour { }
+    public class HorizontalLayoutGroup : MonoBehaviour { }
+    public class GridLayoutGroup : MonoBehaviour { }
+}
