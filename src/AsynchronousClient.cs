@@ -6,7 +6,7 @@ using System.Threading;
 public class AsynchronousClient
 {
 	private const int port = 3000;
-	private const string host = "www.game-server.example";
+	private static string host = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "www.game-server.example";
     public static ConnectionState currentConnictionState = ConnectionState.notInitilized;
     public const int size = 32768;
 	public Socket client;

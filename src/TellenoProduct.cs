@@ -43,6 +43,9 @@ public class TellenoProduct : ScriptableObject {
 	}
 
 	public void constructMyId() {
-
+		// the IDs of the category classes from the top down, then the item's own, joined by "-"
+		for (System.Type category = GetType().BaseType; category != typeof(TellenoProduct); category = category.BaseType) {
+			productID = ((TellenoProduct)CreateInstance(category)).productID + "-" + productID;
+		}
 	}
 }

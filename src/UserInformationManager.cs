@@ -264,7 +264,7 @@ public class UserInformationManager : MonoBehaviour
     {
         #region getAllInfoFromServer()
         string encryptedUserName = PlayerPrefs.GetString("UserName");
-        userInformation.userName = magicMashroom.Decrypt(encryptedUserName, "");
+        userInformation.userName = magicMashroom.Decrypt(encryptedUserName, "KEY_PLACEHOLDER_");
 
         messageHolder.reqID = (byte)1;
         messageHolder.msg = userInformation.userName;

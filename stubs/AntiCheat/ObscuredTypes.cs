@@ -93,11 +93,11 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         ObscuredString(string value) { key = ObscuredKeys.next(); hidden = value == null ? null : ObscuredKeys.xor(value, key); }
         string plain { get { return hidden == null ? null : ObscuredKeys.xor(hidden, key); } }
         public static implicit operator ObscuredString(string value) { return value == null ? null : new ObscuredString(value); }
-        public static implicit operator string(ObscuredString value) { return value == null ? null : value.plain; }
+        public static implicit operator string(ObscuredString value) { return ReferenceEquals(value, null) ? null : value.plain; }
         public static bool operator ==(ObscuredString a, ObscuredString b) { return (string)a == (string)b; }
         public static bool operator !=(ObscuredString a, ObscuredString b) { return (string)a != (string)b; }
         public int Length { get { return plain.Length; } }
-        public bool Equals(ObscuredString other) { return other != null && plain == other.plain; }
+        public bool Equals(ObscuredString other) { return !ReferenceEquals(other, null) && plain == other.plain; }
         public override bool Equals(object obj) { return obj is ObscuredString ? Equals((ObscuredString)obj) : obj is string && plain == (string)obj; }
         public override int GetHashCode() { return plain.GetHashCode(); }
         public override string ToString() { return plain; }

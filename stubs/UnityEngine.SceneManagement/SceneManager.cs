@@ -22,6 +22,8 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return active; }
 
+        internal static void reset() { queue.Clear(); active = new Scene { buildIndex = -1, name = "" }; loadedAt = 0f; }
+
         public static void LoadScene(int sceneBuildIndex) { queue.Add(new AsyncOperation(sceneBuildIndex)); }
         public static void LoadScene(string sceneName) { LoadScene(indexOf(sceneName)); }
 

@@ -58,7 +58,37 @@ namespace UnityEngine
             finally { deferAwake = outerDefer; buildingPrefab = outerPrefab; }
         }
 
+        /// <summary>Every object of the loaded scenes, in tree order, active or not.</summary>
+        public static IEnumerable<GameObject> AllObjects() { return GameObject.allObjects(); }
+
         public static void LoadFirstScene(int buildIndex) { SceneManager.loadNow(buildIndex); }
+
+        /// <summary>Ends the run: every object goes without its messages, and time and input start over (a new start of the player).</summary>
+        public static void Reset()
+        {
+            foreach (var root in GameObject.roots.ToArray()) foreach (var t in root.transform.selfAndDescendants()) { t.gameObject.destroyed = true; foreach (var c in t.gameObject.components) c.destroyed = true; }
+            GameObject.roots.Clear();
+            behaviours.Clear();
+            pendingDestroy.Clear();
+            timers.Clear();
+            Coroutines.clear();
+            Invokes.clear();
+            SceneManager.reset();
+            fixedAccumulator = 0f;
+            quitRequested = false;
+            Time.time = Time.fixedTime = Time.realtimeSinceStartup = 0f;
+            Time.timeScale = 1f;
+            Time.frameCount = 0;
+            Input.touches = new Touch[0];
+            Input.keysHeld.Clear();
+            Input.acceleration = Vector3.zero;
+            GUI.pendingClick = null;
+            GUI.pendingText.Clear();
+            GUI.pendingSlider.Clear();
+            GUI.lastFrame = new List<GUIRecord>();
+            Application.openedUrls.Clear();
+            PlayerPrefs.Reload();
+        }
 
         internal static void later(float seconds, Action a) { timers.Add(new KeyValuePair<float, Action>(Time.time + seconds, a)); }
 
@@ -299,6 +329,7 @@ namespace UnityEngine
     internal static class Coroutines
     {
         static readonly List<Coroutine> running = new List<Coroutine>();
+        internal static void clear() { running.Clear(); }
 
         internal static Coroutine start(MonoBehaviour owner, IEnumerator routine)
         {
@@ -375,6 +406,7 @@ namespace UnityEngine
     {
         class Entry { public MonoBehaviour owner; public string name; public float due; public float rate; }
         static readonly List<Entry> entries = new List<Entry>();
+        internal static void clear() { entries.Clear(); }
 
         internal static void add(MonoBehaviour owner, string name, float time, float rate)
         {

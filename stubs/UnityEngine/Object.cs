@@ -250,7 +250,9 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((IEnumerator)Messages.invoke(this, methodName));
+            Coroutine c = StartCoroutine((IEnumerator)Messages.invoke(this, methodName));
+            c.methodName = methodName;
+            return c;
         }
 
         public Coroutine StartCoroutine(string methodName, object value)

@@ -70,9 +70,9 @@ namespace UnityEngine
                 foreach (var d in c.selfAndDescendants()) yield return d;
         }
 
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+        public new T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
-        public T GetComponentInChildren<T>(bool includeInactive)
+        public new T GetComponentInChildren<T>(bool includeInactive)
         {
             return selfAndDescendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
                 .Select(t => t.gameObject.GetComponent<T>()).FirstOrDefault(c => c != null);

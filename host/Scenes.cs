@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using static Host.Build;
+
+namespace Host
+{
+    /// <summary>The build scenes, put together in code from the game's components with the references the scene files hold.</summary>
+    public static class Scenes
+    {
+        public const int Loading = 0, Landing = 1, Gameplay = 2;
+
+        public static void Register()
+        {
+            EngineLoop.RegisterScene(Loading, "loading", BuildLoading);
+            EngineLoop.RegisterScene(Landing, "landing", BuildLanding);
+            EngineLoop.RegisterScene(Gameplay, "gameplay", BuildGameplay);
+        }
+
+        static void BuildLoading()
+        {
+            Obj<LoadNextScence>("LoadNextScence");
+        }
+
+        /// <summary>The product assets the "tellenoProduct" object lists, from the shipped catalogue.</summary>
+        public static List<TellenoProduct> Catalogue()
+        {
+            var list = new List<TellenoProduct>();
+            var rows = Resources.Load<TextAsset>("Catalogue").text.Split('\n').Skip(1).Where(r => r.Trim().Length > 0);
+            foreach (var row in rows)
+            {
+                string[] c = row.Trim().Split(',');
+                var p = (TellenoProduct)ScriptableObject.CreateInstance(c[0]);
+                p.productPrice = int.Parse(c[1]);
+                p.productGameobjectStruct.isDefualt = bool.Parse(c[2]);
+                p.productGameobjectStruct.removable = bool.Parse(c[3]);
+                var car = p as allCars_1;
+                if (car != null)
+                {
+                    car.acceleration = float.Parse(c[4], CultureInfo.InvariantCulture);
+                    car.maxSpeed = float.Parse(c[5], CultureInfo.InvariantCulture);
+                    car.cameraCollisionDistance = float.Parse(c[6], CultureInfo.InvariantCulture);
+                    car.cameraDistance = float.Parse(c[7], CultureInfo.InvariantCulture);
+                    car.cameraHeight = float.Parse(c[8], CultureInfo.InvariantCulture);
+                }
+                list.Add(p);
+            }
+            return list;
+        }
+
+        static void BuildLanding()
+        {
+            // persistent objects (each script keeps the first copy across loads)
+            var userInfo = Obj<UserInformationManager>("User Information");
+
+            var sound = Obj("soundManager");
+            Audio(sound, "clickingSound");
+            var soundManager = Add<SoundManager>(sound);
+            soundManager.gamePlaySoundTrack = Audio(sound, "gamePlaySoundTrack");
+            soundManager.shopSoundTrack = Audio(sound, "shopSoundTrack");
+            Audio(sound, "chatNotificationSound");
+
+            var popUps = Obj("Pop up maneger");
+            var popUpBuy = Add<PopUpBuy>(popUps);
+            var popUp = Add<popUpManager>(popUps);
+            popUp.noConectivityPopUp = Obj("noConectivityPopUp", popUps.transform);
+            popUp.noConnectivityText = Text("noConnectivityText", popUp.noConectivityPopUp.transform);
+            popUp.tryAgainText = Text("tryAgainText", popUp.noConectivityPopUp.transform);
+            popUp.outdatedVersionPopUp = Obj("outdatedVersionPopUp", popUps.transform);
+            popUp.outdatedVersionDescription = Text("outdatedVersionDescription", popUp.outdatedVersionPopUp.transform);
+            popUp.getLatestText = Text("getLatestText", popUp.outdatedVersionPopUp.transform);
+            popUp.kickedOutPopUp = Obj("kickedOutPopUp", popUps.transform);
+            popUp.kickedOutDescription = Text("kickedOutDescription", popUp.kickedOutPopUp.transform);
+            popUpBuy.popUpManagerComponent = popUp;
+            popUpBuy.popUPBuy = Obj("popUPBuy", popUps.transform, false);
+            var buyRoot = popUpBuy.popUPBuy.transform;
+            popUpBuy.popUpBuyTitle = Text("popUpBuyTitle", buyRoot);
+            popUpBuy.popUpBuyDescriptionLineOne = Text("popUpBuyDescriptionLineOne", buyRoot);
+            popUpBuy.popUpBuyDescriptionLineTwo = Text("popUpBuyDescriptionLineTwo", buyRoot);
+            popUpBuy.popUpBuyDescriptionPrice = Text("popUpBuyDescriptionPrice", buyRoot);
+            popUpBuy.popUpBuyDescriptionCantAffordLineOne = Text("popUpBuyDescriptionCantAffordLineOne", buyRoot);
+            popUpBuy.popUpBuyDescriptionCantAffordLineTwo = Text("popUpBuyDescriptionCantAffordLineTwo", buyRoot);
+            popUpBuy.buyButtonPopUp = Button("buyButtonPopUp", buyRoot).gameObject;
+            popUpBuy.popUpBuyButtonText = Text("popUpBuyButtonText", popUpBuy.buyButtonPopUp.transform);
+            popUpBuy.exchangeButtonPopUp = Button("exchangeButtonPopUp", buyRoot).gameObject;
+            popUpBuy.popUpBuyExchangeButtonText = Text("popUpBuyExchangeButtonText", popUpBuy.exchangeButtonPopUp.transform);
+            popUpBuy.popUpCarLock = Obj("popUpCarLock", popUps.transform, false);
+            popUpBuy.popUpCarLockTitle = Text("popUpCarLockTitle", popUpBuy.popUpCarLock.transform);
+            popUpBuy.popUpCarLockDescription = Text("popUpCarLockDescription", popUpBuy.popUpCarLock.transform);
+            popUpBuy.yesButtonCarLockText = Text("yesButtonCarLockText", popUpBuy.popUpCarLock.transform);
+            popUpBuy.noButtonCarLockText = Text("noButtonCarLockText", popUpBuy.popUpCarLock.transform);
+
+            var productsObject = Obj("tellenoProduct");
+            var products = Add<TellenoProducts>(productsObject);
+            products.list = Catalogue();
+            var shop = Add<TellenoProductsManager>(productsObject);
+            shop.products = products;
+            shop.userInformationComponent = userInfo;
+            shop.popUpBuyComponent = popUpBuy;
+            shop.shopGui = Obj("shopGui", productsObject.transform);
+            shop.shopRootPanel = Obj("shopRootPanel", shop.shopGui.transform, false);
+            Add<Image>(shop.shopRootPanel);
+            shop.categoryTitle = Text("categoryTitle", shop.shopRootPanel.transform);
+            shop.backButton = Button("backButton", shop.shopRootPanel.transform);
+            shop.categoryListContentView = Obj("categoryListContentView", shop.shopRootPanel.transform);
+            Add<Image>(shop.categoryListContentView);
+            for (int i = 1; i <= 16; i++)
+            {
+                var button = Button("categoryButton" + i, shop.categoryListContentView.transform, false);
+                Text("name", button.transform);
+                Text("price", button.transform);
+                Obj("lock", button.transform, false);
+                Obj("equipped", button.transform, false);
+            }
+            shop.buyButton = Button("buyButton", shop.shopRootPanel.transform, false).gameObject;
+            shop.buyButtonText = Text("buyButtonText", shop.buyButton.transform);
+            shop.carShopExitButton = Button("carShopExitButton", shop.shopGui.transform, false).gameObject;
+            popUpBuy.productManagerComponent = shop;
+
+            userInfo.popUpManagerComponent = popUp;
+            userInfo.products = products;
+            userInfo.productManager = shop;
+
+            Obj<PhotonConnectionManager>("PhotonConnectionManager");
+
+            // the landing screen itself
+            var landing = Obj<LandingSceneHolder>("LANDING_SCENE");
+            Add<JailbreakDetection>(landing.gameObject);
+            Add<KickedPlayerHandler>(landing.gameObject);
+            var loader = Obj<loadGamePlayAsyncTask>("loadGamePlayAsyncTask", landing.transform);
+
+            var usernameRoot = Obj("USERNAME_ROOT");
+            var username = Add<UsernameGuiScript>(usernameRoot);
+            username.loginTitle = Text("loginTitle", usernameRoot.transform);
+            username.username = Text("username", usernameRoot.transform);
+            username.usernameInputFeild = Obj<InputField>("usernameInputFeild", usernameRoot.transform);
+            username.usernameInputFeildTip = Text("usernameInputFeildTip", username.usernameInputFeild.transform);
+            username.usernameTip = Text("usernameTip", usernameRoot.transform);
+            var enter = Button("enterButton", usernameRoot.transform);
+            username.buttonText = Text("buttonText", enter.transform);
+            enter.onClick.AddListener(username.newUserGUIButtonEvent);
+            username.feedbackMessage = Text("feedbackMessage", usernameRoot.transform);
+            username.driftMofoAsyncLoaderGameObject = loader.gameObject;
+            username.userInformationManagerComponent = userInfo;
+
+            var networkRoot = Obj("NETWORK_GUI_ROOT");
+            var network = Add<NetworkGuiScript>(networkRoot);
+            network.loadGamePlayAsyncTaskComponent = loader;
+            network.glowOne = Obj<Image>("glowOne", networkRoot.transform);
+            network.glowTwo = Obj<Image>("glowTwo", networkRoot.transform);
+            network.chooseRoomButton = Button("chooseRoomButton", networkRoot.transform);
+            network.chooseRoomButtonText = Text("chooseRoomButtonText", network.chooseRoomButton.transform);
+            network.chooseRoomButton.onClick.AddListener(network.chooseRoomGuiEventButton);
+            network.RandomRoomButton = Button("RandomRoomButton", networkRoot.transform);
+            network.RandomRoomButtonText = Text("RandomRoomButtonText", network.RandomRoomButton.transform);
+            network.RandomRoomButton.onClick.AddListener(network.randomRoomGuiEventButton);
+            Button("ourWebsiteLinkButton", networkRoot.transform).onClick.AddListener(network.ourWebsiteLinkGuiEventButton);
+            Button("twitterLinkButton", networkRoot.transform).onClick.AddListener(network.twitterLinkGuiEventButton);
+            Button("instagramLinkButton", networkRoot.transform).onClick.AddListener(network.instagramLinkGuiEventButton);
+        }
+
+        static void BuildGameplay()
+        {
+        }
+    }
+}
