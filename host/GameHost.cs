@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -11,6 +13,7 @@ namespace Host
     {
         public const float FrameTime = 0.02f;
         static bool registered;
+        static Dictionary<FieldInfo, object> initialStatics;
 
         /// <summary>Starts the game as the player does: scene 0, which moves on to the landing scene by itself.</summary>
         public static void Boot()
@@ -29,12 +32,19 @@ namespace Host
         {
             EngineLoop.Reset();
             PhotonNetwork.ResetServer();
-            foreach (var type in typeof(UserInformationManager).Assembly.GetTypes())
+            if (initialStatics == null)
             {
-                if (type.TypeInitializer == null || type.ContainsGenericParameters) continue;
-                if (type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly)) continue;
-                type.TypeInitializer.Invoke(null, null);
+                // the statics as the type initializers leave them, before any game code runs
+                initialStatics = new Dictionary<FieldInfo, object>();
+                foreach (var type in typeof(UserInformationManager).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+                {
+                    RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+                    foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral && !f.IsInitOnly) initialStatics[f] = f.GetValue(null);
+                }
+                return;
             }
+            foreach (var kv in initialStatics) kv.Key.SetValue(null, kv.Value);
         }
 
         /// <summary>Runs frames for the given game seconds, no faster than real time.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -41,11 +42,28 @@ namespace Tests
 
         protected static string Screen() { return Commands.Show(); }
 
+        protected static UserInformationManager Info { get { return UserInformationManager.Instance; } }
+
+        protected static T Find<T>(string path) where T : Component
+        {
+            var go = GameObject.Find(path);
+            Assert.True(go != null, "no active object " + path);
+            return go.GetComponent<T>();
+        }
+
+        protected static bool Active(string path) { return GameObject.Find(path) != null; }
+
         public void Dispose()
         {
             if (server != null) server.Stop();
             var info = UserInformationManager.Instance;
             if (info != null && info.asyncClient != null && info.asyncClient.client != null) info.asyncClient.client.Close();
+            // the client's reply timer and the main-thread queue outlive the objects
+            var timer = (System.Timers.Timer)typeof(AsynchronousClient).GetField("aTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            if (timer != null) timer.Dispose();
+            var queue = (System.Collections.Generic.Queue<Action>)typeof(UserInformationManager).GetField("_executionQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            lock (queue) queue.Clear();
+            iosPluginInterface.SetLookupAnswer(0);
             GameHost.Reset();
             File.Delete(prefs);
         }
