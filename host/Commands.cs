@@ -152,6 +152,8 @@ namespace Host
                     if (button != null) sb.AppendLine("button " + PathOf(go.transform) + (button.interactable ? "" : " (not interactable)"));
                 }
             }
+            foreach (var view in EngineLoop.AllObjects().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && !v.isSceneView && v.viewID == v.instantiationId))
+                sb.AppendLine("player " + view.name + " of " + (view.owner == null ? "?" : view.owner.name) + " at " + view.transform.position);
             foreach (var r in GUI.lastFrame) sb.AppendLine("gui    " + r);
             return sb.ToString().TrimEnd();
         }

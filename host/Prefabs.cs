@@ -1,12 +1,75 @@
+using System.Linq;
 using UnityEngine;
+using static Host.Build;
 
 namespace Host
 {
-    /// <summary>The prefabs PhotonNetwork.Instantiate builds by name.</summary>
+    /// <summary>The prefabs PhotonNetwork.Instantiate builds by name: a car for each car class, and the character.</summary>
     public static class Prefabs
     {
+        /// <summary>The character prefab's template, as the network manager's alKingChar field holds it.</summary>
+        public static GameObject Character;
+
+        /// <summary>The equipment slots of the character: the categories that hold wearable items.</summary>
+        static string[] Slots()
+        {
+            return Scenes.Catalogue().Where(p => !(p is allCars_1)).Select(p => p.GetType().BaseType.Name).Distinct().ToArray();
+        }
+
         public static void Register()
         {
+            Character = EngineLoop.BuildPrefab(BuildCharacter);
+            PhotonNetwork.RegisterPrefab(Character.name, BuildCharacter);
+            foreach (var car in Scenes.Catalogue().OfType<allCars_1>())
+            {
+                string name = car.GetType().Name;
+                PhotonNetwork.RegisterPrefab(name, () => BuildCar(name));
+            }
+        }
+
+        static GameObject BuildCharacter()
+        {
+            var root = Obj("alKingChar");
+            var slots = Obj("slots", root.transform);
+            foreach (var slot in Slots()) Obj<MeshRenderer>(slot, slots.transform);
+            Obj<TextMesh>("usernameTextmesh", root.transform);
+            Obj("cameraTarget", root.transform);
+            Add<CharacterController>(root);
+            Add<TellenoCharAnimation>(root).charAnimator = Add<Animator>(root);
+            var view = Add<PhotonView>(root);
+            view.observed = Add<charController>(root);
+            Add<TellenoCharacter>(root);
+            Add<playerCharacterSetUp>(root);
+            Add<AudioListener>(root);
+            Inspector.Fill(Inspector.Tree(root), root.transform);
+            return root;
+        }
+
+        static GameObject BuildCar(string name)
+        {
+            var root = Obj(name);
+            root.tag = "iamacar";
+            Add<Rigidbody>(root);
+            var view = Add<PhotonView>(root);
+            var car = Add<Car_Move>(root);
+            var tank = Add<GasTank>(root);
+            view.ObservedComponents.Add(car);
+            view.ObservedComponents.Add(tank);
+            Add<CarLightManager>(root);
+            Obj<HagwallaCarMapSignal>("mapSignal", root.transform).gameObject.AddComponent<MeshRenderer>();
+            var seats = Obj("seats", root.transform);
+            for (int i = 1; i <= 4; i++)
+            {
+                var seat = Obj("carSeat_" + i, seats.transform);
+                Add<BoxCollider>(seat).isTrigger = true;
+                Add<PhotonView>(seat);
+                var identifier = Add<carSeatIdentifier>(seat);
+                identifier.carMoveComponent = car;
+                identifier.seat = Obj("seat", seat.transform);
+                identifier.positionOutside = Obj("positionOutside", seat.transform);
+            }
+            Inspector.Fill(Inspector.Tree(root), root.transform);
+            return root;
         }
     }
 }

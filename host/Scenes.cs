@@ -57,6 +57,7 @@ namespace Host
             var userInfo = Obj<UserInformationManager>("User Information");
 
             var sound = Obj("soundManager");
+            Add<ClickingSoundObjectManager>(sound);
             Audio(sound, "clickingSound");
             var soundManager = Add<SoundManager>(sound);
             soundManager.gamePlaySoundTrack = Audio(sound, "gamePlaySoundTrack");
@@ -126,6 +127,12 @@ namespace Host
 
             Obj<PhotonConnectionManager>("PhotonConnectionManager");
 
+            var diamonds = Obj<HagwallaGetMoreDiamonds>("CameraDiamonds");
+            Add<GetMorDiamondsHolder>(diamonds.gameObject);
+            Add<Camera>(diamonds.gameObject);
+            Add<Purchaser>(diamonds.gameObject);
+            diamonds.getMoreDiamonds_ROOT = Obj("getMoreDiamonds_ROOT", diamonds.transform);
+
             // the landing screen itself
             var landing = Obj<LandingSceneHolder>("LANDING_SCENE");
             Add<JailbreakDetection>(landing.gameObject);
@@ -160,10 +167,64 @@ namespace Host
             Button("ourWebsiteLinkButton", networkRoot.transform).onClick.AddListener(network.ourWebsiteLinkGuiEventButton);
             Button("twitterLinkButton", networkRoot.transform).onClick.AddListener(network.twitterLinkGuiEventButton);
             Button("instagramLinkButton", networkRoot.transform).onClick.AddListener(network.instagramLinkGuiEventButton);
+            Inspector.Fill(EngineLoop.AllObjects());
         }
 
         static void BuildGameplay()
         {
+            Obj<Light>("Directional light");
+            var crossRoads = Obj<CrossRoadsSceneHolder>("CrossRoadsSceneObjects");
+            var cameraObject = Obj("Main Camera", crossRoads.transform);
+            cameraObject.tag = "MainCamera";
+            Add<Camera>(cameraObject);
+            Add<AudioListener>(cameraObject);
+            var view = Add<PhotonView>(cameraObject);
+            view.viewID = 1;
+            var network = Add<hagwallaNetworkManager>(cameraObject);
+            network.alKingChar = Prefabs.Character;
+            Add<PlayerDriftManager>(cameraObject);
+            Add<ChatManager>(cameraObject);
+            view.observed = Add<HagwallahPlayerList>(cameraObject);
+            Add<PlayerSettingsManager>(cameraObject);
+            Add<SmoothFollowCSharp>(cameraObject);
+            Add<characterCarRide>(cameraObject);
+            Add<PlayerMapManager>(cameraObject);
+            Add<hagwallaGetMoreCoins>(cameraObject);
+            Add<characterWalkingGUI>(cameraObject);
+            Add<GUISwitchManager>(cameraObject);
+            Add<guiTouchesManager>(cameraObject);
+            Add<TellenoCameraLookAround>(cameraObject);
+            Add<TellenoJoystick>(cameraObject);
+            Add<ToastNotificationManager>(cameraObject);
+            Add<MotionBlur>(cameraObject);
+            Obj<Camera>("mapCamera", crossRoads.transform).enabled = false;
+            Obj<characterPassengerGUI>("Exit the car event", crossRoads.transform);
+
+            var clothesStore = Obj("clothesStore", crossRoads.transform);
+            network.lookAroundClothesShopComponent = Obj<lookAround>("clothesShopCamera", clothesStore.transform);
+            Obj("pivotPoint", clothesStore.transform);
+            Obj<ClothesEnterShopTrigger>("ClothesEnterShopTrigger", crossRoads.transform);
+
+            var carMod = Obj<CarModObjectManager>("CAR_MOD_ROOT");
+            Obj("carStore", carMod.transform);
+
+            // the HUD: chat cells, then whatever else the scripts show, made by name
+            var hud = Obj<Canvas>("HUD");
+            var chat = cameraObject.GetComponent<ChatManager>();
+            chat.chatCellStructArray = new ChatManager.chatCellStruct[10];
+            var cells = Obj("chatMsgWindow", hud.transform);
+            for (int i = 0; i < 10; i++)
+            {
+                var cell = Obj("chatCell" + (i + 1), cells.transform);
+                chat.chatCellStructArray[i] = new ChatManager.chatCellStruct
+                {
+                    chatCellGameobject = cell,
+                    usernameAndTitleText = Text("usernameAndTitleText", cell.transform),
+                    message = Text("message", cell.transform),
+                    announcment = Text("announcment", cell.transform)
+                };
+            }
+            Inspector.Fill(EngineLoop.AllObjects(), hud.transform);
         }
     }
 }
