@@ -23,6 +23,7 @@ namespace Host
             if (words.Count == 0) return "";
             string verb = words[0];
             string result = "";
+            EngineLoop.StartPending();
             switch (verb)
             {
                 case "wait":

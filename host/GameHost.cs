@@ -27,7 +27,10 @@ namespace Host
             EngineLoop.LoadFirstScene(Scenes.Loading);
         }
 
-        /// <summary>Forgets the last run, statics of the game's classes included, as a new start of the program would.</summary>
+        /// <summary>
+        /// Forgets the last run, statics of the game's classes included, as a new start of the program would;
+        /// the socket client's reply timer stays, as its sockets may still answer.
+        /// </summary>
         public static void Reset()
         {
             EngineLoop.Reset();
@@ -40,7 +43,7 @@ namespace Host
                 {
                     RuntimeHelpers.RunClassConstructor(type.TypeHandle);
                     foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!f.IsLiteral && !f.IsInitOnly) initialStatics[f] = f.GetValue(null);
+                        if (!f.IsLiteral && !f.IsInitOnly && f.FieldType != typeof(System.Timers.Timer)) initialStatics[f] = f.GetValue(null);
                 }
                 return;
             }

@@ -173,7 +173,9 @@ namespace Host
         static void BuildGameplay()
         {
             Obj<Light>("Directional light");
-            var crossRoads = Obj<CrossRoadsSceneHolder>("CrossRoadsSceneObjects");
+            var crossRoads = Obj("CrossRoadsSceneObjects");
+            // the map's own objects, which PhotonConnectionManager hides when the connection is lost
+            var map = Obj<CrossRoadsSceneHolder>("map", crossRoads.transform);
             var cameraObject = Obj("Main Camera", crossRoads.transform);
             cameraObject.tag = "MainCamera";
             Add<Camera>(cameraObject);

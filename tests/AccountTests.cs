@@ -13,12 +13,6 @@ namespace Tests
     {
         const string NameField = "USERNAME_ROOT/usernameInputFeild";
 
-        static void SaveName(string name)
-        {
-            PlayerPrefs.SetString("UserName", magicMashroom.Encrypt(name, "KEY_PLACEHOLDER_"));
-            PlayerPrefs.Save();
-        }
-
         static string Feedback() { return GameObject.Find("USERNAME_ROOT/feedbackMessage").GetComponent<Text>().text; }
 
         void BootConnected()
@@ -80,7 +74,7 @@ namespace Tests
         public void NoAnswerInTenSecondsShowsTheError()
         {
             var silent = new TcpListener(IPAddress.Loopback, 3000);
-            silent.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            GameServer.Server.allowRebind(silent.Server);
             silent.Start();
             try
             {

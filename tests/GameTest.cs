@@ -38,6 +38,31 @@ namespace Tests
             GameHost.Wait(0.1f);
         }
 
+        protected static void SaveName(string name)
+        {
+            PlayerPrefs.SetString("UserName", magicMashroom.Encrypt(name, "KEY_PLACEHOLDER_"));
+            PlayerPrefs.Save();
+        }
+
+        /// <summary>From a saved name through the lobby's button for the mode (1 choose, 2 quick play) into the gameplay scene.</summary>
+        protected void EnterGameplay(string name, int mode)
+        {
+            if (server == null) StartServer();
+            SaveName(name);
+            Boot();
+            Assert.True(GameHost.WaitUntil(() => Find<UnityEngine.UI.Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
+            Do(mode == 1 ? "press NETWORK_GUI_ROOT/chooseRoomButton onClick" : "press NETWORK_GUI_ROOT/RandomRoomButton onClick");
+            Assert.True(GameHost.WaitUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == Scenes.Gameplay, 2f));
+        }
+
+        /// <summary>Quick play until the player is spawned.</summary>
+        protected hagwallaNetworkManager Spawn(string name)
+        {
+            EnterGameplay(name, 2);
+            Assert.True(GameHost.WaitUntil(() => hagwallaNetworkManager.playerSpwaned, 8f));
+            return Find<hagwallaNetworkManager>("CrossRoadsSceneObjects/Main Camera");
+        }
+
         protected static string Do(string command) { return Commands.Execute(command); }
 
         protected static string Screen() { return Commands.Show(); }
@@ -55,12 +80,10 @@ namespace Tests
 
         public void Dispose()
         {
-            if (server != null) server.Stop();
-            var info = UserInformationManager.Instance;
-            if (info != null && info.asyncClient != null && info.asyncClient.client != null) info.asyncClient.client.Close();
-            // the client's reply timer and the main-thread queue outlive the objects
+            // a request still waiting for its answer finishes before the server goes; the main-thread queue outlives the objects
             var timer = (System.Timers.Timer)typeof(AsynchronousClient).GetField("aTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            if (timer != null) timer.Dispose();
+            for (int i = 0; i < 120 && timer != null && timer.Enabled; i++) System.Threading.Thread.Sleep(100);
+            if (server != null) server.Stop();
             var queue = (System.Collections.Generic.Queue<Action>)typeof(UserInformationManager).GetField("_executionQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             lock (queue) queue.Clear();
             iosPluginInterface.SetLookupAnswer(0);

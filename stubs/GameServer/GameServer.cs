@@ -32,12 +32,25 @@ namespace GameServer
 
         public void Start()
         {
-            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            allowRebind(listener.Server);
             listener.Start();
             Task.Run(acceptLoop);
         }
 
-        public void Stop() { listener.Stop(); }
+        readonly ConcurrentDictionary<TcpClient, bool> clients = new ConcurrentDictionary<TcpClient, bool>();
+
+        /// <summary>Lets a new server take the port while old connections wait out their close, but not while another listens.</summary>
+        public static void allowRebind(Socket socket)
+        {
+            if (OperatingSystem.IsLinux()) socket.SetRawSocketOption(1, 2, BitConverter.GetBytes(1));
+            else socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+        }
+
+        public void Stop()
+        {
+            listener.Stop();
+            foreach (var client in clients.Keys) client.Close();
+        }
 
         public UserInformationManager.UserInformationSerializable account(string userName)
         {
@@ -58,6 +71,7 @@ namespace GameServer
 
         void serve(TcpClient client)
         {
+            clients[client] = true;
             using (client)
             {
                 var stream = client.GetStream();

@@ -135,6 +135,9 @@ namespace UnityEngine
 
         static bool live(MonoBehaviour b) { return !b.destroyed && b.awoken && b.enabled && b.gameObject.activeInHierarchy; }
 
+        /// <summary>Runs the Starts still due, as the player does before it hands input to the scripts.</summary>
+        public static void StartPending() { runStarts(); }
+
         static void runStarts()
         {
             foreach (var b in behaviours.ToArray())

@@ -1,0 +1,261 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Hashtable = ExitGames.Client.Photon.Hashtable;
+
+namespace Tests
+{
+    public class MultiplayerTests : GameTest
+    {
+        static string[] ChatLines()
+        {
+            return EngineLoop.AllObjects().Where(g => g.name.StartsWith("chatCell") && g.activeInHierarchy)
+                .Select(g => string.Join(" ", g.GetComponentsInChildren<Text>().Select(t => t.text))).ToArray();
+        }
+
+        static void Click(string text) { Assert.Equal("", Do("click \"" + text + "\"")); }
+
+        static string[] Gui(string kind) { return GUI.lastFrame.Where(r => r.kind == kind).Select(r => r.text).ToArray(); }
+
+        [Fact]
+        public void QuickPlayCreatesARoomAndSpawnsThePlayer()
+        {
+            EnterGameplay("racer", 2);
+            Assert.True(GameHost.WaitUntil(() => PhotonNetwork.inRoom, 2f));
+            Assert.Equal("2.8", PhotonNetwork.gameVersion);
+            Assert.StartsWith("Hagwalla ", PhotonNetwork.room.name);
+            Assert.Equal(7, PhotonNetwork.room.maxPlayers);
+            var props = PhotonNetwork.player.customProperties;
+            Assert.Equal(0, props["drift"]);
+            Assert.Equal("2-1-1-1", props["equippedCar"]);
+            Assert.Contains("3-1-2-1", (string)props["equipedProductsString"]);
+            Assert.False(hagwallaNetworkManager.playerSpwaned);
+
+            Assert.True(GameHost.WaitUntil(() => hagwallaNetworkManager.playerSpwaned, 6f));
+            var network = Find<hagwallaNetworkManager>("CrossRoadsSceneObjects/Main Camera");
+            Assert.Equal("toyotaCamry2008_1(Clone)", network.playerCar.name);
+            Assert.Equal(new Vector3(2770f, 2f, 1411f), network.playerCar.transform.position);
+            Assert.Equal(new Vector3(2768.5f, 2f, 1411f), network.player.transform.position);
+            Assert.Same(network.player.transform.GetChild(2), network.cameraSmoothFollowComponent.target);
+            Assert.True(network.soundManagerComponent.gamePlaySoundTrack.isPlaying);
+            Assert.Contains(ChatLines(), l => l.Contains(hagwallah_strings.joinedRoom + "racer"));
+        }
+
+        [Fact]
+        public void ASecondCarSpawnsBesideAnOccupiedPoint()
+        {
+            var network = Spawn("first");
+            Assert.Equal(new Vector3(2780f, 2f, 1411f), network.testNewPoint(0f, 0f, 2770f, 1411f, 2800f, 1339f));
+        }
+
+        [Fact]
+        public void TheRoomListSortsFiltersAndJoins()
+        {
+            PhotonNetwork.AddRemoteRoom("quiet", "2.8", 1, 10);
+            PhotonNetwork.AddRemoteRoom("busy", "2.8", 4, 10);
+            PhotonNetwork.AddRemoteRoom("other version", "2.7", 5, 10);
+            EnterGameplay("chooser", 1);
+            Assert.True(GameHost.WaitUntil(() => Gui("label").Any(l => l.StartsWith("busy")), 3f));
+            var rooms = Gui("label").Where(l => l.Contains("/10")).ToArray();
+            Assert.Equal(new[] { "busy \n4/10", "quiet \n1/10" }, rooms);
+
+            Do("type \"Main Camera\" qui");
+            GameHost.Wait(0.1f);
+            Assert.Equal(new[] { "quiet \n1/10" }, Gui("label").Where(l => l.Contains("/10")));
+            Click(hagwallah_strings.joinButtonText);
+            Assert.True(GameHost.WaitUntil(() => PhotonNetwork.inRoom, 2f));
+            Assert.Equal("quiet", PhotonNetwork.room.name);
+            Assert.Equal(2, PhotonNetwork.room.playerCount);
+        }
+
+        [Fact]
+        public void AnEmptyListSaysSoAndTheCreateRowMakesAFilteredClampedRoom()
+        {
+            EnterGameplay("maker", 1);
+            Assert.True(GameHost.WaitUntil(() => Gui("label").Contains(hagwallah_strings.emptyRoomListText), 3f));
+            Do("type \"Main Camera#2\" \"كس room\"");
+            Do("type \"Main Camera#3\" 40");
+            GameHost.Wait(0.1f);
+            Assert.Equal("15", Gui("field")[2]);
+            Click(hagwallah_strings.createRoomLabelText);
+            Assert.True(GameHost.WaitUntil(() => PhotonNetwork.inRoom, 2f));
+            Assert.Equal(" O_o room", PhotonNetwork.room.name);
+            Assert.Equal(15, PhotonNetwork.room.maxPlayers);
+        }
+
+        [Fact]
+        public void TooFewPlayersAreRaisedToThree()
+        {
+            EnterGameplay("maker", 1);
+            GameHost.Wait(0.5f);
+            Do("type \"Main Camera#3\" 1");
+            GameHost.Wait(0.1f);
+            Assert.Equal("3", Gui("field")[2]);
+        }
+
+        [Fact]
+        public void ATakenRoomNameFallsBackToANumberedRoom()
+        {
+            PhotonNetwork.AddRemoteRoom(" Hagwalla", "2.8", 1, 10);
+            EnterGameplay("maker", 1);
+            GameHost.Wait(0.5f);
+            Click(hagwallah_strings.createRoomLabelText);
+            Assert.True(GameHost.WaitUntil(() => PhotonNetwork.inRoom, 2f));
+            Assert.StartsWith("Hagwalla ", PhotonNetwork.room.name);
+            Assert.Equal(7, PhotonNetwork.room.maxPlayers);
+        }
+
+        [Fact]
+        public void ChatFiltersSendsToAllAndHidesMutedPlayers()
+        {
+            var network = Spawn("talker");
+            Do("press \"CrossRoadsSceneObjects/Main Camera\" openChatWindowGuiEvent");
+            Assert.True(Active("HUD/chatWindowOpened"));
+            Assert.False(Active("HUD/chatWindowClosed"));
+            var other = PhotonNetwork.AddRemotePlayer("guest", null);
+            GameHost.Wait(0.1f);
+            Assert.Contains(ChatLines(), l => l.Contains(hagwallah_strings.joinedRoom + "guest"));
+
+            Do("type HUD/msgToSend \"hello كس\"");
+            Do("press \"CrossRoadsSceneObjects/Main Camera\" sendMessegeGuiEvent");
+            GameHost.Wait(0.1f);
+            Assert.Equal("", Find<InputField>("HUD/msgToSend").text);
+            var sent = PhotonNetwork.sentRpcs.Single(r => r.method == "receiveChatMessageRoom");
+            Assert.Equal(" hello O_o", sent.args[0]);
+            Assert.Contains(ChatLines(), l => l.Contains("talker") && l.Contains("hello O_o"));
+
+            PhotonNetwork.RemotePlayerRpc(other, 1, "receiveChatMessageRoom", "hi there");
+            GameHost.Wait(0.1f);
+            Assert.Contains(ChatLines(), l => l.Contains("guest") && l.Contains("hi there"));
+            network.chatManagerComponent.addPlayerToBanList("guest");
+            PhotonNetwork.RemotePlayerRpc(other, 1, "receiveChatMessageRoom", "muted words");
+            GameHost.Wait(0.1f);
+            Assert.DoesNotContain(ChatLines(), l => l.Contains("muted words"));
+
+            PhotonNetwork.RemoveRemotePlayer(other);
+            GameHost.Wait(0.1f);
+            Assert.Contains(ChatLines(), l => l.Contains(hagwallah_strings.leftRoom + "guest"));
+            Do("press \"CrossRoadsSceneObjects/Main Camera\" closeChatWindowGuiEvent");
+            Assert.False(Active("HUD/chatWindowOpened"));
+        }
+
+        [Fact]
+        public void ThePlayerListKicksForTwoThousandCoins()
+        {
+            StartServer();
+            server.answer("{\"reqID\":0,\"msg\":\"{\\\"userName\\\":\\\"boss\\\",\\\"coin\\\":2500,\\\"kickStatus\\\":true,\\\"maxNumOfPlayerInRoom\\\":15}\"}");
+            var network = Spawn("boss");
+            var other = PhotonNetwork.AddRemotePlayer("pest", new Hashtable { { "drift", 30 } });
+            Do("press \"CrossRoadsSceneObjects/Main Camera\" showPlayerListGuiEvent");
+            Assert.True(HagwallahPlayerList.isWindowVisible);
+            GameHost.Wait(0.5f);
+            var labels = Gui("label");
+            Assert.Contains("boss", labels);
+            Assert.Contains("pest", labels);
+            Assert.Contains("30", labels);
+            Assert.True(GameHost.WaitUntil(() => (bool)network.PlayerListComponent.canKick, 2f));
+
+            Click(hagwallah_strings.kickPlayerString);
+            Assert.True(Active("Pop up maneger/popUPBuy"));
+            Do("press \"Pop up maneger\" buyPopUpGuiEventButton");
+            Assert.Equal(500, (int)network.userInformationComponent.userInformation.coin);
+            var kick = PhotonNetwork.sentRpcs.Single(r => r.method == "kickThisPlayer");
+            Assert.Same(other, kick.target);
+            Assert.Equal("boss", kick.args[0]);
+            Assert.Equal("boss", PhotonNetwork.room.customProperties["pest"]);
+            Assert.False((bool)network.PlayerListComponent.canKick);
+            GameHost.Wait(0.1f);
+            Assert.Contains(ChatLines(), l => l.Contains("pest" + hagwallah_strings.kickPlayerChatString + "boss"));
+        }
+
+        [Fact]
+        public void AKickWithoutCoinsOffersTheExchangeInstead()
+        {
+            var network = Spawn("poor");
+            PhotonNetwork.AddRemotePlayer("pest", null);
+            Do("press \"CrossRoadsSceneObjects/Main Camera\" showPlayerListGuiEvent");
+            Assert.True(GameHost.WaitUntil(() => (bool)network.PlayerListComponent.canKick, 2f));
+            GameHost.Wait(0.1f);
+            Click(hagwallah_strings.kickPlayerString);
+            Assert.True(Active("Pop up maneger/popUPBuy/exchangeButtonPopUp"));
+            Assert.False(Active("Pop up maneger/popUPBuy/buyButtonPopUp"));
+            Assert.Contains("1850", Find<Text>("Pop up maneger/popUPBuy/popUpBuyDescriptionCantAffordLineOne").text);
+            Assert.DoesNotContain(PhotonNetwork.sentRpcs, r => r.method == "kickThisPlayer");
+        }
+
+        [Fact]
+        public void AKickedPlayerGoesToTheLandingSceneAndSeesTheNotice()
+        {
+            Spawn("victim");
+            var other = PhotonNetwork.AddRemotePlayer("boss", null);
+            PhotonNetwork.RemotePlayerRpc(other, 1, "kickThisPlayer", "boss");
+            Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 2f));
+            Assert.False(PhotonNetwork.connected);
+            GameHost.Wait(0.1f);
+            Assert.True(Active("Pop up maneger/kickedOutPopUp"));
+            Assert.Equal("boss " + hagwallah_strings.youGotKickedBy, Find<Text>("Pop up maneger/kickedOutPopUp/kickedOutDescription").text);
+        }
+
+        [Fact]
+        public void TheMainPageButtonLeavesAndALostConnectionRecovers()
+        {
+            Spawn("leaver");
+            Do("press \"CrossRoadsSceneObjects/Main Camera\" moveToLandingScene");
+            Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 1f));
+            Assert.False(PhotonNetwork.inRoom);
+            Assert.False(hagwallaNetworkManager.playerSpwaned);
+
+            Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
+            Do("press NETWORK_GUI_ROOT/RandomRoomButton onClick");
+            Assert.True(GameHost.WaitUntil(() => hagwallaNetworkManager.playerSpwaned, 8f));
+            var user = UserInformationManager.Instance.userInformation;
+            user.coinSession = 5;
+            user.coin += 5;
+            PhotonNetwork.SimulateConnectionLoss(DisconnectCause.DisconnectByServerTimeout);
+            Assert.True(GameHost.WaitUntil(() => !hagwallaNetworkManager.playerSpwaned, 1f));
+            Assert.True(GameHost.WaitUntil(() => PhotonNetwork.connected, 2f));
+            Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 4f));
+            GameHost.WaitUntil(() => server.account("leaver").coin == 155, 3f);
+            Assert.Equal(155, server.account("leaver").coin);
+        }
+
+        [Fact]
+        public void PausingInARoomKeepsThePlayerAndResumingOutsideGoesToTheLanding()
+        {
+            Spawn("pauser");
+            EngineLoop.SendToAll("OnApplicationPause", true);
+            Assert.True(hagwallaNetworkManager.playerPausedThegame);
+            EngineLoop.SendToAll("OnApplicationPause", false);
+            GameHost.Wait(0.1f);
+            Assert.Equal(Scenes.Gameplay, SceneManager.GetActiveScene().buildIndex);
+            PhotonNetwork.LeaveRoom();
+            EngineLoop.SendToAll("OnApplicationPause", false);
+            Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 1f));
+        }
+
+        [Fact]
+        public void OtherPlayersCarsAndCharactersFollowTheirProperties()
+        {
+            Spawn("host");
+            var other = PhotonNetwork.AddRemotePlayer("visitor", new Hashtable { { "equippedCar", "2-1-1-4" }, { "equipedProductsString", "3-6-2-2,3-1-2-3,2-1-1-4" } });
+            var car = PhotonNetwork.RemoteInstantiate(other, "nissanPatrolModified2008_4", new Vector3(10, 2, 10), Quaternion.identity);
+            var character = PhotonNetwork.RemoteInstantiate(other, "alKingChar", new Vector3(12, 2, 10), Quaternion.identity);
+            GameHost.Wait(0.2f);
+            Assert.IsType<nissanPatrolModified2008_4>(car.GetComponent<Car_Move>().equippedCar);
+            Assert.Equal("visitor", character.GetComponentInChildren<TextMesh>().text);
+            var slots = character.transform.GetChild(0);
+            Assert.True(slots.Find("tshirt_2").gameObject.activeSelf);
+            Assert.True(slots.Find("serwal_2").gameObject.activeSelf);
+            Assert.False(slots.Find("letma_5").gameObject.activeSelf);
+
+            PhotonNetwork.SetRemotePlayerProperties(other, new Hashtable { { "equipedProductsString", "3-4-5-1,3-1-2-3" } });
+            GameHost.Wait(0.2f);
+            Assert.True(slots.Find("letma_5").gameObject.activeSelf);
+            Assert.False(slots.Find("tshirt_2").gameObject.activeSelf);
+            Assert.True(character.GetComponent<PhotonView>().owner == other);
+        }
+    }
+}
