@@ -78,11 +78,14 @@ namespace Host
         /// fields get blank placeholders. With a parent for new objects, an engine component or object that
         /// nothing stands for is made there, named after the field.
         /// </summary>
-        public static void Fill(IEnumerable<GameObject> objects, Transform createUnder = null)
+        public static void Fill(IEnumerable<GameObject> objects, Transform createUnder = null) { Fill(objects, objects, createUnder); }
+
+        /// <summary>As above, for the scripts of the targets, finding references among the objects in scope.</summary>
+        public static void Fill(IEnumerable<GameObject> targets, IEnumerable<GameObject> objects, Transform createUnder)
         {
             var scope = objects.ToList();
             var all = scope.SelectMany(g => g.GetComponents<Component>()).ToList();
-            foreach (var script in scope.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
+            foreach (var script in targets.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
             {
                 for (Type t = script.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 {

@@ -14,7 +14,7 @@ namespace Host
     /// <summary>The typed commands that stand for the player's touches and the physics events.</summary>
     public static class Commands
     {
-        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | quit";
+        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | player NAME | quit";
 
         /// <summary>Runs one command line and returns what it prints.</summary>
         public static string Execute(string line)
@@ -47,6 +47,9 @@ namespace Host
                 case "enter":
                 case "exit":
                     result = Trigger(Find(words[1]), Find(words[2]), verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
+                    break;
+                case "player":
+                    result = PhotonNetwork.AddRemotePlayer(words[1], null) == null ? "not in a room" : "";
                     break;
                 case "quit":
                     Application.Quit();
@@ -146,7 +149,7 @@ namespace Host
                 foreach (var c in go.GetComponents<Component>())
                 {
                     var text = c as Text;
-                    if (text != null && text.text.Length > 0) sb.AppendLine("text   " + PathOf(go.transform) + ": " + text.text);
+                    if (text != null && text.text.Trim().Length > 0) sb.AppendLine("text   " + PathOf(go.transform) + ": " + text.text + (text.canvasRenderer.GetAlpha() < 0.01f ? " (faded out)" : ""));
                     var field = c as InputField;
                     if (field != null) sb.AppendLine("field  " + PathOf(go.transform) + ": " + field.text + (field.interactable ? "" : " (not interactable)"));
                     var button = c as Button;
@@ -156,6 +159,7 @@ namespace Host
             foreach (var view in EngineLoop.AllObjects().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && !v.isSceneView && v.viewID == v.instantiationId))
                 sb.AppendLine("player " + view.name + " of " + (view.owner == null ? "?" : view.owner.name) + " at " + view.transform.position);
             foreach (var r in GUI.lastFrame) sb.AppendLine("gui    " + r);
+            foreach (var rpc in PhotonNetwork.sentRpcs) sb.AppendLine("rpc    " + rpc + " (" + string.Join(", ", rpc.args) + ")");
             return sb.ToString().TrimEnd();
         }
     }

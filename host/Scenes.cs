@@ -205,10 +205,25 @@ namespace Host
             var clothesStore = Obj("clothesStore", crossRoads.transform);
             network.lookAroundClothesShopComponent = Obj<lookAround>("clothesShopCamera", clothesStore.transform);
             Obj("pivotPoint", clothesStore.transform);
-            Obj<ClothesEnterShopTrigger>("ClothesEnterShopTrigger", crossRoads.transform);
+            Obj<ClothesEnterShopTrigger>("ClothesEnterShopTrigger", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            var clothesExit = Obj<ClothesExitShopTrigger>("ClothesExitShopTrigger", map.transform);
+            clothesExit.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            clothesExit.playerExitArea = Obj("playerExitArea", map.transform);
+            clothesExit.playerExitArea.transform.position = new Vector3(2905f, 2f, 1560f);
 
             var carMod = Obj<CarModObjectManager>("CAR_MOD_ROOT");
-            Obj("carStore", carMod.transform);
+            var carStore = Obj("carStore", carMod.transform);
+            Obj<carShopExit>("carShopExit", carStore.transform);
+            var carShop = Obj<CarShopTrigger>("CarShopTrigger", map.transform);
+            carShop.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            carShop.storeGameObject = carStore;
+            carShop.lookAtTargetWhenTransitioning = Obj("lookAtTargetWhenTransitioning", carStore.transform);
+            // the cars on show in the store, one for each car product
+            var showroom = Obj<TellenoProductGameobjectLoader>("cars", carStore.transform);
+            showroom.products = GameObject.Find("tellenoProduct").GetComponent<TellenoProducts>();
+            showroom.carsRootGameobject = showroom.gameObject;
+            showroom.tellenoProductGameObjectPairList = showroom.products.list.OfType<allCars_1>()
+                .Select(car => new TellenoProductGameobjectLoader.tellenoProductGameObjectPair { product = car, gameObject = Obj<MeshRenderer>(car.GetType().Name, showroom.transform, false).gameObject }).ToArray();
 
             // the HUD: chat cells, then whatever else the scripts show, made by name
             var hud = Obj<Canvas>("HUD");
@@ -226,7 +241,7 @@ namespace Host
                     announcment = Text("announcment", cell.transform)
                 };
             }
-            Inspector.Fill(EngineLoop.AllObjects(), hud.transform);
+            Inspector.Fill(EngineLoop.SceneObjects(), EngineLoop.AllObjects(), hud.transform);
         }
     }
 }

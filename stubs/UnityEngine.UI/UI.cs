@@ -30,12 +30,32 @@ namespace UnityEngine.Events
 
 namespace UnityEngine
 {
+    /// <summary>Holds a graphic's alpha, and runs a cross-fade over time.</summary>
     public class CanvasRenderer : Component
     {
-        float alpha = 1f;
-        public void SetAlpha(float a) { alpha = a; }
-        public float GetAlpha() { return alpha; }
-        public void SetColor(Color c) { alpha = c.a; }
+        float from = 1f, to = 1f, start, duration;
+        bool realtime;
+
+        static float now(bool real) { return real ? Time.realtimeSinceStartup : Time.time; }
+
+        public void SetAlpha(float a) { from = to = a; duration = 0f; }
+
+        public float GetAlpha()
+        {
+            if (duration <= 0f) return to;
+            return Mathf.Lerp(from, to, (now(realtime) - start) / duration);
+        }
+
+        public void SetColor(Color c) { SetAlpha(c.a); }
+
+        internal void fade(float target, float seconds, bool ignoreTimeScale)
+        {
+            from = GetAlpha();
+            to = target;
+            realtime = ignoreTimeScale;
+            start = now(realtime);
+            duration = seconds;
+        }
     }
 
     public class Sprite : Object { public Texture2D texture; public Rect rect; }
@@ -58,8 +78,7 @@ namespace UnityEngine.UI
 
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
 
-        /// <summary>Fades at once: the stand-in draws nothing, so the end value is all there is to hold.</summary>
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.SetAlpha(alpha); }
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.fade(alpha, duration, ignoreTimeScale); }
         public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = targetColor; }
     }
 

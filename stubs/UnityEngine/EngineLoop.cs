@@ -61,6 +61,9 @@ namespace UnityEngine
         /// <summary>Every object of the loaded scenes, in tree order, active or not.</summary>
         public static IEnumerable<GameObject> AllObjects() { return GameObject.allObjects(); }
 
+        /// <summary>The objects of the scene being built or shown, without those kept from earlier scenes.</summary>
+        public static IEnumerable<GameObject> SceneObjects() { return GameObject.allObjects().Where(g => !g.transform.root.gameObject.persistent); }
+
         public static void LoadFirstScene(int buildIndex) { SceneManager.loadNow(buildIndex); }
 
         /// <summary>Ends the run: every object goes without its messages, and time and input start over (a new start of the player).</summary>
