@@ -10,6 +10,9 @@ namespace Host
         /// <summary>The character prefab's template, as the network manager's alKingChar field holds it.</summary>
         public static GameObject Character;
 
+        /// <summary>The footprint the character leaves on sand (blank art).</summary>
+        public static GameObject Footprint;
+
         /// <summary>The equipment slots of the character: the categories that hold wearable items.</summary>
         static string[] Slots()
         {
@@ -18,6 +21,7 @@ namespace Host
 
         public static void Register()
         {
+            Footprint = EngineLoop.BuildPrefab(() => Obj<MeshRenderer>("footprint").gameObject);
             Character = EngineLoop.BuildPrefab(BuildCharacter);
             PhotonNetwork.RegisterPrefab(Character.name, BuildCharacter);
             foreach (var car in Scenes.Catalogue().OfType<allCars_1>())
@@ -32,10 +36,23 @@ namespace Host
             var root = Obj("alKingChar");
             var slots = Obj("slots", root.transform);
             foreach (var slot in Slots()) Obj<MeshRenderer>(slot, slots.transform);
-            Obj<TextMesh>("usernameTextmesh", root.transform);
+            var label = Obj<TextMesh>("usernameTextmesh", root.transform);
             Obj("cameraTarget", root.transform);
+            Add<TellenoBillboard>(label.gameObject);
+            Obj<Camera>("internalCamera", root.transform).enabled = false;
+            Add<SwitchCamera>(root);
+            Add<TellenoCharacterSound>(root).footStepAudioSource = Add<AudioSource>(root);
+            var footprints = Add<characterTrailRendererInstantiator>(root);
+            footprints.rightFootPrefab = Footprint;
+            footprints.leftFootPrefab = Footprint;
+            footprints.rightFootHolder = Obj("rightFootHolder", root.transform);
+            footprints.leftFootHolder = Obj("leftFootHolder", root.transform);
+            Add<animationEventHandler>(root);
             Add<CharacterController>(root);
-            Add<TellenoCharAnimation>(root).charAnimator = Add<Animator>(root);
+            // no controller asset: the animator starts in the controller's entry state
+            var animator = Add<Animator>(root);
+            animator.currentState = animationNames.idle();
+            Add<TellenoCharAnimation>(root).charAnimator = animator;
             var view = Add<PhotonView>(root);
             view.observed = Add<charController>(root);
             Add<TellenoCharacter>(root);
@@ -68,7 +85,8 @@ namespace Host
                 identifier.seat = Obj("seat", seat.transform);
                 identifier.positionOutside = Obj("positionOutside", seat.transform);
             }
-            Inspector.Fill(Inspector.Tree(root), root.transform);
+            // the seats' references are all set above; the rest is filled as the prefab holds it
+            Inspector.Fill(Inspector.Tree(root).Where(g => g.GetComponent<carSeatIdentifier>() == null), Inspector.Tree(root), root.transform);
             return root;
         }
     }

@@ -61,7 +61,9 @@ namespace Host
             Audio(sound, "clickingSound");
             var soundManager = Add<SoundManager>(sound);
             soundManager.gamePlaySoundTrack = Audio(sound, "gamePlaySoundTrack");
+            soundManager.gamePlaySoundTrack.loop = true;
             soundManager.shopSoundTrack = Audio(sound, "shopSoundTrack");
+            soundManager.shopSoundTrack.loop = true;
             Audio(sound, "chatNotificationSound");
 
             var popUps = Obj("Pop up maneger");
@@ -176,14 +178,16 @@ namespace Host
             var crossRoads = Obj("CrossRoadsSceneObjects");
             // the map's own objects, which PhotonConnectionManager hides when the connection is lost
             var map = Obj<CrossRoadsSceneHolder>("map", crossRoads.transform);
+            map.tag = "crossRoadSceneHolder";
             var cameraObject = Obj("Main Camera", crossRoads.transform);
             cameraObject.tag = "MainCamera";
-            Add<Camera>(cameraObject);
+            var mainCamera = Add<Camera>(cameraObject);
             Add<AudioListener>(cameraObject);
             var view = Add<PhotonView>(cameraObject);
             view.viewID = 1;
             var network = Add<hagwallaNetworkManager>(cameraObject);
             network.alKingChar = Prefabs.Character;
+            network.mainCamera = mainCamera;
             Add<PlayerDriftManager>(cameraObject);
             Add<ChatManager>(cameraObject);
             view.observed = Add<HagwallahPlayerList>(cameraObject);
@@ -198,6 +202,7 @@ namespace Host
             Add<TellenoCameraLookAround>(cameraObject);
             Add<TellenoJoystick>(cameraObject);
             Add<ToastNotificationManager>(cameraObject);
+            Add<CharacterSittingManager>(cameraObject);
             Add<MotionBlur>(cameraObject);
             Obj<Camera>("mapCamera", crossRoads.transform).enabled = false;
             Obj<characterPassengerGUI>("Exit the car event", crossRoads.transform);
@@ -227,6 +232,17 @@ namespace Host
 
             // the HUD: chat cells, then whatever else the scripts show, made by name
             var hud = Obj<Canvas>("HUD");
+            Obj<GUIText>("playerCamOnViewName", hud.transform);
+            var joystick = cameraObject.GetComponent<TellenoJoystick>();
+            joystick.joystickBackground = Obj("joystickBackground", hud.transform);
+            joystick.joystickBackgroundRectTransform = (RectTransform)joystick.joystickBackground.transform;
+            joystick.joystickBackgroundRectTransform.sizeDelta = new Vector2(200f, 200f);
+            joystick.joystickBackgroundRectTransform.position = new Vector3(150f, 150f, 0f);
+            joystick.joystickInnerRect = (RectTransform)Obj("joystickInner", joystick.joystickBackground.transform).transform;
+            var lookArea = (RectTransform)Obj("lookAroundArea", hud.transform).transform;
+            lookArea.sizeDelta = new Vector2(600f, 400f);
+            lookArea.position = new Vector3(900f, 360f, 0f);
+            cameraObject.GetComponent<TellenoCameraLookAround>().guiRectRectangle = lookArea;
             var chat = cameraObject.GetComponent<ChatManager>();
             chat.chatCellStructArray = new ChatManager.chatCellStruct[10];
             var cells = Obj("chatMsgWindow", hud.transform);

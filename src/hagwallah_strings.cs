@@ -409,11 +409,7 @@ public static string legend = ArabicUtilities.reshapeSentence("مفاتيح ال
 
 public static string youMustExitCarToEnterShop = ArabicUtilities.reshapeSentence("لازم تطلع من السياره اذا تبي تدخل المحل");
 public static string carIsLocked = ArabicUtilities.reshapeSentence("السياره مقفله");
-/// <summary>
-/// The literal is the same as legend above, not text about a seat. On screen, the value is what
-/// shows, whatever the field name says.
-/// </summary>
-public static string seatOccupied = ArabicUtilities.reshapeSentence("مفاتيح الخريطه");
+public static string seatOccupied = ArabicUtilities.reshapeSentence("المقعد مشغول");
 public static string expressFillDescriptionLineOne = ArabicUtilities.reshapeSentence("هل تريد تعبئة البنزين عن طريق المساعده ؟");
 public static string expressFillDescriptionLineTwo = ArabicUtilities.reshapeSentence("التعبئه عن طريق المحطه ارخص!");
 

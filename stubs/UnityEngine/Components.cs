@@ -61,15 +61,19 @@ namespace UnityEngine
         public bool mute;
         public bool playOnAwake = true;
         public float time;
-        public bool isPlaying { get; private set; }
+        bool playing;
+        float endsAt;
+
+        /// <summary>Playing until the clip's length has passed, or until stopped when it loops.</summary>
+        public bool isPlaying { get { return playing && (loop || Time.time < endsAt); } }
         public int playCount;
-        public void Play() { isPlaying = true; playCount++; }
+        public void Play() { playing = true; endsAt = Time.time + (clip != null ? clip.length : 0f); playCount++; }
         public void Play(ulong delay) { Play(); }
         public void PlayOneShot(AudioClip c) { playCount++; }
         public void PlayOneShot(AudioClip c, float volumeScale) { playCount++; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = true; }
+        public void Stop() { playing = false; }
+        public void Pause() { playing = false; }
+        public void UnPause() { playing = true; }
     }
 
     public class AudioListener : Behaviour

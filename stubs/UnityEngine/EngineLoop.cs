@@ -66,11 +66,14 @@ namespace UnityEngine
 
         public static void LoadFirstScene(int buildIndex) { SceneManager.loadNow(buildIndex); }
 
-        /// <summary>Ends the run: every object goes without its messages, and time and input start over (a new start of the player).</summary>
+        /// <summary>Ends the run: every object but the prefab assets goes without its messages, and time and input start over (a new start of the player).</summary>
         public static void Reset()
         {
-            foreach (var root in GameObject.roots.ToArray()) foreach (var t in root.transform.selfAndDescendants()) { t.gameObject.destroyed = true; foreach (var c in t.gameObject.components) c.destroyed = true; }
-            GameObject.roots.Clear();
+            foreach (var root in GameObject.roots.Where(r => !r.isPrefab).ToArray())
+            {
+                foreach (var t in root.transform.selfAndDescendants()) { t.gameObject.destroyed = true; foreach (var c in t.gameObject.components) c.destroyed = true; }
+                GameObject.roots.Remove(root);
+            }
             behaviours.Clear();
             pendingDestroy.Clear();
             timers.Clear();

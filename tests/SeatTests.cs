@@ -1,0 +1,258 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class SeatTests : GameTest
+    {
+        const string Camera = "\"CrossRoadsSceneObjects/Main Camera\"";
+        const string Character = "\"CrossRoadsSceneObjects/alKingChar(Clone)\"";
+
+        static TellenoCharacter Me(hagwallaNetworkManager network) { return network.tellenoCharacterComponentForLocalPlayer; }
+
+        static Animator Animator(hagwallaNetworkManager network) { return Me(network).AnimationClass.charAnimator; }
+
+        static string SeatPath(GameObject car, int seat) { return "\"" + car.name + "/seats/carSeat_" + seat + "\""; }
+
+        [Fact]
+        public void TheJoystickWalksRunsAndTurnsTheCharacter()
+        {
+            var network = Spawn("walker");
+            GameHost.Wait(0.05f);
+            Assert.True(Active("HUD/joystickBackground"));
+            Do("press " + Camera + " onPointerDownJoystick 210,150");
+            Assert.Equal(0.6f, network.tellenoJoystickReference.x, 3);
+            Assert.True(Animator(network).GetBool("walk"));
+            Do("press " + Camera + " onDragJoystick 245,150");
+            Assert.True(Animator(network).GetBool("run"));
+            Assert.False(Animator(network).GetBool("walk"));
+            float before = network.player.transform.eulerAngles.y;
+            GameHost.Wait(1f);
+            Assert.InRange(Mathf.DeltaAngle(before, network.player.transform.eulerAngles.y), 85f, 95f);
+            Do("press " + Camera + " onPointerUpJoystick");
+            Assert.Equal(0f, network.tellenoJoystickReference.x);
+            Assert.True(Animator(network).GetBool("idle"));
+
+            Do("press " + Camera + " showSettingsGuiEvent");
+            Assert.False(Active("HUD/joystickBackground"));
+        }
+
+        [Fact]
+        public void JumpingFollowsTheStateAndSittingOnlyStartsFromIdle()
+        {
+            var network = Spawn("sitter");
+            var animator = Animator(network);
+            Do("press " + Camera + " jumpButtonOnClickEventHandler");
+            Assert.True(animator.GetBool("jump"));
+            animator.Play(animationNames.running());
+            Do("press " + Camera + " jumpButtonOnClickEventHandler");
+            Assert.Equal(animationNames.jump(), animator.currentState);
+
+            Do("press " + Camera + " sitGuiEvent");
+            Assert.Equal(Me(network).CHARACTER_ON_FOOT_STATE, Me(network).STATE);
+            animator.Play(animationNames.idle());
+            Do("press " + Camera + " sitGuiEvent");
+            Assert.Equal(Me(network).CHARACTER_RELAXING_STATE, Me(network).STATE);
+            Assert.True(animator.GetBool("sitting_idle_1"));
+            Assert.True(Active("HUD/standButton"));
+            Do("press " + Camera + " shuffleSitGuiEvent");
+            Assert.True(animator.GetBool("sitting_idle_2"));
+            Do("press " + Camera + " shuffleSitGuiEvent");
+            Assert.True(animator.GetBool("Male_Sitting_Pose"));
+            Do("press " + Camera + " shuffleSitGuiEvent");
+            Assert.True(animator.GetBool("sitting_idle_1"));
+            Do("press " + Camera + " standGuiEvent");
+            Assert.Equal(Me(network).CHARACTER_ON_FOOT_STATE, Me(network).STATE);
+            Assert.True(animator.GetBool("idle"));
+        }
+
+        [Fact]
+        public void TheOwnerDrivesItsCarAndGetsOutLockingIt()
+        {
+            var network = Spawn("owner");
+            var car = network.playerCar;
+            Do("enter " + SeatPath(car, 1) + " " + Character);
+            GameHost.Wait(0.05f);
+            Assert.True(Active("HUD/characterGetInsideTheCarButton"));
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_DRIVING_STATE, 1f));
+            Assert.True(car.GetComponent<Car_Move>().hasLocalDriver);
+            Assert.Same(car.transform, network.cameraSmoothFollowComponent.target);
+            Assert.Equal((4f, 6f, 2f), (network.cameraSmoothFollowComponent.collisionDistance, network.cameraSmoothFollowComponent.distance, network.cameraSmoothFollowComponent.height));
+            Assert.True(GameHost.WaitUntil(() => Active("HUD/carDashboardDriver") && Active("HUD/steeringArea"), 1f));
+            Assert.Equal(PhotonNetwork.player.ID, car.GetComponent<PhotonView>().ownerId);
+
+            Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
+            Assert.True(Active("Pop up maneger/popUpCarLock"));
+            Do("press \"Pop up maneger\" yesCarLockPopUpGuiEventButton");
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
+            Assert.Equal(car.transform.Find("seats/carSeat_1/positionOutside").position, network.player.transform.position);
+            Assert.Same(network.player.transform.GetChild(2), network.cameraSmoothFollowComponent.target);
+            Assert.All(car.GetComponentsInChildren<carSeatIdentifier>(), s => Assert.True(s.isThisSeatLocked));
+            Assert.False(car.GetComponent<Car_Move>().hasLocalDriver);
+        }
+
+        [Fact]
+        public void ALockedCarRefusesOthersAndAnUnlockedOneLetsThemIn()
+        {
+            var network = Spawn("owner");
+            var other = PhotonNetwork.AddRemotePlayer("rider", null);
+            var seat = network.playerCar.transform.Find("seats/carSeat_2").GetComponent<PhotonView>().viewID;
+            PhotonNetwork.RemotePlayerRpc(other, seat, "requestSettingInThisSeatRpc");
+            GameHost.Wait(0.1f);
+            var answer = PhotonNetwork.sentRpcs.Last();
+            Assert.Equal(("settingInThisSeatResponse", false, true), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
+
+            Do("enter " + SeatPath(network.playerCar, 1) + " " + Character);
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_DRIVING_STATE, 1f));
+            Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
+            Do("press \"Pop up maneger\" noCarLockPopUpGuiEventButton");
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
+            PhotonNetwork.RemotePlayerRpc(other, seat, "requestSettingInThisSeatRpc");
+            GameHost.Wait(0.1f);
+            answer = PhotonNetwork.sentRpcs.Last();
+            Assert.Equal(("settingInThisSeatResponse", false, false), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
+            PhotonNetwork.RemotePlayerRpc(other, seat, "requestSettingInThisSeatRpc");
+            GameHost.Wait(0.1f);
+            answer = PhotonNetwork.sentRpcs.Last();
+            Assert.Equal(("settingInThisSeatResponse", true, false), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
+        }
+
+        [Fact]
+        public void AnotherPlayersCarTakesAPassengerOrRefusesWithTheToast()
+        {
+            var network = Spawn("hitchhiker");
+            var other = PhotonNetwork.AddRemotePlayer("driver", new ExitGames.Client.Photon.Hashtable { { "equippedCar", "2-1-1-1" } });
+            var car = PhotonNetwork.RemoteInstantiate(other, "toyotaCamry2008_1", new Vector3(50f, 2f, 50f), Quaternion.identity);
+            car.name = "othersCar";
+            GameHost.Wait(0.1f);
+            int driverSeat = car.transform.Find("seats/carSeat_1").GetComponent<PhotonView>().viewID;
+            int backSeat = car.transform.Find("seats/carSeat_2").GetComponent<PhotonView>().viewID;
+
+            Do("enter " + SeatPath(car, 2) + " " + Character);
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            Assert.Equal(Me(network).CHARACTER_TRANSITION_STATE, Me(network).STATE);
+            Assert.Equal(driverSeat, PhotonNetwork.sentRpcs.Last().viewID);
+            PhotonNetwork.RemotePlayerRpc(other, driverSeat, "settingInThisSeatResponse", true, false);
+            GameHost.Wait(0.1f);
+            Assert.Equal(backSeat, PhotonNetwork.sentRpcs.Last().viewID);
+            PhotonNetwork.RemotePlayerRpc(other, backSeat, "settingInThisSeatResponse", false, false);
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_PASSENGER_STATE, 1f));
+            Assert.True(GameHost.WaitUntil(() => Active("HUD/carDashboardPassenger"), 1f));
+            Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
+            Assert.Equal("requestGettingOutOfThisSeatRpc", PhotonNetwork.sentRpcs.Last().method);
+            PhotonNetwork.RemotePlayerRpc(other, backSeat, "gettingOutOfThisSeatResponse", true);
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
+
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            PhotonNetwork.RemotePlayerRpc(other, driverSeat, "settingInThisSeatResponse", false, true);
+            GameHost.Wait(0.1f);
+            PhotonNetwork.RemotePlayerRpc(other, backSeat, "settingInThisSeatResponse", true, false);
+            GameHost.Wait(0.1f);
+            Assert.Equal(Me(network).CHARACTER_ON_FOOT_STATE, Me(network).STATE);
+            Assert.Equal(hagwallah_strings.seatOccupied, Find<Text>("HUD/toastMesg").text);
+            Assert.NotEqual(hagwallah_strings.legend, hagwallah_strings.seatOccupied);
+        }
+
+        [Fact]
+        public void ARequestWithoutAnAnswerFallsBackOnFootAfterFiveSeconds()
+        {
+            var network = Spawn("waiter");
+            var other = PhotonNetwork.AddRemotePlayer("silent", null);
+            var car = PhotonNetwork.RemoteInstantiate(other, "toyotaCamry2008_1", new Vector3(50f, 2f, 50f), Quaternion.identity);
+            car.name = "othersCar";
+            GameHost.Wait(0.1f);
+            Do("enter " + SeatPath(car, 1) + " " + Character);
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            GameHost.Wait(4.5f);
+            Assert.Equal(Me(network).CHARACTER_TRANSITION_STATE, Me(network).STATE);
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
+        }
+
+        [Fact]
+        public void TheCamerasFollowTurnAndSwitch()
+        {
+            var network = Spawn("viewer");
+            GameHost.Wait(2f);
+            var camera = network.mainCamera.transform;
+            var target = network.cameraSmoothFollowComponent.target;
+            Assert.InRange(Vector3.Distance(new Vector3(camera.position.x, 0, camera.position.z), new Vector3(target.position.x, 0, target.position.z)), 3f, 5f);
+            Do("press " + Camera + " TellenoCameraLookAroundPointerDown 1200,360");
+            Assert.Equal(1f, network.tellenoCameraLookAroundComponent.x);
+            Do("press " + Camera + " TellenoCameraLookAroundPointerUp");
+            Assert.Equal(0f, network.tellenoCameraLookAroundComponent.x);
+
+            var internalCamera = network.player.transform.Find("internalCamera").GetComponent<Camera>();
+            Assert.Equal("", Do("click switchCamImage"));
+            Assert.True(internalCamera.enabled);
+            Assert.False(network.mainCamera.enabled);
+            Do("click switchCamImage");
+            Assert.True(network.mainCamera.enabled);
+            Assert.False(internalCamera.enabled);
+        }
+
+        [Fact]
+        public void TheSettingsMenuChangesSoundGripCameraAndQuality()
+        {
+            var network = Spawn("tuner");
+            Do("press " + Camera + " showSettingsGuiEvent");
+            Assert.True(PlayerSettingsManager.isSettingOn);
+            Assert.Equal(5, QualitySettings.GetQualityLevel());
+            GameHost.Wait(0.05f);
+            Assert.Contains(GUI.lastFrame, r => r.kind == "box" && r.text == hagwallah_strings.settingString);
+
+            Assert.Equal("", Do("click soundOn_image"));
+            Assert.True(AudioListener.pause);
+            Assert.Equal(0f, AudioListener.volume);
+
+            Do("click \"" + hagwallah_strings.changeHandlingString + "\"");
+            GUI.pendingSlider["Main Camera#1"] = 0.9f;
+            GUI.pendingSlider["Main Camera#2"] = 0.3f;
+            GameHost.Wait(0.05f);
+            Assert.Equal((0.9f, 0.3f), (PlayerSettingsManager.SideWayFriction_front, PlayerSettingsManager.SideWayFriction_rear));
+            Do("click \"" + hagwallah_strings.backString + "\"");
+
+            Do("click \"" + hagwallah_strings.cameraString + "\"");
+            GUI.pendingSlider["Main Camera#1"] = 6f;
+            GameHost.Wait(0.05f);
+            Assert.Equal(6f, network.cameraSmoothFollowComponent.collisionDistance);
+            Do("click \"" + hagwallah_strings.backString + "\"");
+
+            Do("click \"" + hagwallah_strings.settingAdjustQuality + "\"");
+            Do("click \"" + hagwallah_strings.lowString + "\"");
+            Assert.Equal(7, QualitySettings.GetQualityLevel());
+            Do("click \"" + hagwallah_strings.notWorkingString + "\"");
+            Assert.Equal(8, QualitySettings.GetQualityLevel());
+            Do("press " + Camera + " showSettingsGuiEvent");
+            Assert.False(PlayerSettingsManager.isSettingOn);
+        }
+
+        [Fact]
+        public void TheHudFollowsTheStateAndFootstepsSoundAndMark()
+        {
+            var network = Spawn("stepper");
+            GameHost.Wait(0.05f);
+            Assert.True(Active("HUD/generalGameplayDashbord"));
+            Assert.True(Active("HUD/sitButton"));
+            Assert.False(Active("HUD/carDashboardDriver"));
+            Assert.False(Active("HUD/characterGetInsideTheCarButton"));
+
+            var label = network.player.transform.Find("usernameTextmesh");
+            network.cameraSmoothFollowComponent.enabled = false;
+            network.mainCamera.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+            GameHost.Wait(0.05f);
+            Assert.True(Quaternion.Angle(network.mainCamera.transform.rotation, label.rotation) < 1f);
+
+            var sound = network.player.GetComponent<TellenoCharacterSound>().footStepAudioSource;
+            Do("press " + Character + " walkFootStepSound");
+            Assert.Equal(1, sound.playCount);
+            Me(network).onTerrain = true;
+            Do("press " + Character + " rightFootTrailRenderer");
+            Assert.True(GameObject.Find("footprint(Clone)") != null, string.Join("\n", UnityEngine.Debug.log.Where(l => l.StartsWith("[exception]")).Take(2)));
+        }
+    }
+}
