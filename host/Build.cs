@@ -74,7 +74,8 @@ namespace Host
 
         /// <summary>
         /// Each empty field the scripts under these objects show points at the object named like the field
-        /// (with the field's component), else at the one component of its type among the objects; art
+        /// (with the field's component), else at the one component of its type among the objects when the
+        /// script has no other field of that type; art
         /// fields get blank placeholders. With a parent for new objects, an engine component or object that
         /// nothing stands for is made there, named after the field.
         /// </summary>
@@ -105,7 +106,8 @@ namespace Host
                             var named = scope.FirstOrDefault(g => g.name == f.Name && g.GetComponent(ft) != null);
                             var ofType = all.Where(c => ft.IsInstanceOfType(c)).ToList();
                             if (named != null) value = named.GetComponent(ft);
-                            else if (ofType.Count == 1) value = ofType[0];
+                            else if (ofType.Count == 1 && t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Count(g => shown(g) && g.FieldType == ft) == 1) value = ofType[0];
+                            else if (createUnder != null && typeof(Transform).IsAssignableFrom(ft)) value = Build.Obj(f.Name, createUnder).transform;
                             else if (createUnder != null && ft.Namespace != null && ft.Namespace.StartsWith("UnityEngine") && !ft.IsAbstract) value = Build.Obj(f.Name, createUnder).AddComponent(ft);
                         }
                         else if (isArt(ft)) value = blank(ft, f.Name);

@@ -14,7 +14,7 @@ namespace Host
     /// <summary>The typed commands that stand for the player's touches and the physics events.</summary>
     public static class Commands
     {
-        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | player NAME | quit";
+        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | player NAME | quit";
 
         /// <summary>Runs one command line and returns what it prints.</summary>
         public static string Execute(string line)
@@ -47,6 +47,9 @@ namespace Host
                 case "enter":
                 case "exit":
                     result = Trigger(Find(words[1]), Find(words[2]), verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
+                    break;
+                case "physics":
+                    result = Physics(Find(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), words[4]);
                     break;
                 case "player":
                     result = PhotonNetwork.AddRemotePlayer(words[1], null) == null ? "not in a room" : "";
@@ -135,6 +138,17 @@ namespace Host
             return "";
         }
 
+        /// <summary>What the physics would report for a car: its speed ahead in km/h, its wheels' sideways slip, and the ground ("road", "Terrain" or "air").</summary>
+        public static string Physics(GameObject car, float kmh, float slip, string surface)
+        {
+            car.GetComponent<Rigidbody>().velocity = car.transform.forward * (kmh / 3.6f);
+            var ground = surface == "air" ? null : GameObject.Find("CrossRoadsSceneObjects/map/" + surface);
+            if (surface != "air" && ground == null) return "no ground '" + surface + "'";
+            foreach (var wheel in car.GetComponentsInChildren<WheelCollider>())
+                wheel.groundHit = ground == null ? (WheelHit?)null : new WheelHit { collider = ground.GetComponent<Collider>(), sidewaysSlip = slip, point = wheel.transform.position };
+            return "";
+        }
+
         static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
 
         /// <summary>What the screen holds: the active uGUI texts, fields and buttons, and what OnGUI drew in the last frame.</summary>
@@ -158,6 +172,9 @@ namespace Host
             }
             foreach (var view in EngineLoop.AllObjects().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && !v.isSceneView && v.viewID == v.instantiationId))
                 sb.AppendLine("player " + view.name + " of " + (view.owner == null ? "?" : view.owner.name) + " at " + view.transform.position);
+            foreach (var car in EngineLoop.AllObjects().Select(g => g.GetComponent<Car_Move>()).Where(c => c != null && c.hasLocalDriver))
+                sb.AppendLine("car    " + car.name + ": " + car.currentSpeed + " km/h, gas state " + car.GAS_STATE + ", steer " + car.FL_wheel.steerAngle
+                    + ", motor torque " + car.FL_wheel.motorTorque + ", rear brake " + car.RL_wheel.brakeTorque + ", tank " + car.carGasTankComponent.gasTank);
             foreach (var r in GUI.lastFrame) sb.AppendLine("gui    " + r);
             foreach (var rpc in PhotonNetwork.sentRpcs) sb.AppendLine("rpc    " + rpc + " (" + string.Join(", ", rpc.args) + ")");
             return sb.ToString().TrimEnd();

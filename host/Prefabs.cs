@@ -70,6 +70,8 @@ namespace Host
             var view = Add<PhotonView>(root);
             var car = Add<Car_Move>(root);
             var tank = Add<GasTank>(root);
+            tank.tagMeAsPlayerCarToGetSomeFuelifIsMine = root;
+            Add<BoxCollider>(root);
             view.ObservedComponents.Add(car);
             view.ObservedComponents.Add(tank);
             Add<CarLightManager>(root);

@@ -204,13 +204,19 @@ namespace Host
             Add<ToastNotificationManager>(cameraObject);
             Add<CharacterSittingManager>(cameraObject);
             Add<MotionBlur>(cameraObject);
-            Obj<Camera>("mapCamera", crossRoads.transform).enabled = false;
+            var mapCamera = Obj<Camera>("mapCamera", crossRoads.transform);
+            mapCamera.enabled = false;
+            Add<PinchZoom>(mapCamera.gameObject).mapCam = mapCamera;
+            Add<zoomInZoomOutScript>(mapCamera.gameObject);
             Obj<characterPassengerGUI>("Exit the car event", crossRoads.transform);
 
             var clothesStore = Obj("clothesStore", crossRoads.transform);
             network.lookAroundClothesShopComponent = Obj<lookAround>("clothesShopCamera", clothesStore.transform);
             Obj("pivotPoint", clothesStore.transform);
             Obj<ClothesEnterShopTrigger>("ClothesEnterShopTrigger", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            Obj<BoxCollider>("road", map.transform);
+            Obj<BoxCollider>("Terrain", map.transform).tag = "Terrain";
+            Obj<FillGasTank>("gasStation", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
             var clothesExit = Obj<ClothesExitShopTrigger>("ClothesExitShopTrigger", map.transform);
             clothesExit.gameObject.AddComponent<BoxCollider>().isTrigger = true;
             clothesExit.playerExitArea = Obj("playerExitArea", map.transform);
@@ -243,6 +249,10 @@ namespace Host
             lookArea.sizeDelta = new Vector2(600f, 400f);
             lookArea.position = new Vector3(900f, 360f, 0f);
             cameraObject.GetComponent<TellenoCameraLookAround>().guiRectRectangle = lookArea;
+            var steering = (RectTransform)Obj("steeringArea", hud.transform).transform;
+            steering.sizeDelta = new Vector2(400f, 300f);
+            steering.position = new Vector3(300f, 200f, 0f);
+            cameraObject.GetComponent<guiTouchesManager>().steeringAreaRect = steering;
             var chat = cameraObject.GetComponent<ChatManager>();
             chat.chatCellStructArray = new ChatManager.chatCellStruct[10];
             var cells = Obj("chatMsgWindow", hud.transform);

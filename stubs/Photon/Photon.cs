@@ -268,7 +268,8 @@ public class PhotonView : Photon.MonoBehaviour
     public void ReceiveSerialized(PhotonPlayer sender, object[] data)
     {
         var info = new PhotonMessageInfo(sender, PhotonNetwork.time, this);
-        foreach (var c in observedComponents()) Messages.send(c, "OnPhotonSerializeView", new PhotonStream(false, data), info);
+        var stream = new PhotonStream(false, data);
+        foreach (var c in observedComponents()) Messages.send(c, "OnPhotonSerializeView", stream, info);
     }
 
     internal IEnumerable<Component> observedComponents()

@@ -159,6 +159,7 @@ namespace UnityEngine
     }
 
     public class MeshRenderer : Renderer { }
+    public class ParticleSystemRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
 
     public class TrailRenderer : Renderer

@@ -131,6 +131,8 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.attach(this);
             components.Add(c);
+            // a particle system always comes with its renderer
+            if (c is ParticleSystem && GetComponent<Renderer>() == null) AddComponent<ParticleSystemRenderer>();
             if (!EngineLoop.deferAwake && activeInHierarchy) EngineLoop.awaken(c);
             return c;
         }
