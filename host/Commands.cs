@@ -14,7 +14,7 @@ namespace Host
     /// <summary>The typed commands that stand for the player's touches and the physics events.</summary>
     public static class Commands
     {
-        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | player NAME | quit";
+        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | touch began|moved|ended X,Y | key K | shake N | player NAME | quit";
 
         /// <summary>Runs one command line and returns what it prints.</summary>
         public static string Execute(string line)
@@ -51,6 +51,26 @@ namespace Host
                 case "physics":
                     result = Physics(Find(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), words[4]);
                     break;
+                case "touch":
+                    var at = words[2].Split(',');
+                    Input.touches = new[] { new Touch { phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), words[1], true), position = new Vector2(float.Parse(at[0], CultureInfo.InvariantCulture), float.Parse(at[1], CultureInfo.InvariantCulture)) } };
+                    GameHost.Wait(GameHost.FrameTime);
+                    Input.touches = new Touch[0];
+                    return "";
+                case "key":
+                    var key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1], true);
+                    Input.keysHeld.Add(key);
+                    GameHost.Wait(GameHost.FrameTime);
+                    Input.keysHeld.Remove(key);
+                    return "";
+                case "shake":
+                    for (int i = 0; i < int.Parse(words[1]); i++)
+                    {
+                        Input.acceleration = new Vector3(i % 2 == 0 ? 3f : -3f, 0f, 0f);
+                        GameHost.Wait(GameHost.FrameTime);
+                    }
+                    Input.acceleration = Vector3.zero;
+                    return "";
                 case "player":
                     result = PhotonNetwork.AddRemotePlayer(words[1], null) == null ? "not in a room" : "";
                     break;

@@ -13,6 +13,9 @@ namespace Host
         /// <summary>The footprint the character leaves on sand (blank art).</summary>
         public static GameObject Footprint;
 
+        /// <summary>The quad bike the shake spawns; its "biker" child is the camera's target.</summary>
+        public static GameObject QuadBike;
+
         /// <summary>The equipment slots of the character: the categories that hold wearable items.</summary>
         static string[] Slots()
         {
@@ -23,6 +26,8 @@ namespace Host
         {
             Footprint = EngineLoop.BuildPrefab(() => Obj<MeshRenderer>("footprint").gameObject);
             Character = EngineLoop.BuildPrefab(BuildCharacter);
+            QuadBike = EngineLoop.BuildPrefab(BuildQuadBike);
+            PhotonNetwork.RegisterPrefab(QuadBike.name, BuildQuadBike);
             PhotonNetwork.RegisterPrefab(Character.name, BuildCharacter);
             foreach (var car in Scenes.Catalogue().OfType<allCars_1>())
             {
@@ -59,6 +64,14 @@ namespace Host
             Add<playerCharacterSetUp>(root);
             Add<AudioListener>(root);
             Inspector.Fill(Inspector.Tree(root), root.transform);
+            return root;
+        }
+
+        static GameObject BuildQuadBike()
+        {
+            var root = Obj("quadBike");
+            Add<PhotonView>(root);
+            Obj("biker", root.transform).tag = "biker";
             return root;
         }
 

@@ -11,6 +11,9 @@ namespace Host
     {
         public static int Main(string[] args)
         {
+            // the receipt-validation stand-in runs here, and the game's setting points at it
+            if (Environment.GetEnvironmentVariable("IAP_VALIDATION_URL") == null)
+                Environment.SetEnvironmentVariable("IAP_VALIDATION_URL", UnityEngine.Purchasing.ReceiptValidationService.Start());
             GameHost.Boot();
             GameHost.Wait(1f);
             Console.WriteLine(Commands.Help);

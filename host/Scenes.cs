@@ -23,6 +23,15 @@ namespace Host
         static void BuildLoading()
         {
             Obj<LoadNextScence>("LoadNextScence");
+            Obj<AnimatedGifDrawer>("loadingVideo").videoGUITexture = Obj<GUITexture>("videoGUITexture");
+        }
+
+        /// <summary>The spinner shown while connecting.</summary>
+        static void Connecting()
+        {
+            var spinner = Obj<connectingGIF>("connectingGIF");
+            spinner.loadingGameobject = Obj("loadingGameobject", spinner.transform, false);
+            spinner.loadingImage = Add<Image>(spinner.loadingGameobject);
         }
 
         /// <summary>The product assets the "tellenoProduct" object lists, from the shipped catalogue.</summary>
@@ -53,6 +62,14 @@ namespace Host
 
         static void BuildLanding()
         {
+            // the translation table is read before any script takes its strings
+            Obj<hagwallah_strings_loader>("hagwallah_strings_loader");
+            Obj<GraphicalQualityManager>("GraphicalQualityManager");
+            Obj<testInhiritance>("serverConnection");
+            Obj<TellenoAsyncSocket>("TellenoAsyncSocket");
+            Obj<HackDetection>("HackDetection");
+            Connecting();
+
             // persistent objects (each script keeps the first copy across loads)
             var userInfo = Obj<UserInformationManager>("User Information");
 
@@ -174,7 +191,8 @@ namespace Host
 
         static void BuildGameplay()
         {
-            Obj<Light>("Directional light");
+            Add<HagSunMovement>(Obj<Light>("Directional light").gameObject);
+            Connecting();
             var crossRoads = Obj("CrossRoadsSceneObjects");
             // the map's own objects, which PhotonConnectionManager hides when the connection is lost
             var map = Obj<CrossRoadsSceneHolder>("map", crossRoads.transform);
@@ -203,11 +221,14 @@ namespace Host
             Add<TellenoJoystick>(cameraObject);
             Add<ToastNotificationManager>(cameraObject);
             Add<CharacterSittingManager>(cameraObject);
+            Add<DontDrawFar>(cameraObject);
+            Add<CheckForCheat>(cameraObject).quadBikePrefab = Prefabs.QuadBike;
             Add<MotionBlur>(cameraObject);
             var mapCamera = Obj<Camera>("mapCamera", crossRoads.transform);
             mapCamera.enabled = false;
             Add<PinchZoom>(mapCamera.gameObject).mapCam = mapCamera;
             Add<zoomInZoomOutScript>(mapCamera.gameObject);
+            Add<DisableLightInIfThisCamIsOn>(mapCamera.gameObject);
             Obj<characterPassengerGUI>("Exit the car event", crossRoads.transform);
 
             var clothesStore = Obj("clothesStore", crossRoads.transform);
@@ -217,6 +238,13 @@ namespace Host
             Obj<BoxCollider>("road", map.transform);
             Obj<BoxCollider>("Terrain", map.transform).tag = "Terrain";
             Obj<FillGasTank>("gasStation", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            var tunnel = Obj<ExTunnelLoadManager>("tunnel", map.transform);
+            tunnel.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            tunnel.mainCam = mainCamera;
+            var construction = Obj<ExlightFlicker>("constructionSite", map.transform);
+            construction.constructionHazerdsLight = new[] { Obj<Light>("hazardLight1", construction.transform), Obj<Light>("hazardLight2", construction.transform) };
+            var sign = Obj<triggerMirandaParticle>("mirindaSign", map.transform);
+            sign.particle = Obj<ParticleSystem>("particle", sign.transform);
             var clothesExit = Obj<ClothesExitShopTrigger>("ClothesExitShopTrigger", map.transform);
             clothesExit.gameObject.AddComponent<BoxCollider>().isTrigger = true;
             clothesExit.playerExitArea = Obj("playerExitArea", map.transform);
@@ -225,6 +253,10 @@ namespace Host
             var carMod = Obj<CarModObjectManager>("CAR_MOD_ROOT");
             var carStore = Obj("carStore", carMod.transform);
             Obj<carShopExit>("carShopExit", carStore.transform);
+            var carMode = Obj<testCode>("carModView", carStore.transform);
+            carMode.carMode_ROOT = Obj("carMode_ROOT", carMode.transform);
+            carMode.flags_ROOT = Obj("flags_ROOT", carMode.transform, false);
+            Add<LoadFlags>(carMode.flags_ROOT);
             var carShop = Obj<CarShopTrigger>("CarShopTrigger", map.transform);
             carShop.gameObject.AddComponent<BoxCollider>().isTrigger = true;
             carShop.storeGameObject = carStore;
@@ -267,6 +299,10 @@ namespace Host
                     announcment = Text("announcment", cell.transform)
                 };
             }
+            var chatScroll = Obj<ScrollRect>("chatScrollRect", hud.transform);
+            Button("chatSendButton", chatScroll.transform).gameObject.AddComponent<ExitGames.UtilityScripts.ButtonInsideScrollList>();
+            Add<ExitGames.UtilityScripts.TextButtonTransition>(Text("chatSendButtonText", chatScroll.transform).gameObject);
+            Obj<shakeAnimation>("shakingCoin", hud.transform);
             Inspector.Fill(EngineLoop.SceneObjects(), EngineLoop.AllObjects(), hud.transform);
         }
     }

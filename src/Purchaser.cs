@@ -302,7 +302,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		validatingReceipt = true;
 		WWWForm form = new WWWForm();
 		form.AddField("rec", receiptString);
-		using (UnityWebRequest www = UnityWebRequest.Post("https://iap-validation.example:9000", form))
+		using (UnityWebRequest www = UnityWebRequest.Post(Environment.GetEnvironmentVariable("IAP_VALIDATION_URL") ?? "https://iap-validation.example:9000", form))
 		{
 			StartCoroutine(requestTimeOut(www));
 			yield return www.Send();

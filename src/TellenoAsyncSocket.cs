@@ -20,6 +20,7 @@ public class TellenoAsyncSocket : MonoBehaviour
 
 	void Start ()
         {
+		asyncClient = GameObject.Find("User Information").GetComponent<UserInformationManager>().asyncClient;
 	}
 
 	void Update ()
@@ -48,6 +49,7 @@ public class TellenoAsyncSocket : MonoBehaviour
 
 		// encrypts packet.
 		byte[] src = Aes.encrypt(jsonStringData);
+		asyncClient.client.Send(src);
         }
 	  else
         {

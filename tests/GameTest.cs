@@ -20,6 +20,7 @@ namespace Tests
         {
             UnityEngine.Debug.echo = false;
             Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
+            Environment.SetEnvironmentVariable("IAP_VALIDATION_URL", UnityEngine.Purchasing.ReceiptValidationService.Start());
             PlayerPrefs.path = prefs;
             GameHost.Reset();
         }

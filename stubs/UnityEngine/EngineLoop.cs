@@ -184,6 +184,13 @@ namespace UnityEngine
             Coroutines.run();
             broadcast("LateUpdate");
             if (frameHooks != null) frameHooks();
+            // rendering is plain: each enabled camera's scripts hear that it culled and rendered
+            foreach (var camera in Camera.allCameras)
+                foreach (var b in camera.GetComponents<MonoBehaviour>().Where(live))
+                {
+                    Messages.send(b, "OnPreCull");
+                    Messages.send(b, "OnPostRender");
+                }
             GUI.beginFrame();
             foreach (var b in behaviours.ToArray())
             {
