@@ -67,11 +67,11 @@ namespace Host
             Obj<GraphicalQualityManager>("GraphicalQualityManager");
             Obj<testInhiritance>("serverConnection");
             Obj<TellenoAsyncSocket>("TellenoAsyncSocket");
-            Obj<HackDetection>("HackDetection");
             Connecting();
 
             // persistent objects (each script keeps the first copy across loads)
             var userInfo = Obj<UserInformationManager>("User Information");
+            Add<HackDetection>(userInfo.gameObject);
 
             var sound = Obj("soundManager");
             Add<ClickingSoundObjectManager>(sound);

@@ -159,7 +159,12 @@ namespace UnityEngine
             return m < 1e-10f ? identity : new Quaternion(r.x / m, r.y / m, r.z / m, r.w / m);
         }
 
-        public static float Angle(Quaternion a, Quaternion b) { float d = Math.Min(Math.Abs(Dot(a, b)), 1f); return (float)(Math.Acos(d) * 2 * Mathf.Rad2Deg); }
+        public static float Angle(Quaternion a, Quaternion b)
+        {
+            Quaternion q = Inverse(a) * b;
+            double v = Math.Sqrt((double)q.x * q.x + (double)q.y * q.y + (double)q.z * q.z);
+            return (float)(2 * Math.Atan2(v, Math.Abs((double)q.w)) * Mathf.Rad2Deg);
+        }
         public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
     }
 
