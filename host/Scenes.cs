@@ -261,6 +261,10 @@ namespace Host
             carShop.gameObject.AddComponent<BoxCollider>().isTrigger = true;
             carShop.storeGameObject = carStore;
             carShop.lookAtTargetWhenTransitioning = Obj("lookAtTargetWhenTransitioning", carStore.transform);
+            var carShopCamera = Obj<lookAround>("carShopCamera", carStore.transform);
+            carShopCamera.gameObject.AddComponent<Camera>();
+            carShopCamera.isThisCarShopCamera = true;
+            carShopCamera.pivotPoint = carShop.lookAtTargetWhenTransitioning.transform;
             // the cars on show in the store, one for each car product
             var showroom = Obj<TellenoProductGameobjectLoader>("cars", carStore.transform);
             showroom.products = GameObject.Find("tellenoProduct").GetComponent<TellenoProducts>();

@@ -196,6 +196,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TheShopCamerasTurnByDrag()
+        {
+            var network = Spawn("browser");
+            Do("enter CrossRoadsSceneObjects/map/ClothesEnterShopTrigger " + Character);
+            var clothes = network.lookAroundClothesShopComponent.transform;
+            Do("touch began 400,400");
+            Do("touch moved 500,400");
+            Assert.Equal(30f, clothes.eulerAngles.y, 1);
+            Do("touch moved 600,100");
+            Assert.Equal(30f, clothes.eulerAngles.y, 1);
+
+            Do("enter CrossRoadsSceneObjects/map/CarShopTrigger " + Character);
+            var carShop = GameObject.Find("CAR_MOD_ROOT/carStore/camParent/carShopCamera").transform;
+            Do("touch began 400,100");
+            Do("touch moved 450,100");
+            Assert.Equal(15f, carShop.parent.eulerAngles.y, 1);
+            Assert.Equal("camParent", carShop.parent.name);
+        }
+
+        [Fact]
         public void TheSettingsMenuChangesSoundGripCameraAndQuality()
         {
             var network = Spawn("tuner");
