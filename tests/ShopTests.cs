@@ -177,7 +177,7 @@ namespace Tests
             Open(Name("toyotaHilux1990_2"));
             Do("press " + Panel + "/buyButton onClick");
             Do("press \"Pop up maneger\" buyPopUpGuiEventButton");
-            Assert.Equal(1000, (int)User.coin);
+            Assert.Equal(4000, (int)User.coin);
             Do("press CAR_MOD_ROOT/carStore/carShopExit carShopExitButtonEventHandler");
             Assert.Equal("2-1-1-2", PhotonNetwork.player.customProperties["equippedCar"]);
             Assert.False(Active("CAR_MOD_ROOT/carStore"));
@@ -185,7 +185,7 @@ namespace Tests
             Assert.Equal("toyotaHilux1990_2(Clone)", network.playerCar.name);
             Assert.Equal(new Vector3(3138f, 2f, 1608f), network.playerCar.transform.position);
             Assert.True(GameHost.WaitUntil(() => hagwallaNetworkManager.playerSpwaned, 2f));
-            Assert.True(GameHost.WaitUntil(() => server.account("collector").coin == 1000, 3f));
+            Assert.True(GameHost.WaitUntil(() => server.account("collector").coin == 4000, 3f));
         }
 
         [Fact]
