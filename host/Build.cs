@@ -79,10 +79,14 @@ namespace Host
         /// fields get blank placeholders. With a parent for new objects, an engine component or object that
         /// nothing stands for is made there, named after the field.
         /// </summary>
-        public static void Fill(IEnumerable<GameObject> objects, Transform createUnder = null) { Fill(objects, objects, createUnder); }
+        public static void Fill(IEnumerable<GameObject> objects, Transform createUnder = null) { Fill(objects, objects, createUnder, createUnder, new string[0]); }
 
-        /// <summary>As above, for the scripts of the targets, finding references among the objects in scope.</summary>
-        public static void Fill(IEnumerable<GameObject> targets, IEnumerable<GameObject> objects, Transform createUnder)
+        /// <summary>
+        /// As above, for the scripts of the targets, finding references among the objects in scope; new objects
+        /// and UI widgets go under createUnder, other new components under componentsUnder, and the named
+        /// fields, which the scripts set as they run, stay empty.
+        /// </summary>
+        public static void Fill(IEnumerable<GameObject> targets, IEnumerable<GameObject> objects, Transform createUnder, Transform componentsUnder, ICollection<string> leaveEmpty)
         {
             var scope = objects.ToList();
             var all = scope.SelectMany(g => g.GetComponents<Component>()).ToList();
@@ -92,23 +96,25 @@ namespace Host
                 {
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(shown))
                     {
+                        if (leaveEmpty.Contains(f.Name)) continue;
                         var current = f.GetValue(script) as UnityEngine.Object;
                         if (current != null) continue;
                         object value = null;
                         Type ft = f.FieldType;
                         if (ft == typeof(GameObject))
                         {
-                            value = scope.FirstOrDefault(g => g.name == f.Name);
+                            value = scope.FirstOrDefault(g => string.Equals(g.name, f.Name, StringComparison.OrdinalIgnoreCase));
                             if (value == null && createUnder != null) value = Build.Obj(f.Name, createUnder);
                         }
                         else if (typeof(Component).IsAssignableFrom(ft))
                         {
-                            var named = scope.FirstOrDefault(g => g.name == f.Name && g.GetComponent(ft) != null);
+                            var named = scope.FirstOrDefault(g => string.Equals(g.name, f.Name, StringComparison.OrdinalIgnoreCase) && g.GetComponent(ft) != null);
                             var ofType = all.Where(c => ft.IsInstanceOfType(c)).ToList();
                             if (named != null) value = named.GetComponent(ft);
                             else if (ofType.Count == 1 && t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Count(g => shown(g) && g.FieldType == ft) == 1) value = ofType[0];
-                            else if (createUnder != null && typeof(Transform).IsAssignableFrom(ft)) value = Build.Obj(f.Name, createUnder).transform;
-                            else if (createUnder != null && ft.Namespace != null && ft.Namespace.StartsWith("UnityEngine") && !ft.IsAbstract) value = Build.Obj(f.Name, createUnder).AddComponent(ft);
+                            else if (componentsUnder != null && typeof(Transform).IsAssignableFrom(ft)) value = Build.Obj(f.Name, ft == typeof(RectTransform) ? createUnder : componentsUnder).transform;
+                            else if (componentsUnder != null && ft.Namespace != null && ft.Namespace.StartsWith("UnityEngine") && !ft.IsAbstract)
+                                value = Build.Obj(f.Name, ft.Namespace == "UnityEngine.UI" ? createUnder : componentsUnder).AddComponent(ft);
                         }
                         else if (isArt(ft)) value = blank(ft, f.Name);
                         else if (ft.IsArray && isArt(ft.GetElementType()) && f.GetValue(script) == null)

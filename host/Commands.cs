@@ -180,6 +180,8 @@ namespace Host
             foreach (var go in EngineLoop.AllObjects())
             {
                 if (!go.activeInHierarchy) continue;
+                if (go.transform.parent != null && go.transform.parent.GetComponent<Canvas>() != null && go.GetComponent<Graphic>() == null && go.GetComponent<Selectable>() == null)
+                    sb.AppendLine("panel  " + PathOf(go.transform));
                 foreach (var c in go.GetComponents<Component>())
                 {
                     var text = c as Text;

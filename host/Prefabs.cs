@@ -101,7 +101,7 @@ namespace Host
                 identifier.positionOutside = Obj("positionOutside", seat.transform);
             }
             // the seats' references are all set above; the rest is filled as the prefab holds it
-            Inspector.Fill(Inspector.Tree(root).Where(g => g.GetComponent<carSeatIdentifier>() == null), Inspector.Tree(root), root.transform);
+            Inspector.Fill(Inspector.Tree(root).Where(g => g.GetComponent<carSeatIdentifier>() == null), Inspector.Tree(root), root.transform, root.transform, new string[0]);
             return root;
         }
     }

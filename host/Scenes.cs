@@ -307,7 +307,11 @@ namespace Host
             Button("chatSendButton", chatScroll.transform).gameObject.AddComponent<ExitGames.UtilityScripts.ButtonInsideScrollList>();
             Add<ExitGames.UtilityScripts.TextButtonTransition>(Text("chatSendButtonText", chatScroll.transform).gameObject);
             Obj<shakeAnimation>("shakingCoin", hud.transform);
-            Inspector.Fill(EngineLoop.SceneObjects(), EngineLoop.AllObjects(), hud.transform);
+            network.crossRoadsGameObject = crossRoads;
+            cameraObject.GetComponent<PlayerSettingsManager>().scene_light = GameObject.Find("Directional light").GetComponent<Light>();
+            // texts, images and panels of the HUD under it; other parts the scripts show beside them
+            Inspector.Fill(EngineLoop.SceneObjects(), EngineLoop.AllObjects(), hud.transform, Obj("sceneParts", crossRoads.transform).transform,
+                new[] { "target", "seatGameObjectHolder", "truckPrefab", "chatGeneralCellPrefab" });
         }
     }
 }
