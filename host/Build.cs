@@ -104,7 +104,7 @@ namespace Host
                         if (ft == typeof(GameObject))
                         {
                             value = scope.FirstOrDefault(g => string.Equals(g.name, f.Name, StringComparison.OrdinalIgnoreCase));
-                            if (value == null && createUnder != null) value = Build.Obj(f.Name, createUnder);
+                            if (value == null && createUnder != null) scope.Add((GameObject)(value = Build.Obj(f.Name, createUnder)));
                         }
                         else if (typeof(Component).IsAssignableFrom(ft))
                         {

@@ -308,10 +308,16 @@ namespace Host
             Add<ExitGames.UtilityScripts.TextButtonTransition>(Text("chatSendButtonText", chatScroll.transform).gameObject);
             Obj<shakeAnimation>("shakingCoin", hud.transform);
             network.crossRoadsGameObject = crossRoads;
+            var exitEvent = GameObject.Find("CrossRoadsSceneObjects/Exit the car event").GetComponent<characterPassengerGUI>();
+            exitEvent.exitButtonDriver = Button("exitButtonDriver", Obj("carDashboardDriver", hud.transform).transform);
+            exitEvent.exitButtonPassanger = Button("exitButtonPassanger", Obj("carDashboardPassenger", hud.transform).transform);
             cameraObject.GetComponent<PlayerSettingsManager>().scene_light = GameObject.Find("Directional light").GetComponent<Light>();
             // texts, images and panels of the HUD under it; other parts the scripts show beside them
             Inspector.Fill(EngineLoop.SceneObjects(), EngineLoop.AllObjects(), hud.transform, Obj("sceneParts", crossRoads.transform).transform,
                 new[] { "target", "seatGameObjectHolder", "truckPrefab", "chatGeneralCellPrefab" });
+            // the windows that open on demand start hidden, as the scene keeps them
+            foreach (var window in new[] { "getMoreCoins_ROOT", "chatWindowOpened", "mapDashboard", "fingerPositionGameobject" })
+                hud.transform.Find(window).gameObject.SetActive(false);
         }
     }
 }
