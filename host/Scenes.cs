@@ -308,6 +308,10 @@ namespace Host
             Add<ExitGames.UtilityScripts.TextButtonTransition>(Text("chatSendButtonText", chatScroll.transform).gameObject);
             Obj<shakeAnimation>("shakingCoin", hud.transform);
             network.crossRoadsGameObject = crossRoads;
+            var mapDashboard = Obj("mapDashboard", hud.transform);
+            foreach (var key in new[] { "legend", "carShop", "clothesShop", "gasStation" }) Text(key, mapDashboard.transform);
+            var driftDashboard = Obj("driftDistanceDashboard", hud.transform);
+            foreach (var figure in new[] { "driftDistanceMultipler", "driftDistance" }) Text(figure, driftDashboard.transform);
             var exitEvent = GameObject.Find("CrossRoadsSceneObjects/Exit the car event").GetComponent<characterPassengerGUI>();
             exitEvent.exitButtonDriver = Button("exitButtonDriver", Obj("carDashboardDriver", hud.transform).transform);
             exitEvent.exitButtonPassanger = Button("exitButtonPassanger", Obj("carDashboardPassenger", hud.transform).transform);

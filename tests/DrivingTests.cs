@@ -85,8 +85,8 @@ namespace Tests
             Assert.True((int)user.coin >= 152);
             Assert.Equal((int)user.coin - 150, (int)user.coinSession);
             Assert.True(Active("HUD/driftDistanceDashboard"));
-            Assert.Equal("2", Find<Text>("HUD/driftDistanceMultipler").text);
-            Assert.True(int.Parse(Find<Text>("HUD/driftDistance").text) > 20);
+            Assert.Equal("2", Find<Text>("HUD/driftDistanceDashboard/driftDistanceMultipler").text);
+            Assert.True(int.Parse(Find<Text>("HUD/driftDistanceDashboard/driftDistance").text) > 20);
             float best = Find<PlayerDriftManager>("CrossRoadsSceneObjects/Main Camera").distance;
             Assert.True(best > 20f);
 
@@ -169,7 +169,7 @@ namespace Tests
             Assert.True(map.enabled);
             Assert.False(network.mainCamera.enabled);
             Assert.True(Active("HUD/mapDashboard"));
-            Assert.Equal(hagwallah_strings.legend, Find<Text>("HUD/legend").text);
+            Assert.Equal(hagwallah_strings.legend, Find<Text>("HUD/mapDashboard/legend").text);
 
             var signal = network.playerCar.GetComponentInChildren<HagwallaCarMapSignal>();
             var seen = new System.Collections.Generic.HashSet<string>();
