@@ -138,7 +138,13 @@ namespace UnityEngine.Purchasing
             {
                 string receipt = StandardPurchasingModule.paidReceipt;
                 StandardPurchasingModule.paidReceipt = null;
-                if (receipt == null) { listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined); return; }
+                if (receipt == null)
+                {
+                    Debug.Log("[store] " + product.definition.id + ": unpaid");
+                    listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
+                    return;
+                }
+                Debug.Log("[store] " + product.definition.id + ": paid");
                 product.receipt = receipt;
                 product.transactionID = Guid.NewGuid().ToString();
                 listener.ProcessPurchase(new PurchaseEventArgs(product));
