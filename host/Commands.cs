@@ -14,7 +14,7 @@ namespace Host
     /// <summary>The typed commands that stand for the player's touches and the physics events.</summary>
     public static class Commands
     {
-        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | touch began|moved|ended X,Y | key K | shake N | player NAME | quit";
+        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | slide OWNER#N VALUE | touch began|moved|ended X,Y | key K | shake N | player NAME | quit";
 
         /// <summary>Runs one command line and returns what it prints.</summary>
         public static string Execute(string line)
@@ -37,7 +37,10 @@ namespace Host
                 case "click":
                     GUI.pendingClick = words[1];
                     GameHost.Wait(GameHost.FrameTime);
-                    return GUI.pendingClick == null ? "" : "no button shows '" + words[1] + "'";
+                    if (GUI.pendingClick != null) { GUI.pendingClick = null; return "no button shows '" + words[1] + "'"; }
+                    // one more frame, so that the screen shows what the click did
+                    GameHost.Wait(GameHost.FrameTime);
+                    return "";
                 case "type":
                     var target = GameObject.Find(words[1]);
                     var field = target != null ? target.GetComponent<InputField>() : null;
@@ -51,6 +54,10 @@ namespace Host
                 case "physics":
                     result = Physics(Find(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), words[4]);
                     break;
+                case "slide":
+                    GUI.pendingSlider[words[1]] = float.Parse(words[2], CultureInfo.InvariantCulture);
+                    GameHost.Wait(GameHost.FrameTime);
+                    return GUI.pendingSlider.Remove(words[1]) ? "no slider " + words[1] : "";
                 case "touch":
                     var at = words[2].Split(',');
                     Input.touches = new[] { new Touch { phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), words[1], true), position = new Vector2(float.Parse(at[0], CultureInfo.InvariantCulture), float.Parse(at[1], CultureInfo.InvariantCulture)) } };
