@@ -31,7 +31,6 @@ namespace Photon
     public class MonoBehaviour : UnityEngine.MonoBehaviour
     {
         public PhotonView photonView { get { return PhotonView.Get(this); } }
-        public PhotonView networkView { get { return photonView; } }
     }
 
     public class PunBehaviour : MonoBehaviour { }
@@ -76,7 +75,6 @@ public class RoomOptions
     public bool isVisible = true;
     public byte maxPlayers;
     public Hashtable customRoomProperties;
-    public string[] customRoomPropertiesForLobby;
 }
 
 public class PhotonPlayer
@@ -94,8 +92,6 @@ public class PhotonPlayer
         this.name = name;
     }
 
-    public string NickName { get { return name; } set { name = value; } }
-    public Hashtable CustomProperties { get { return customProperties; } }
     public bool isMasterClient { get { return room != null && room.masterClientId == ID; } }
 
     /// <summary>Merges the properties (a null value removes a key); the room hears of it a frame later.</summary>
@@ -125,7 +121,6 @@ public class RoomInfo
     public bool open { get { return openState; } set { openState = value; } }
     public bool visible { get { return visibleState; } set { visibleState = value; } }
     public Hashtable customProperties = new Hashtable();
-    public bool removedFromList;
 }
 
 public class Room : RoomInfo
@@ -160,7 +155,6 @@ public class PhotonStream
     readonly List<object> data;
     int readIndex;
     public bool isWriting { get; private set; }
-    public bool isReading { get { return !isWriting; } }
     public int Count { get { return data.Count; } }
 
     public PhotonStream(bool write, object[] incomingData)
@@ -171,7 +165,6 @@ public class PhotonStream
 
     public void SendNext(object obj) { if (isWriting) data.Add(obj); }
     public object ReceiveNext() { return readIndex < data.Count ? data[readIndex++] : null; }
-    public object PeekNext() { return readIndex < data.Count ? data[readIndex] : null; }
     public object[] ToArray() { return data.ToArray(); }
 
     public void Serialize(ref Vector3 obj) { if (isWriting) SendNext(obj); else obj = (Vector3)ReceiveNext(); }
@@ -200,7 +193,6 @@ public class PhotonView : Photon.MonoBehaviour
     public Component observed;
     public List<Component> ObservedComponents = new List<Component>();
     public ViewSynchronization synchronization = ViewSynchronization.UnreliableOnChange;
-    public OwnershipOption ownershipTransfer = OwnershipOption.Takeover;
 
     /// <summary>The last OnPhotonSerializeView data this view wrote.</summary>
     public object[] lastSerialized;
@@ -224,7 +216,6 @@ public class PhotonView : Photon.MonoBehaviour
         return GameObject.allObjects().SelectMany(g => g.GetComponents<PhotonView>()).FirstOrDefault(v => v.viewID == viewID);
     }
 
-    public void RequestOwnership() { TransferOwnership(PhotonNetwork.player); }
     public void TransferOwnership(PhotonPlayer newOwner) { ownerId = newOwner == null ? 0 : newOwner.ID; }
     public void TransferOwnership(int newOwnerId) { ownerId = newOwnerId; }
 
@@ -282,8 +273,6 @@ public class PhotonView : Photon.MonoBehaviour
 
 public class PhotonAnimatorView : UnityEngine.MonoBehaviour
 {
-    public void SetParameterSynchronized(string name, int type, int synchronizeType) { }
-    public void SetLayerSynchronized(int layerIndex, int synchronizeType) { }
 }
 
 public static class GameObjectExtensions
@@ -441,14 +430,12 @@ public static class PhotonNetwork
     public static bool connected { get { return state != ClientState.PeerCreated && state != ClientState.Disconnected && state != ClientState.Uninitialized; } }
     public static bool connectedAndReady { get { return connected && state != ClientState.Joining && state != ClientState.Leaving; } }
     public static ClientState connectionStateDetailed { get { return state; } }
-    public static bool insideLobby { get { return inLobby; } }
     public static bool inRoom { get { return currentRoom != null; } }
     public static Room room { get { return currentRoom; } }
     public static bool isMasterClient { get { return currentRoom != null && currentRoom.masterClientId == player.ID; } }
     public static double time { get { return Time.realtimeSinceStartup; } }
     public static PhotonPlayer[] playerList { get { return currentRoom == null ? new PhotonPlayer[0] : currentRoom.players.ToArray(); } }
     public static PhotonPlayer[] otherPlayers { get { return playerList.Where(p => p != player).ToArray(); } }
-    public static int countOfPlayers { get { return PhotonServer.rooms.Sum(r => r.playerCount); } }
 
     /// <summary>Registers what PhotonNetwork.Instantiate builds under a prefab's name (the host does this).</summary>
     public static void RegisterPrefab(string prefabName, Func<GameObject> build) { PhotonServer.prefabs[prefabName] = build; }

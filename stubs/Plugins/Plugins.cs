@@ -17,8 +17,6 @@ public static class iosPluginInterface
 
 public class MotionBlur : MonoBehaviour
 {
-    public float blurAmount = 0.8f;
-    public bool extraBlur;
 }
 
 namespace UnityEngine.Audio

@@ -7,7 +7,6 @@ namespace UnityEngine.EventSystems
     {
         public BaseEventData() { }
         public BaseEventData(EventSystem eventSystem) { }
-        public GameObject selectedObject;
         public bool used;
         public void Use() { used = true; }
     }
@@ -19,12 +18,8 @@ namespace UnityEngine.EventSystems
         public PointerEventData(EventSystem eventSystem) { }
         public Vector2 position;
         public Vector2 delta;
-        public Vector2 pressPosition;
         public int pointerId;
-        public int clickCount;
         public InputButton button;
-        public GameObject pointerEnter;
-        public GameObject pointerPress;
         public bool dragging;
     }
 
@@ -34,7 +29,6 @@ namespace UnityEngine.EventSystems
         public GameObject currentSelectedGameObject;
         public bool IsPointerOverGameObject() { return false; }
         public bool IsPointerOverGameObject(int pointerId) { return false; }
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
     }
 
     public interface IEventSystemHandler { }

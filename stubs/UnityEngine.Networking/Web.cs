@@ -84,8 +84,6 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler = new DownloadHandler { text = "" };
         public string error { get; private set; }
         public bool isError { get { return error != null; } }
-        public bool isNetworkError { get { return error != null && responseCode == 0; } }
-        public bool isHttpError { get { return responseCode >= 400; } }
         public long responseCode { get; private set; }
         public bool isDone { get; private set; }
         public int timeout;

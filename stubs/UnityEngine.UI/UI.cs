@@ -69,17 +69,14 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public Material material;
-        public bool raycastTarget = true;
 
         public CanvasRenderer canvasRenderer
         {
             get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); }
         }
 
-        public RectTransform rectTransform { get { return (RectTransform)transform; } }
 
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.fade(alpha, duration, ignoreTimeScale); }
-        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = targetColor; }
     }
 
     public class MaskableGraphic : Graphic { }
@@ -91,18 +88,12 @@ namespace UnityEngine.UI
         public Font font;
         public FontStyle fontStyle;
         public TextAnchor alignment;
-        public bool supportRichText = true;
-        public bool resizeTextForBestFit;
     }
 
     public class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
-        public Sprite sprite;
-        public Sprite overrideSprite;
-        public float fillAmount = 1f;
         public Type type;
-        public bool preserveAspect;
     }
 
     public class RawImage : MaskableGraphic
@@ -121,9 +112,7 @@ namespace UnityEngine.UI
     {
         public bool interactable = true;
         public Graphic targetGraphic;
-        public ColorBlock colors;
         public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-        public bool IsInteractable() { return interactable; }
         public void Select() { }
     }
 
@@ -142,7 +131,6 @@ namespace UnityEngine.UI
         public ToggleEvent onValueChanged = new ToggleEvent();
         bool value;
         public ToggleGroup group;
-        public bool isOn { get { return value; } set { if (this.value == value) return; this.value = value; onValueChanged.Invoke(value); } }
     }
 
     public class ToggleGroup : MonoBehaviour { public bool allowSwitchOff; }
@@ -158,7 +146,6 @@ namespace UnityEngine.UI
     {
         public class SubmitEvent : UnityEvent<string> { }
         public class OnChangeEvent : UnityEvent<string> { }
-        public SubmitEvent onEndEdit = new SubmitEvent();
         public OnChangeEvent onValueChanged = new OnChangeEvent();
         string value = "";
         public bool readOnly;
@@ -181,8 +168,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public void ActivateInputField() { isFocused = true; }
-        public void DeactivateInputField() { isFocused = false; }
     }
 
     public class ScrollRect : MonoBehaviour
@@ -191,9 +176,7 @@ namespace UnityEngine.UI
         public bool horizontal = true;
         public bool vertical = true;
         public Vector2 velocity;
-        public Vector2 normalizedPosition;
         public float verticalNormalizedPosition;
-        public float horizontalNormalizedPosition;
         public void StopMovement() { velocity = Vector2.zero; }
     }
 

@@ -15,21 +15,12 @@ namespace UnityEngine
         public float orthographicSize = 5f;
         public bool orthographic;
         public float depth;
-        public float farClipPlane = 1000f;
-        public float nearClipPlane = 0.3f;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public Color backgroundColor;
-        public int cullingMask = -1;
         public float[] layerCullDistances = new float[32];
-        public bool layerCullSpherical;
         public Rect rect = new Rect(0, 0, 1, 1);
-        public RenderTexture targetTexture;
         public static Camera main { get { return allCameras.FirstOrDefault(c => c.tag == "MainCamera") ?? allCameras.FirstOrDefault(); } }
         public static Camera[] allCameras { get { return GameObject.allObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray(); } }
-        public Vector3 WorldToScreenPoint(Vector3 p) { Vector3 l = transform.InverseTransformPoint(p); return new Vector3(Screen.width / 2f + l.x, Screen.height / 2f + l.y, l.z); }
-        public Vector3 ScreenToWorldPoint(Vector3 p) { return transform.TransformPoint(new Vector3(p.x - Screen.width / 2f, p.y - Screen.height / 2f, p.z)); }
-        public Ray ScreenPointToRay(Vector3 p) { return new Ray(transform.position, transform.forward); }
-        public void Render() { }
     }
 
     public struct Ray
@@ -58,7 +49,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
         public float time;
         bool playing;
@@ -73,7 +63,6 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c, float volumeScale) { playCount++; }
         public void Stop() { playing = false; }
         public void Pause() { playing = false; }
-        public void UnPause() { playing = true; }
     }
 
     public class AudioListener : Behaviour
@@ -87,7 +76,6 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public float intensity = 1f;
         public float range = 10f;
         public Color color = Color.white;
         public LightShadows shadows;
@@ -98,7 +86,6 @@ namespace UnityEngine
     {
         public int width = 1;
         public int height = 1;
-        public FilterMode filterMode;
         public TextureWrapMode wrapMode;
     }
 
@@ -111,12 +98,6 @@ namespace UnityEngine
         public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-        public void ReadPixels(Rect source, int destX, int destY) { }
-        public void SetPixel(int x, int y, Color c) { }
-        public Color GetPixel(int x, int y) { return Color.clear; }
-        public void Apply() { }
-        public byte[] EncodeToPNG() { return new byte[0]; }
-        public bool LoadImage(byte[] data) { return true; }
     }
 
     public class RenderTexture : Texture
@@ -130,12 +111,9 @@ namespace UnityEngine
         public Color color = Color.white;
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
-        public Vector2 mainTextureScale = Vector2.one;
         public Material() { }
         public Material(Material source) { color = source.color; mainTexture = source.mainTexture; name = source.name; }
         public void SetColor(string property, Color c) { color = c; }
-        public void SetTexture(string property, Texture t) { mainTexture = t; }
-        public void SetTextureOffset(string property, Vector2 offset) { mainTextureOffset = offset; }
         public void SetFloat(string property, float value) { }
         public void EnableKeyword(string keyword) { }
         public void DisableKeyword(string keyword) { }
@@ -147,15 +125,12 @@ namespace UnityEngine
         public Material material = new Material();
         public Material sharedMaterial { get { return material; } set { material = value; } }
         public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) material = value[0]; } }
-        public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
         public bool isVisible = true;
-        public Bounds bounds;
     }
 
     public struct Bounds
     {
         public Vector3 center, size;
-        public Vector3 extents { get { return size * 0.5f; } }
     }
 
     public class MeshRenderer : Renderer { }
@@ -165,8 +140,6 @@ namespace UnityEngine
     public class TrailRenderer : Renderer
     {
         public float time = 5f;
-        public float startWidth = 1f;
-        public float endWidth;
         public void Clear() { }
     }
 
@@ -175,14 +148,9 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
         public bool loop;
         public bool playOnAwake = true;
-        public float startSpeed;
-        public float startSize;
-        public float emissionRate;
         public bool enableEmission = true;
-        public Color startColor = Color.white;
         public int emitted;
         public EmissionModule emission { get { return new EmissionModule { owner = this }; } }
         public void Play() { isPlaying = true; }
@@ -191,7 +159,6 @@ namespace UnityEngine
         public void Stop(bool withChildren) { isPlaying = false; }
         public void Pause() { isPlaying = false; }
         public void Clear() { }
-        public void Emit(int count) { emitted += count; }
 
         public struct EmissionModule
         {
@@ -211,7 +178,6 @@ namespace UnityEngine
     {
         public string text = "";
         public Color color = Color.white;
-        public Vector2 pixelOffset;
     }
 
     public class GUITexture : Behaviour
@@ -219,15 +185,12 @@ namespace UnityEngine
         public Texture texture;
         public Color color = Color.white;
         public Rect pixelInset;
-        public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
     }
 
     public class Canvas : Behaviour
     {
-        public int sortingOrder;
         public float scaleFactor = 1f;
         public static void ForceUpdateCanvases() { }
-        public RenderMode renderMode;
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
@@ -250,7 +213,6 @@ namespace UnityEngine
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public void Stop() { isPlaying = false; }
-        public bool IsPlaying(string name) { return isPlaying && playing == name; }
     }
 
     public struct AnimatorStateInfo
@@ -260,7 +222,6 @@ namespace UnityEngine
         public float length;
         public bool IsName(string name) { return state == name || (state != null && state.EndsWith("." + name)); }
         public int fullPathHash { get { return state == null ? 0 : Animator.StringToHash(state); } }
-        public int shortNameHash { get { return fullPathHash; } }
     }
 
     /// <summary>No controller asset: it holds the parameters set and the state played, to be read back.</summary>
@@ -269,17 +230,12 @@ namespace UnityEngine
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public string currentState;
         public float speed = 1f;
-        public bool applyRootMotion;
-        public RuntimeAnimatorController runtimeAnimatorController;
         public static int StringToHash(string name) { unchecked { int h = 17; foreach (char c in name) h = h * 31 + c; return h; } }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
         public void Play(string stateName) { currentState = stateName; }
         public void Play(string stateName, int layer) { currentState = stateName; }
         public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; }

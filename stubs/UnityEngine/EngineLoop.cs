@@ -461,7 +461,6 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
         public static float realtimeSinceStartup;
-        public static float timeSinceLevelLoad { get { return time - SceneManager.loadedAt; } }
         public static int frameCount;
     }
 }

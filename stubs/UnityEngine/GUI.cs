@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public string text = "";
         public Texture image;
-        public string tooltip = "";
         public static GUIContent none { get { return new GUIContent(); } }
         public GUIContent() { }
         public GUIContent(string text) { this.text = text; }
@@ -46,29 +45,14 @@ namespace UnityEngine
         public FontStyle fontStyle;
         public TextAnchor alignment;
         public bool wordWrap;
-        public bool richText = true;
-        public bool stretchWidth;
-        public bool stretchHeight;
-        public float fixedWidth;
-        public float fixedHeight;
         public Font font;
-        public ImagePosition imagePosition;
-        public Vector2 contentOffset;
         public GUIStyleState normal = new GUIStyleState();
-        public GUIStyleState hover = new GUIStyleState();
         public GUIStyleState active = new GUIStyleState();
-        public GUIStyleState focused = new GUIStyleState();
-        public GUIStyleState onNormal = new GUIStyleState();
-        public GUIStyleState onHover = new GUIStyleState();
-        public GUIStyleState onActive = new GUIStyleState();
         public RectOffset padding = new RectOffset();
-        public RectOffset margin = new RectOffset();
-        public RectOffset border = new RectOffset();
         public static GUIStyle none { get { return new GUIStyle(); } }
         public GUIStyle() { }
         public GUIStyle(GUIStyle other) { fontSize = other.fontSize; alignment = other.alignment; fontStyle = other.fontStyle; wordWrap = other.wordWrap; font = other.font; }
         public static implicit operator GUIStyle(string styleName) { return new GUIStyle { name = styleName }; }
-        public Vector2 CalcSize(GUIContent content) { return new Vector2(content.text.Length * Math.Max(fontSize, 12) * 0.6f, Math.Max(fontSize, 12) * 1.3f); }
     }
 
     public class GUISkin : Object
@@ -78,16 +62,11 @@ namespace UnityEngine
         public GUIStyle button = new GUIStyle();
         public GUIStyle label = new GUIStyle();
         public GUIStyle textField = new GUIStyle();
-        public GUIStyle textArea = new GUIStyle();
         public GUIStyle toggle = new GUIStyle();
         public GUIStyle window = new GUIStyle();
-        public GUIStyle horizontalSlider = new GUIStyle();
-        public GUIStyle horizontalSliderThumb = new GUIStyle();
         public GUIStyle verticalScrollbar = new GUIStyle();
         public GUIStyle horizontalScrollbar = new GUIStyle();
-        public GUIStyle scrollView = new GUIStyle();
         public GUIStyle[] customStyles = new GUIStyle[0];
-        public GUIStyle GetStyle(string styleName) { return customStyles.FirstOrDefault(s => s.name == styleName) ?? new GUIStyle { name = styleName }; }
     }
 
     /// <summary>One thing an OnGUI drew: its kind, the object whose script drew it, and its text.</summary>
@@ -122,9 +101,7 @@ namespace UnityEngine
         public static int depth;
         public static Color color = Color.white;
         public static Color backgroundColor = Color.white;
-        public static Color contentColor = Color.white;
         public static bool enabled = true;
-        public static Matrix4x4 matrix = Matrix4x4.identity;
 
         internal static void beginFrame() { drawing = new List<GUIRecord>(); fieldCounts.Clear(); }
         internal static void endFrame() { lastFrame = drawing; }
@@ -233,8 +210,6 @@ namespace UnityEngine
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar) { return scrollPosition; }
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical) { return scrollPosition; }
         public static void EndScrollView() { }
-        public static void FocusControl(string name) { }
-        public static void SetNextControlName(string name) { }
 
         internal static GUIRecord layoutRecord(string kind, string text) { return record(kind, new Rect(), text); }
         internal static bool layoutClicked(string text) { return clicked(text); }
@@ -256,8 +231,6 @@ namespace UnityEngine
     {
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
         public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
-        public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(); }
-        public static GUILayoutOption MaxWidth(float width) { return new GUILayoutOption(); }
         public static void BeginArea(Rect screenRect) { }
         public static void BeginArea(Rect screenRect, GUIStyle style) { }
         public static void EndArea() { }
@@ -266,13 +239,11 @@ namespace UnityEngine
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
         public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void EndVertical() { }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
         public static void Space(float pixels) { }
-        public static void FlexibleSpace() { }
         public static void Label(string text, params GUILayoutOption[] options) { GUI.layoutRecord("label", text); }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.layoutRecord("label", text); }
         public static void Label(Texture image, params GUILayoutOption[] options) { GUI.layoutRecord("label", image != null ? image.name : ""); }
@@ -286,16 +257,12 @@ namespace UnityEngine
 
     public static class GUIUtility
     {
-        public static int hotControl;
-        public static int keyboardControl;
         public static void RotateAroundPivot(float angle, Vector2 pivotPoint) { }
-        public static void ScaleAroundPivot(Vector2 scale, Vector2 pivotPoint) { }
     }
 
     public struct Matrix4x4
     {
         public float m00, m11, m22, m33;
         public static Matrix4x4 identity { get { return new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 }; } }
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) { return new Matrix4x4 { m00 = s.x, m11 = s.y, m22 = s.z, m33 = 1 }; }
     }
 }

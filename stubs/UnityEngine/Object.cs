@@ -34,7 +34,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Object && this == (Object)o || (o == null && destroyed); }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name; }
-        public int GetInstanceID() { return GetHashCode(); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
@@ -190,8 +189,6 @@ namespace UnityEngine
         }
 
         public static GameObject FindGameObjectWithTag(string tag) { return allObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return allObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
     }
 
     public class Component : Object
@@ -244,7 +241,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout = true;
 
         public static void print(object message) { Debug.Log(message); }
 

@@ -16,25 +16,15 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Vector3 angularVelocity;
         public float mass = 1f;
         public float drag;
-        public float angularDrag = 0.05f;
         public bool isKinematic;
-        public bool useGravity = true;
-        public Vector3 centerOfMass;
-        public RigidbodyConstraints constraints;
         public Vector3 lastForce;
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public void AddForce(Vector3 force) { lastForce = force; }
         public void AddForce(Vector3 force, ForceMode mode) { lastForce = force; }
-        public void AddRelativeForce(Vector3 force) { lastForce = transform.TransformDirection(force); }
-        public void AddTorque(Vector3 torque) { }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion q) { transform.rotation = q; }
         public void Sleep() { }
-        public void WakeUp() { }
     }
 
     public class Collider : Component
@@ -74,15 +64,9 @@ namespace UnityEngine
         public float brakeTorque;
         public float steerAngle;
         public float radius = 0.4f;
-        public float suspensionDistance = 0.3f;
         public float mass = 20f;
-        public float rpm;
-        public float wheelDampingRate;
-        public float forceAppPointDistance;
         public Vector3 center;
-        public WheelFrictionCurve forwardFriction;
         public WheelFrictionCurve sidewaysFriction;
-        public JointSpring suspensionSpring;
         public bool isGrounded { get { return groundHit.HasValue; } }
 
         /// <summary>What the wheel stands on, as the host or a test reports it; null when in the air.</summary>
@@ -107,8 +91,6 @@ namespace UnityEngine
     {
         public float height = 2f;
         public float radius = 0.5f;
-        public float slopeLimit = 45f;
-        public float stepOffset = 0.3f;
         public Vector3 center;
         public Vector3 velocity { get; private set; }
         public bool isGrounded = true;
@@ -132,7 +114,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public Vector3 relativeVelocity;
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
@@ -144,8 +125,6 @@ namespace UnityEngine
         public CharacterController controller;
         public Vector3 point;
         public Vector3 normal;
-        public Vector3 moveDirection;
-        public float moveLength;
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }

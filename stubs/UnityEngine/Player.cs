@@ -43,7 +43,6 @@ namespace UnityEngine
             }
         }
 
-        public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
 
         public static void OpenURL(string url)
         {
@@ -79,7 +78,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return all().ContainsKey(key); }
         public static void DeleteKey(string key) { all().Remove(key); }
-        public static void DeleteAll() { all().Clear(); }
         public static void SetString(string key, string value) { set(key, value); }
         public static void SetInt(string key, int value) { set(key, value); }
         public static void SetFloat(string key, float value) { set(key, value); }
@@ -188,7 +186,6 @@ namespace UnityEngine
     {
         public static int width = 1280;
         public static int height = 720;
-        public static float dpi = 160f;
         public static int sleepTimeout;
     }
 
@@ -198,11 +195,9 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public float deltaTime;
-        public int tapCount;
         public TouchPhase phase;
     }
 
@@ -245,7 +240,6 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static Rendering.GraphicsDeviceType graphicsDeviceType = Rendering.GraphicsDeviceType.Null;
-        public static string deviceUniqueIdentifier = "stand-in-device";
     }
 }
 
