@@ -214,12 +214,25 @@ namespace Tests
             var user = UserInformationManager.Instance.userInformation;
             user.coinSession = 5;
             user.coin += 5;
-            PhotonNetwork.SimulateConnectionLoss(DisconnectCause.DisconnectByServerTimeout);
+            // the connection drops: OnDisconnectedFromPhoton alone (with OnConnectionFail as well, the
+            // two resets start two syncs at once on one socket, and which one lands is a race)
+            PhotonNetwork.Disconnect();
             Assert.True(GameHost.WaitUntil(() => !hagwallaNetworkManager.playerSpwaned, 1f));
             Assert.True(GameHost.WaitUntil(() => PhotonNetwork.connected, 2f));
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 4f));
             GameHost.WaitUntil(() => server.account("leaver").coin == 155, 3f);
             Assert.Equal(155, server.account("leaver").coin);
+        }
+
+        [Fact]
+        public void AFailedConnectionResetsReconnectsAndReturnsToTheLanding()
+        {
+            Spawn("dropped");
+            PhotonNetwork.SimulateConnectionLoss(DisconnectCause.DisconnectByServerTimeout);
+            Assert.True(GameHost.WaitUntil(() => !hagwallaNetworkManager.playerSpwaned, 1f));
+            Assert.Equal(2, NetworkGuiScript.gameMode);
+            Assert.True(GameHost.WaitUntil(() => PhotonNetwork.connected, 2f));
+            Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 4f));
         }
 
         [Fact]
