@@ -14,7 +14,7 @@ namespace Host
     /// <summary>The typed commands that stand for the player's touches and the physics events.</summary>
     public static class Commands
     {
-        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | slide OWNER#N VALUE | touch began|moved|ended X,Y | key K | shake N | player NAME | quit";
+        public const string Help = "commands: wait S | show | press OBJECT METHOD [ARG] | click TEXT | type OBJECT TEXT | enter OBJECT OTHER | exit OBJECT OTHER | hit OBJECT OTHER | physics CAR KMH SLIP road|Terrain|air | slide OWNER#N VALUE | touch began|moved|ended X,Y [X,Y ...] | key K | shake N | player NAME [CARCLASS] [PRODUCT IDS] | rpc NAME OBJECT METHOD [ARGS] | leave NAME | car NAME X,Y,Z HEADING SIDESLIP FORWARDSLIP KMH STEER_R STEER_L BRAKE REVERSE HAZARD TANK | drop | pause on|off | quit";
 
         /// <summary>Runs one command line and returns what it prints.</summary>
         public static string Execute(string line)
@@ -51,6 +51,9 @@ namespace Host
                 case "exit":
                     result = Trigger(Find(words[1]), Find(words[2]), verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
                     break;
+                case "hit":
+                    result = Hit(Find(words[1]), Find(words[2]));
+                    break;
                 case "physics":
                     result = Physics(Find(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), words[4]);
                     break;
@@ -59,8 +62,11 @@ namespace Host
                     GameHost.Wait(GameHost.FrameTime);
                     return GUI.pendingSlider.Remove(words[1]) ? "no slider " + words[1] : "";
                 case "touch":
-                    var at = words[2].Split(',');
-                    Input.touches = new[] { new Touch { phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), words[1], true), position = new Vector2(float.Parse(at[0], CultureInfo.InvariantCulture), float.Parse(at[1], CultureInfo.InvariantCulture)) } };
+                    // one frame of each finger at its point; a moving finger's movement is from where the last touch left it
+                    var phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), words[1], true);
+                    var fingers = words.Skip(2).Select(w => w.Split(',')).Select(xy => new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture))).ToArray();
+                    Input.touches = fingers.Select((at, i) => new Touch { phase = phase, position = at, deltaPosition = phase == TouchPhase.Moved && i < lastFingers.Length ? at - lastFingers[i] : Vector2.zero, deltaTime = GameHost.FrameTime }).ToArray();
+                    lastFingers = fingers;
                     GameHost.Wait(GameHost.FrameTime);
                     Input.touches = new Touch[0];
                     return "";
@@ -79,7 +85,22 @@ namespace Host
                     Input.acceleration = Vector3.zero;
                     return "";
                 case "player":
-                    result = PhotonNetwork.AddRemotePlayer(words[1], null) == null ? "not in a room" : "";
+                    result = Player(words[1], words.Count > 2 ? words[2] : null, words.Count > 3 ? words[3] : null);
+                    break;
+                case "rpc":
+                    result = Rpc(Other(words[1]), Find(words[2]), words[3], words.Skip(4).ToList());
+                    break;
+                case "leave":
+                    PhotonNetwork.RemoveRemotePlayer(Other(words[1]));
+                    break;
+                case "car":
+                    result = CarUpdate(Other(words[1]), words.Skip(2).ToList());
+                    break;
+                case "drop":
+                    PhotonNetwork.SimulateConnectionLoss(DisconnectCause.DisconnectByServerTimeout);
+                    break;
+                case "pause":
+                    EngineLoop.SendToAll("OnApplicationPause", words[1] == "on");
                     break;
                 case "quit":
                     Application.Quit();
@@ -90,6 +111,8 @@ namespace Host
             GameHost.Wait(GameHost.FrameTime);
             return result;
         }
+
+        static Vector2[] lastFingers = new Vector2[0];
 
         /// <summary>Words split on spaces; a quoted word may hold spaces.</summary>
         public static List<string> Split(string line)
@@ -113,6 +136,83 @@ namespace Host
             var go = GameObject.Find(path);
             if (go == null) throw new ArgumentException("no active object '" + path + "'");
             return go;
+        }
+
+        /// <summary>Another player of the room, by name.</summary>
+        static PhotonPlayer Other(string name)
+        {
+            var other = PhotonNetwork.otherPlayers.FirstOrDefault(p => p.name == name);
+            if (other == null) throw new ArgumentException("no player '" + name + "' in the room");
+            return other;
+        }
+
+        static string ProductId(string className)
+        {
+            var product = ScriptableObject.CreateInstance(className) as TellenoProduct;
+            if (product == null) throw new ArgumentException("no product class '" + className + "'");
+            return product.productID;
+        }
+
+        /// <summary>
+        /// Another player joins with the properties its own client sets, and spawns its car and character at the
+        /// spawn point the game's search gives, as its client would; for one already in the room the given
+        /// properties change.
+        /// </summary>
+        static string Player(string name, string carClass, string productIds)
+        {
+            var props = new ExitGames.Client.Photon.Hashtable();
+            if (carClass != null) props["equippedCar"] = ProductId(carClass);
+            if (productIds != null) props[Hashtable_strings.hashtableEquipedProductsString] = productIds;
+            var known = PhotonNetwork.otherPlayers.FirstOrDefault(p => p.name == name);
+            if (known != null)
+            {
+                PhotonNetwork.SetRemotePlayerProperties(known, props);
+                return "";
+            }
+            var defaults = Scenes.Catalogue().Where(p => p.productGameobjectStruct.isDefualt).ToList();
+            carClass = carClass ?? defaults.OfType<allCars_1>().First().GetType().Name;
+            props["drift"] = 0;
+            props["equippedCar"] = ProductId(carClass);
+            if (productIds == null) props[Hashtable_strings.hashtableEquipedProductsString] = string.Join(",", defaults.Select(p => p.productID));
+            if (!PhotonNetwork.inRoom) return "not in a room";
+            var other = PhotonNetwork.AddRemotePlayer(name, props);
+            if (other == null) return "the room is full or closed";
+            var network = UnityEngine.Object.FindObjectOfType<hagwallaNetworkManager>();
+            var at = network != null ? network.testNewPoint(0f, 0f, 2770f, 1411f, 2800f, 1339f) : Vector3.zero;
+            PhotonNetwork.RemoteInstantiate(other, carClass, at, Quaternion.identity);
+            PhotonNetwork.RemoteInstantiate(other, Prefabs.Character.name, at - new Vector3(1.5f, 0f, 0f), Quaternion.identity);
+            return "";
+        }
+
+        /// <summary>Another player calls an RPC on the object's PhotonView, as its client would; the arguments take the RPC's types.</summary>
+        static string Rpc(PhotonPlayer sender, GameObject go, string method, List<string> args)
+        {
+            var view = go.GetComponent<PhotonView>();
+            if (view == null) return "no PhotonView on '" + go.name + "'";
+            var rpc = go.GetComponents<MonoBehaviour>().SelectMany(mb => mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                .FirstOrDefault(m => m.Name == method && m.IsDefined(typeof(PunRPC), true) && m.GetParameters().Count(p => p.ParameterType != typeof(PhotonMessageInfo)) == args.Count);
+            if (rpc == null) return "no RPC " + method + " of " + args.Count + " arguments on '" + go.name + "'";
+            var ps = rpc.GetParameters();
+            PhotonNetwork.RemotePlayerRpc(sender, view.viewID, method, args.Select((a, i) => Convert(a, ps[i].ParameterType)).ToArray());
+            return "";
+        }
+
+        static Vector3 Vector(string xyz)
+        {
+            var v = xyz.Split(',').Select(f => float.Parse(f, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(v[0], v[1], v[2]);
+        }
+
+        /// <summary>What another player's Car_Move and GasTank write in one update, in their order, reaches its car here.</summary>
+        static string CarUpdate(PhotonPlayer owner, List<string> v)
+        {
+            var car = EngineLoop.AllObjects().Select(g => g.GetComponent<Car_Move>()).FirstOrDefault(c => c != null && c.photonView.ownerId == owner.ID);
+            if (car == null) return "'" + owner.name + "' has no car";
+            if (v.Count != 11) return "car NAME X,Y,Z HEADING SIDESLIP FORWARDSLIP KMH STEER_R STEER_L BRAKE REVERSE HAZARD TANK";
+            Func<string, float> f = x => float.Parse(x, CultureInfo.InvariantCulture);
+            car.photonView.ReceiveSerialized(owner, new object[] { Vector(v[0]), Quaternion.Euler(0f, f(v[1]), 0f), f(v[2]), f(v[3]), int.Parse(v[4]), f(v[5]), f(v[6]),
+                bool.Parse(v[7]), bool.Parse(v[8]), bool.Parse(v[9]), int.Parse(v[10]) });
+            return "";
         }
 
         /// <summary>Calls the handler as a Button or EventTrigger wired in the Inspector does; "onClick" taps a Button.</summary>
@@ -165,6 +265,16 @@ namespace Host
             return "";
         }
 
+        /// <summary>The two objects collide: each one's scripts get OnCollisionEnter with the other's collider.</summary>
+        static string Hit(GameObject go, GameObject other)
+        {
+            var otherCollider = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
+            var ownCollider = go.GetComponent<Collider>() ?? go.AddComponent<BoxCollider>();
+            foreach (var mb in go.GetComponents<MonoBehaviour>()) Messages.send(mb, "OnCollisionEnter", new Collision { collider = otherCollider });
+            foreach (var mb in other.GetComponents<MonoBehaviour>()) Messages.send(mb, "OnCollisionEnter", new Collision { collider = ownCollider });
+            return "";
+        }
+
         /// <summary>What the physics would report for a car: its speed ahead in km/h, its wheels' sideways slip, and the ground ("road", "Terrain" or "air").</summary>
         public static string Physics(GameObject car, float kmh, float slip, string surface)
         {
@@ -177,6 +287,13 @@ namespace Host
         }
 
         static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
+
+        static string Lights(Car_Move car)
+        {
+            var lights = car.GetComponent<CarLightManager>();
+            var on = new[] { lights.LBrakeLightComponent.enabled ? "brake" : null, lights.RReverseLightComponent.enabled ? "reverse" : null, lights.LFrontFlashLightComponent.enabled ? "hazard" : null }.Where(l => l != null);
+            return "lights " + (on.Any() ? string.Join(" ", on) : "off");
+        }
 
         /// <summary>What the screen holds: the active uGUI texts, fields and buttons, and what OnGUI drew in the last frame.</summary>
         public static string Show()
@@ -201,9 +318,32 @@ namespace Host
             }
             foreach (var view in EngineLoop.AllObjects().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && !v.isSceneView && v.viewID == v.instantiationId))
                 sb.AppendLine("player " + view.name + " of " + (view.owner == null ? "?" : view.owner.name) + " at " + view.transform.position);
-            foreach (var car in EngineLoop.AllObjects().Select(g => g.GetComponent<Car_Move>()).Where(c => c != null && c.hasLocalDriver))
-                sb.AppendLine("car    " + car.name + ": " + car.currentSpeed + " km/h, gas state " + car.GAS_STATE + ", steer " + car.FL_wheel.steerAngle
-                    + ", motor torque " + car.FL_wheel.motorTorque + ", rear brake " + car.RL_wheel.brakeTorque + ", tank " + car.carGasTankComponent.gasTank);
+            foreach (var car in EngineLoop.AllObjects().Select(g => g.GetComponent<Car_Move>()).Where(c => c != null && c.gameObject.activeInHierarchy))
+            {
+                var view = car.photonView;
+                if (car.hasLocalDriver)
+                    sb.AppendLine("car    " + car.name + ": " + car.currentSpeed + " km/h, gas state " + car.GAS_STATE + ", steer " + car.FL_wheel.steerAngle
+                        + ", motor torque " + car.FL_wheel.motorTorque + ", rear brake " + car.RL_wheel.brakeTorque + ", tank " + car.carGasTankComponent.gasTank
+                        + ", rotation " + car.transform.eulerAngles + ", " + Lights(car));
+                else if (!view.isMine)
+                    sb.AppendLine("car    " + car.name + " of " + (view.owner == null ? "?" : view.owner.name) + ": at " + car.transform.position + ", heading " + Mathf.Round(car.transform.eulerAngles.y)
+                        + ", " + car.currentSpeed + " km/h, steer " + car.FL_wheel.steerAngle + ", tank " + car.carGasTankComponent.gasTank + ", " + Lights(car));
+                if (view.isMine && view.lastSerialized != null) sb.AppendLine("sent   " + car.name + ": " + string.Join(", ", view.lastSerialized));
+                var signal = car.GetComponentInChildren<HagwallaCarMapSignal>();
+                if (signal != null && signal.rend != null && signal.rend.material.mainTexture != null) sb.AppendLine("signal " + car.name + ": " + signal.rend.material.mainTexture.name);
+            }
+            foreach (var body in EngineLoop.AllObjects().Select(g => g.GetComponent<charController>()).Where(c => c != null && c.gameObject.activeInHierarchy))
+            {
+                var animator = body.characterReference.AnimationClass.charAnimator;
+                string moves = "heading " + Mathf.Round(body.transform.eulerAngles.y) + ", animation " + animator.currentState + " " + animator.normalizedTime.ToString("0.00", CultureInfo.InvariantCulture);
+                if (body.photonView.isMine) sb.AppendLine("me     " + body.name + ": " + moves + ", on " + (body.characterReference.onTerrain ? "Terrain" : "road"));
+                else sb.AppendLine("char   " + body.name + " of " + (body.photonView.owner == null ? "?" : body.photonView.owner.name) + ": at " + body.transform.position + ", " + moves
+                    + ", state " + body.networkPlayerState + ", seat view " + body.photonViewIdOfTheSeatCharIsUsingNetwork);
+            }
+            foreach (var particles in EngineLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<ParticleSystem>()).Where(p => p.isPlaying))
+                sb.AppendLine("particles " + PathOf(particles.transform) + " playing");
+            foreach (var camera in Camera.allCameras)
+                sb.AppendLine("camera " + PathOf(camera.transform) + " at " + camera.transform.position + ", heading " + Mathf.Round(camera.transform.eulerAngles.y) + ", field of view " + camera.fieldOfView);
             foreach (var r in GUI.lastFrame) sb.AppendLine("gui    " + r);
             foreach (var rpc in PhotonNetwork.sentRpcs) sb.AppendLine("rpc    " + rpc + " (" + string.Join(", ", rpc.args) + ")");
             return sb.ToString().TrimEnd();

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using static Host.Build;
@@ -54,17 +56,50 @@ namespace Host
             footprints.leftFootHolder = Obj("leftFootHolder", root.transform);
             Add<animationEventHandler>(root);
             Add<CharacterController>(root);
-            // no controller asset: the animator starts in the controller's entry state
+            // the animator starts in the controller's entry state
             var animator = Add<Animator>(root);
+            animator.runtimeAnimatorController = CharacterAnimations();
             animator.currentState = animationNames.idle();
             Add<TellenoCharAnimation>(root).charAnimator = animator;
             var view = Add<PhotonView>(root);
             view.observed = Add<charController>(root);
+            Add<PhotonAnimatorView>(root);
             Add<TellenoCharacter>(root);
             Add<playerCharacterSetUp>(root);
             Add<AudioListener>(root);
             Inspector.Fill(Inspector.Tree(root), root.transform);
             return root;
+        }
+
+        /// <summary>
+        /// The character's controller: each state's clip length (s), root-motion speed (m/s), where a clip that
+        /// does not loop goes, and its step events; then which bool parameter leads from which states to which.
+        /// </summary>
+        static RuntimeAnimatorController CharacterAnimations()
+        {
+            var controller = new RuntimeAnimatorController();
+            RuntimeAnimatorController.State State(string name, float length, float speed, string next, params string[] events)
+            {
+                var state = new RuntimeAnimatorController.State { name = name, length = length, speed = speed, loop = next == null, next = next };
+                state.events = events.Select(e => e.Split('@')).Select(e => new KeyValuePair<float, string>(float.Parse(e[1], CultureInfo.InvariantCulture), e[0])).ToArray();
+                controller.states.Add(state);
+                return state;
+            }
+            State("idle", 2f, 0f, null);
+            State("walking", 1f, 1.5f, null, "walkFootStepSound@0.25", "leftFootTrailRenderer@0.25", "walkFootStepSound@0.75", "rightFootTrailRenderer@0.75");
+            State("running", 0.7f, 4.5f, null, "runFootStepSound@0.25", "leftFootTrailRenderer@0.25", "runFootStepSound@0.75", "rightFootTrailRenderer@0.75");
+            State("running_backward", 0.8f, -3f, null, "runBackwardFootStepSound@0.25", "runBackwardFootStepSound@0.75");
+            State("run_to_stop", 0.5f, 1f, "idle");
+            State("jump", 1f, 4.5f, "running", "runLandingFootStepSound@0.9");
+            State("jump_1", 1f, 1.5f, "walking", "walkLandingFootStepSound@0.9");
+            State("jump_backward", 1f, -3f, "running_backward", "runBackwardLandingFootStepSound@0.9");
+            State("jumping", 1.2f, 0f, "idle", "idleLandingFootStepSound@0.9");
+            foreach (var seated in new[] { "driving", "sitting_idle", "sitting_idle_1", "sitting_idle_2", "Male_Sitting_Pose" }) State(seated, 2f, 0f, null);
+            var onFoot = new[] { "idle", "walking", "running", "running_backward", "run_to_stop", "sitting_idle_1", "sitting_idle_2", "Male_Sitting_Pose" };
+            foreach (var p in new[] { "idle:idle", "walk:walking", "run:running", "runBackward:running_backward", "sitting_idle_1:sitting_idle_1", "sitting_idle_2:sitting_idle_2", "Male_Sitting_Pose:Male_Sitting_Pose" })
+                controller.transitions.Add(new RuntimeAnimatorController.Transition { from = onFoot, parameter = p.Split(':')[0], to = p.Split(':')[1] });
+            controller.transitions.Add(new RuntimeAnimatorController.Transition { from = new[] { "idle" }, parameter = "jump", to = "jumping" });
+            return controller;
         }
 
         static GameObject BuildQuadBike()

@@ -103,9 +103,13 @@ namespace Host
             popUpBuy.popUpBuyDescriptionPrice = Text("popUpBuyDescriptionPrice", buyRoot);
             popUpBuy.popUpBuyDescriptionCantAffordLineOne = Text("popUpBuyDescriptionCantAffordLineOne", buyRoot);
             popUpBuy.popUpBuyDescriptionCantAffordLineTwo = Text("popUpBuyDescriptionCantAffordLineTwo", buyRoot);
-            popUpBuy.buyButtonPopUp = Button("buyButtonPopUp", buyRoot).gameObject;
+            var buyButton = Button("buyButtonPopUp", buyRoot);
+            buyButton.onClick.AddListener(popUpBuy.buyPopUpGuiEventButton);
+            popUpBuy.buyButtonPopUp = buyButton.gameObject;
             popUpBuy.popUpBuyButtonText = Text("popUpBuyButtonText", popUpBuy.buyButtonPopUp.transform);
-            popUpBuy.exchangeButtonPopUp = Button("exchangeButtonPopUp", buyRoot).gameObject;
+            var exchangeButton = Button("exchangeButtonPopUp", buyRoot);
+            exchangeButton.onClick.AddListener(popUpBuy.exchangeDiamondsPopUpGuiEventButton);
+            popUpBuy.exchangeButtonPopUp = exchangeButton.gameObject;
             popUpBuy.popUpBuyExchangeButtonText = Text("popUpBuyExchangeButtonText", popUpBuy.exchangeButtonPopUp.transform);
             popUpBuy.popUpCarLock = Obj("popUpCarLock", popUps.transform, false);
             popUpBuy.popUpCarLockTitle = Text("popUpCarLockTitle", popUpBuy.popUpCarLock.transform);
@@ -127,7 +131,8 @@ namespace Host
             shop.backButton = Button("backButton", shop.shopRootPanel.transform);
             shop.categoryListContentView = Obj("categoryListContentView", shop.shopRootPanel.transform);
             Add<Image>(shop.categoryListContentView);
-            for (int i = 1; i <= 16; i++)
+            // a button for each item of the largest category
+            for (int i = 1; i <= products.list.GroupBy(p => p.GetType().BaseType).Max(g => g.Count()); i++)
             {
                 var button = Button("categoryButton" + i, shop.categoryListContentView.transform, false);
                 Text("name", button.transform);
@@ -143,8 +148,6 @@ namespace Host
             userInfo.popUpManagerComponent = popUp;
             userInfo.products = products;
             userInfo.productManager = shop;
-
-            Obj<PhotonConnectionManager>("PhotonConnectionManager");
 
             var diamonds = Obj<HagwallaGetMoreDiamonds>("CameraDiamonds");
             Add<GetMorDiamondsHolder>(diamonds.gameObject);
@@ -194,7 +197,7 @@ namespace Host
             Add<HagSunMovement>(Obj<Light>("Directional light").gameObject);
             Connecting();
             var crossRoads = Obj("CrossRoadsSceneObjects");
-            // the map's own objects, which PhotonConnectionManager hides when the connection is lost
+            // the map's own objects, which a character gets out of a car into
             var map = Obj<CrossRoadsSceneHolder>("map", crossRoads.transform);
             map.tag = "crossRoadSceneHolder";
             var cameraObject = Obj("Main Camera", crossRoads.transform);
@@ -235,8 +238,14 @@ namespace Host
             network.lookAroundClothesShopComponent = Obj<lookAround>("clothesShopCamera", clothesStore.transform);
             Obj("pivotPoint", clothesStore.transform);
             Obj<ClothesEnterShopTrigger>("ClothesEnterShopTrigger", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
-            Obj<BoxCollider>("road", map.transform);
-            Obj<BoxCollider>("Terrain", map.transform).tag = "Terrain";
+            // the ground: the road and parking from x 2765 east, the sand west of it
+            var road = Obj<BoxCollider>("road", map.transform);
+            road.transform.position = new Vector3(3030f, 0f, 1500f);
+            road.size = new Vector3(530f, 1f, 400f);
+            var sand = Obj<BoxCollider>("Terrain", map.transform);
+            sand.tag = "Terrain";
+            sand.transform.position = new Vector3(2500f, 0f, 1500f);
+            sand.size = new Vector3(530f, 1f, 400f);
             Obj<FillGasTank>("gasStation", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
             var tunnel = Obj<ExTunnelLoadManager>("tunnel", map.transform);
             tunnel.gameObject.AddComponent<BoxCollider>().isTrigger = true;
@@ -252,10 +261,15 @@ namespace Host
 
             var carMod = Obj<CarModObjectManager>("CAR_MOD_ROOT");
             var carStore = Obj("carStore", carMod.transform);
-            Obj<carShopExit>("carShopExit", carStore.transform);
+            var exit = Obj<carShopExit>("carShopExit", carStore.transform);
+            // the kept shop's exit button calls this scene's car shop exit
+            var exitButton = GameObject.Find("tellenoProduct").GetComponent<TellenoProductsManager>().carShopExitButton.GetComponent<Button>();
+            exitButton.onClick.RemoveAllListeners();
+            exitButton.onClick.AddListener(exit.carShopExitButtonEventHandler);
             var carMode = Obj<testCode>("carModView", carStore.transform);
             carMode.carMode_ROOT = Obj("carMode_ROOT", carMode.transform);
             carMode.flags_ROOT = Obj("flags_ROOT", carMode.transform, false);
+            Button("flagsButton", carMode.carMode_ROOT.transform).onClick.AddListener(() => { carMode.carMode_ROOT.SetActive(false); carMode.flags_ROOT.SetActive(true); });
             Add<LoadFlags>(carMode.flags_ROOT);
             var carShop = Obj<CarShopTrigger>("CarShopTrigger", map.transform);
             carShop.gameObject.AddComponent<BoxCollider>().isTrigger = true;
@@ -310,6 +324,10 @@ namespace Host
             network.crossRoadsGameObject = crossRoads;
             var mapDashboard = Obj("mapDashboard", hud.transform);
             foreach (var key in new[] { "legend", "carShop", "clothesShop", "gasStation" }) Text(key, mapDashboard.transform);
+            var balance = Obj("coinsAndRubysDashboard", hud.transform);
+            foreach (var figure in new[] { "coinsViewText", "rubyViewText" }) Text(figure, balance.transform);
+            var exchange = Obj("getMoreCoins_ROOT", hud.transform);
+            foreach (var figure in new[] { "coinsCount", "RubyCount" }) Text(figure, exchange.transform);
             var driftDashboard = Obj("driftDistanceDashboard", hud.transform);
             foreach (var figure in new[] { "driftDistanceMultipler", "driftDistance" }) Text(figure, driftDashboard.transform);
             var exitEvent = GameObject.Find("CrossRoadsSceneObjects/Exit the car event").GetComponent<characterPassengerGUI>();

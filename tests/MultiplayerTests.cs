@@ -203,10 +203,13 @@ namespace Tests
         public void TheMainPageButtonLeavesAndALostConnectionRecovers()
         {
             Spawn("leaver");
+            int logged = UnityEngine.Debug.log.Count;
             Do("press \"CrossRoadsSceneObjects/Main Camera\" moveToLandingScene");
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 1f));
             Assert.False(PhotonNetwork.inRoom);
             Assert.False(hagwallaNetworkManager.playerSpwaned);
+            // a while in the lobby, as a player would take
+            GameHost.Wait(2f);
 
             Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
             Do("press NETWORK_GUI_ROOT/RandomRoomButton onClick");
@@ -222,13 +225,15 @@ namespace Tests
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 4f));
             GameHost.WaitUntil(() => server.account("leaver").coin == 155, 3f);
             Assert.Equal(155, server.account("leaver").coin);
+            // the car's and the character's clean-up ran, and the landing's second diamond shop went quietly
+            Assert.DoesNotContain(UnityEngine.Debug.log.Skip(logged), l => l.StartsWith("[exception]"));
         }
 
         [Fact]
         public void AFailedConnectionResetsReconnectsAndReturnsToTheLanding()
         {
             Spawn("dropped");
-            PhotonNetwork.SimulateConnectionLoss(DisconnectCause.DisconnectByServerTimeout);
+            Do("drop");
             Assert.True(GameHost.WaitUntil(() => !hagwallaNetworkManager.playerSpwaned, 1f));
             Assert.Equal(2, NetworkGuiScript.gameMode);
             Assert.True(GameHost.WaitUntil(() => PhotonNetwork.connected, 2f));
@@ -239,14 +244,31 @@ namespace Tests
         public void PausingInARoomKeepsThePlayerAndResumingOutsideGoesToTheLanding()
         {
             Spawn("pauser");
-            EngineLoop.SendToAll("OnApplicationPause", true);
+            Info.userInformation.coinSession = 5;
+            Info.userInformation.coin += 5;
+            Do("pause on");
             Assert.True(hagwallaNetworkManager.playerPausedThegame);
-            EngineLoop.SendToAll("OnApplicationPause", false);
+            Assert.True(GameHost.WaitUntil(() => server.account("pauser").coin == 155, 3f));
+            Do("pause off");
             GameHost.Wait(0.1f);
             Assert.Equal(Scenes.Gameplay, SceneManager.GetActiveScene().buildIndex);
+            GameHost.Wait(1f);
             PhotonNetwork.LeaveRoom();
-            EngineLoop.SendToAll("OnApplicationPause", false);
+            Do("pause off");
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 1f));
+        }
+
+        [Fact]
+        public void QuittingKeepsTheSessionsTotalsForTheNextStart()
+        {
+            Spawn("quitter");
+            GameHost.Wait(1f);
+            Info.userInformation.coinSession = 7;
+            Info.userInformation.coin += 7;
+            Do("quit");
+            Assert.True(EngineLoop.quitRequested);
+            PlayerPrefs.Reload();
+            Assert.Contains("\"coin\":157", CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("savedPlayerData"));
         }
 
         [Fact]

@@ -197,7 +197,7 @@ namespace Tests
             Do("press " + Camera + " exchange1000coinsGuiEventButton");
             Assert.Equal(10, (int)User.ruby);
             Assert.Equal(1150, (int)User.coin);
-            Assert.True(GameHost.WaitUntil(() => Find<Text>("HUD/coinsCount").text == "1150", 6f));
+            Assert.True(GameHost.WaitUntil(() => Find<Text>("HUD/getMoreCoins_ROOT/coinsCount").text == "1150", 6f));
             Do("press " + Camera + " exchange10000coinsGuiEventButton");
             Assert.Equal(10, (int)User.ruby);
             Do("press " + Camera + " exchange100coinsGuiEventButton");

@@ -632,10 +632,10 @@ public static class PhotonNetwork
     public static void DestroyPlayerObjects(PhotonPlayer targetPlayer) { PhotonServer.destroyObjectsOf(targetPlayer.ID); }
     public static void DestroyPlayerObjects(int targetPlayerId) { PhotonServer.destroyObjectsOf(targetPlayerId); }
 
-    /// <summary>Puts another player into the local player's room, as if it joined from its own device.</summary>
+    /// <summary>Puts another player into the local player's room, as if it joined from its own device; a full or closed room refuses it.</summary>
     public static PhotonPlayer AddRemotePlayer(string name, Hashtable properties)
     {
-        if (currentRoom == null) return null;
+        if (currentRoom == null || !currentRoom.open || (currentRoom.maxPlayers > 0 && currentRoom.playerCount >= currentRoom.maxPlayers)) return null;
         var other = new PhotonPlayer(false, currentRoom.nextActor++, name) { room = currentRoom };
         if (properties != null) PhotonServer.merge(other.customProperties, properties);
         currentRoom.players.Add(other);

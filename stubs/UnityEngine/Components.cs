@@ -224,25 +224,100 @@ namespace UnityEngine
         public int fullPathHash { get { return state == null ? 0 : Animator.StringToHash(state); } }
     }
 
-    /// <summary>No controller asset: it holds the parameters set and the state played, to be read back.</summary>
+    /// <summary>
+    /// Plays its controller each frame after Update: a bool parameter that is set leads from the states
+    /// its transition names to another, a clip that does not loop goes on to its next state when it ends,
+    /// the state's root motion moves the object forward (through its CharacterController where it has
+    /// one), and the clip's events are sent to the object by name as their times pass.
+    /// </summary>
     public class Animator : Behaviour
     {
-        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        internal static readonly List<Animator> all = new List<Animator>();
+        public Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public RuntimeAnimatorController runtimeAnimatorController;
+        public bool applyRootMotion = true;
         public string currentState;
+        public float normalizedTime;
         public float speed = 1f;
+
+        internal override void attach(GameObject go)
+        {
+            base.attach(go);
+            // a copy of a prefab gets parameters of its own
+            parameters = new Dictionary<string, object>(parameters);
+            all.Add(this);
+        }
+
         public static int StringToHash(string name) { unchecked { int h = 17; foreach (char c in name) h = h * 31 + c; return h; } }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
         public void SetTrigger(string name) { parameters[name] = true; }
-        public void Play(string stateName) { currentState = stateName; }
-        public void Play(string stateName, int layer) { currentState = stateName; }
-        public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; }
-        public void CrossFade(string stateName, float transitionDuration) { currentState = stateName; }
-        public void CrossFade(string stateName, float transitionDuration, int layer) { currentState = stateName; }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { state = currentState }; }
+        public void Play(string stateName) { Play(stateName, 0, 0f); }
+        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
+        public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; this.normalizedTime = normalizedTime; }
+        public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
+        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
+        {
+            var s = runtimeAnimatorController == null ? null : runtimeAnimatorController.state(currentState);
+            return new AnimatorStateInfo { state = currentState, normalizedTime = normalizedTime, length = s == null ? 0f : s.length };
+        }
+
+        /// <summary>Plays every active animator's controller for one frame.</summary>
+        internal static void updateAll(float dt)
+        {
+            foreach (var a in all.ToArray())
+            {
+                if (a.destroyed) { all.Remove(a); continue; }
+                if (a.enabled && a.gameObject.activeInHierarchy && a.runtimeAnimatorController != null) a.step(dt);
+            }
+        }
+
+        void step(float dt)
+        {
+            var c = runtimeAnimatorController;
+            var s = c.state(currentState);
+            var t = c.transitions.FirstOrDefault(x => (x.from == null || x.from.Contains(currentState)) && x.to != currentState && GetBool(x.parameter));
+            if (t != null) { Play(t.to); s = c.state(t.to); }
+            if (s == null) return;
+            float before = normalizedTime;
+            normalizedTime += dt * speed / s.length;
+            foreach (var e in s.events)
+                for (float k = Mathf.Floor(before); k <= normalizedTime && (s.loop || k < 1f); k++)
+                    if (e.Key + k > before && e.Key + k <= normalizedTime) gameObject.SendMessage(e.Value, SendMessageOptions.DontRequireReceiver);
+            if (applyRootMotion && s.speed != 0f)
+            {
+                var motion = transform.forward * (s.speed * dt * speed);
+                var controller = GetComponent<CharacterController>();
+                if (controller != null) controller.Move(motion); else transform.position += motion;
+            }
+            if (!s.loop && normalizedTime >= 1f && s.next != null) Play(s.next);
+        }
     }
 
-    public class RuntimeAnimatorController : Object { }
+    /// <summary>An animator controller in plain figures: its states and the transitions between them.</summary>
+    public class RuntimeAnimatorController : Object
+    {
+        public class State
+        {
+            public string name;
+            /// <summary>The clip's length in seconds, and the forward speed its root motion gives.</summary>
+            public float length = 1f, speed;
+            public bool loop = true;
+            /// <summary>Where a clip that does not loop goes when it ends.</summary>
+            public string next;
+            /// <summary>The clip's events: the normalized time and the method called.</summary>
+            public KeyValuePair<float, string>[] events = new KeyValuePair<float, string>[0];
+        }
+
+        /// <summary>The bool parameter that leads from the named states (null: from any) to another.</summary>
+        public class Transition { public string[] from; public string parameter; public string to; }
+
+        public readonly List<State> states = new List<State>();
+        public readonly List<Transition> transitions = new List<Transition>();
+        public State state(string name) { return states.FirstOrDefault(s => s.name == name); }
+    }
 }

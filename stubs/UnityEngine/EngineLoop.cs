@@ -141,6 +141,15 @@ namespace UnityEngine
 
         static bool live(MonoBehaviour b) { return !b.destroyed && b.awoken && b.enabled && b.gameObject.activeInHierarchy; }
 
+        /// <summary>Destroyed this frame, and so given no Start and no OnGUI (an object destroyed in Awake gets neither).</summary>
+        static bool doomed(MonoBehaviour b)
+        {
+            if (pendingDestroy.Count == 0) return false;
+            if (pendingDestroy.Contains(b)) return true;
+            for (Transform t = b.transform; t != null; t = t.parent) if (pendingDestroy.Contains(t.gameObject)) return true;
+            return false;
+        }
+
         /// <summary>Runs the Starts still due, as the player does before it hands input to the scripts.</summary>
         public static void StartPending() { runStarts(); }
 
@@ -148,7 +157,7 @@ namespace UnityEngine
         {
             foreach (var b in behaviours.ToArray())
             {
-                if (b.started || !live(b)) continue;
+                if (b.started || !live(b) || doomed(b)) continue;
                 b.started = true;
                 Messages.send(b, "Start");
             }
@@ -182,6 +191,7 @@ namespace UnityEngine
             foreach (var t in timers.Where(t => t.Key <= Time.time).ToArray()) { timers.Remove(t); t.Value(); }
             Invokes.run();
             Coroutines.run();
+            Animator.updateAll(dt * Time.timeScale);
             broadcast("LateUpdate");
             if (frameHooks != null) frameHooks();
             // rendering is plain: each enabled camera's scripts hear that it culled and rendered
@@ -194,7 +204,7 @@ namespace UnityEngine
             GUI.beginFrame();
             foreach (var b in behaviours.ToArray())
             {
-                if (!b.started || !live(b)) continue;
+                if (!b.started || !live(b) || doomed(b)) continue;
                 GUI.current = b;
                 Messages.send(b, "OnGUI");
             }
@@ -226,11 +236,13 @@ namespace UnityEngine
             var go = o as GameObject;
             if (go != null)
             {
-                foreach (var t in go.transform.selfAndDescendants().Reverse().ToArray())
-                {
-                    foreach (var c in t.gameObject.components.ToArray()) destroyComponent(c);
-                    t.gameObject.destroyed = true;
-                }
+                // as Unity does: OnDisable to every component of the tree, then OnDestroy, all of them still reachable
+                var tree = go.transform.selfAndDescendants().Reverse().ToArray();
+                var parts = tree.SelectMany(t => t.gameObject.components.Where(c => !c.destroyed)).ToArray();
+                foreach (var c in parts) disableForDestroy(c);
+                foreach (var b in parts.OfType<MonoBehaviour>()) if (b.awoken) Messages.send(b, "OnDestroy");
+                foreach (var c in parts) { c.destroyed = true; if (c is MonoBehaviour) behaviours.Remove((MonoBehaviour)c); }
+                foreach (var t in tree) t.gameObject.destroyed = true;
                 if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
                 GameObject.roots.Remove(go);
                 return;
@@ -240,17 +252,21 @@ namespace UnityEngine
             o.destroyed = true;
         }
 
+        static void disableForDestroy(Component c)
+        {
+            var b = c as MonoBehaviour;
+            if (b == null || !b.awoken) return;
+            Coroutines.stop(b, r => true);
+            Invokes.cancel(b, null);
+            if (b.enabled && b.gameObject.activeInHierarchy) Messages.send(b, "OnDisable");
+        }
+
         static void destroyComponent(Component c)
         {
             if (c.destroyed) return;
             var b = c as MonoBehaviour;
-            if (b != null && b.awoken)
-            {
-                Coroutines.stop(b, r => true);
-                Invokes.cancel(b, null);
-                if (b.enabled && b.gameObject.activeInHierarchy) Messages.send(b, "OnDisable");
-                Messages.send(b, "OnDestroy");
-            }
+            disableForDestroy(c);
+            if (b != null && b.awoken) Messages.send(b, "OnDestroy");
             c.destroyed = true;
             if (b != null) behaviours.Remove(b);
         }

@@ -100,6 +100,7 @@ namespace UnityEngine
         {
             velocity = new Vector3(speed.x, 0, speed.z);
             transform.position += velocity * Time.deltaTime;
+            hitGround();
             return isGrounded;
         }
 
@@ -107,7 +108,17 @@ namespace UnityEngine
         {
             transform.position += motion;
             velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
-            return CollisionFlags.None;
+            return hitGround() ? CollisionFlags.Below : CollisionFlags.None;
+        }
+
+        /// <summary>The ground under the controller hears of the move, and the controller's scripts get OnControllerColliderHit.</summary>
+        bool hitGround()
+        {
+            var ground = Physics.groundUnder(transform.position);
+            if (ground == null) return false;
+            var hit = new ControllerColliderHit { collider = ground, controller = this, point = new Vector3(transform.position.x, Physics.top(ground), transform.position.z), normal = Vector3.up };
+            foreach (var mb in GetComponents<MonoBehaviour>()) Messages.send(mb, "OnControllerColliderHit", hit);
+            return true;
         }
     }
 
@@ -142,6 +153,17 @@ namespace UnityEngine
         }
 
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) { return OverlapSphere(position, radius); }
+
+        internal static float top(BoxCollider box) { return box.transform.position.y + box.center.y + box.size.y / 2f; }
+
+        /// <summary>The highest solid box whose top lies at or below the point and whose extent holds it.</summary>
+        internal static BoxCollider groundUnder(Vector3 point)
+        {
+            return GameObject.allObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<BoxCollider>())
+                .Where(b => b.enabled && !b.isTrigger && top(b) <= point.y + 0.01f
+                    && Mathf.Abs(point.x - b.transform.position.x - b.center.x) <= b.size.x / 2f && Mathf.Abs(point.z - b.transform.position.z - b.center.z) <= b.size.z / 2f)
+                .OrderByDescending(top).FirstOrDefault();
+        }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {

@@ -50,10 +50,14 @@ namespace UnityEngine
             Console.WriteLine("[open url] " + url);
         }
 
+        /// <summary>The app closes as a phone's does: it goes to the background (OnApplicationPause), then OnApplicationQuit to every script.</summary>
         public static void Quit()
         {
-            PlayerPrefs.Save();
+            if (EngineLoop.quitRequested) return;
             EngineLoop.quitRequested = true;
+            EngineLoop.SendToAll("OnApplicationPause", true);
+            EngineLoop.SendToAll("OnApplicationQuit");
+            PlayerPrefs.Save();
         }
     }
 
