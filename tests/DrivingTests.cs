@@ -117,7 +117,7 @@ namespace Tests
             Assert.True(FillGasTank.isInsideGasStation);
             Assert.Equal("", Do("click normalFillImage"));
             Assert.True(Active("Pop up maneger/popUPBuy"));
-            Do("press \"Pop up maneger\" buyPopUpGuiEventButton");
+            Do("press \"Pop up maneger/popUPBuy/buyButtonPopUp\" onClick");
             Assert.Equal(7, tank.gasTank);
             Assert.Equal(135, (int)network.userInformationComponent.userInformation.coin);
             Do("exit CrossRoadsSceneObjects/map/gasStation \"" + car.name + "\"");
@@ -183,17 +183,20 @@ namespace Tests
             Assert.Equal(50f, map.fieldOfView);
             Do("click \"mapCamera#2\"");
             Assert.Equal(50f, map.fieldOfView);
-            Input.touches = new[] { new Touch { position = new Vector2(100, 100), deltaPosition = new Vector2(-1, 0) }, new Touch { position = new Vector2(200, 100), deltaPosition = new Vector2(1, 0) } };
-            GameHost.Wait(0.02f);
+            Do("touch began 100,100 200,100");
+            Assert.Equal(50f, map.fieldOfView);
+            Do("touch moved 99,100 201,100");
             Assert.Equal(0.1f, map.fieldOfView, 3);
-            Input.touches = new[] { new Touch { position = new Vector2(100, 100), deltaPosition = new Vector2(1, 0) }, new Touch { position = new Vector2(200, 100), deltaPosition = new Vector2(-1, 0) } };
-            GameHost.Wait(0.02f);
-            Input.touches = new Touch[0];
+            Do("touch moved 100,100 200,100");
             Assert.Equal(179.9f, map.fieldOfView, 3);
+            Assert.Contains("camera CrossRoadsSceneObjects/mapCamera at", Screen());
+            // the balance sits in the dashboard the map hides
+            Assert.DoesNotContain("coinsViewText", Screen());
 
             Do("press " + Camera + " showMapGuiEvent");
             Assert.False(map.enabled);
             Assert.True(network.mainCamera.enabled);
+            Assert.Contains("text   HUD/coinsAndRubysDashboard/coinsViewText: 150", Screen());
         }
 
         [Fact]
@@ -212,14 +215,15 @@ namespace Tests
             Assert.Equal(true, sent[7]);
             Assert.Equal(7, sent[10]);
 
-            var other = PhotonNetwork.AddRemotePlayer("rival", new ExitGames.Client.Photon.Hashtable { { "equippedCar", "2-1-1-1" } });
-            var car = PhotonNetwork.RemoteInstantiate(other, "toyotaCamry2008_1", Vector3.zero, Quaternion.identity);
+            Assert.Contains("sent   " + network.playerCar.name + ": " + network.playerCar.transform.position + ", ", Screen());
+
+            Do("player rival toyotaHilux1990_2");
+            var car = GameObject.Find("toyotaHilux1990_2(Clone)");
             GameHost.Wait(0.1f);
-            var view = car.GetComponent<PhotonView>();
-            view.ReceiveSerialized(other, new object[] { new Vector3(10f, 0f, 0f), Quaternion.identity, 0.3f, 0f, 90, 20f, 20f, true, false, true, 3 });
+            Assert.Equal("", Do("car rival 2790,2,1411 90 0.3 0 90 20 20 true false true 3"));
             GameHost.Wait(1f);
             var remote = car.GetComponent<Car_Move>();
-            Assert.InRange(car.transform.position.x, 9f, 10f);
+            Assert.InRange(car.transform.position.x, 2789f, 2790f);
             Assert.Equal(90, remote.currentSpeed);
             Assert.Equal(20f, remote.FL_wheel.steerAngle);
             Assert.True(car.GetComponent<CarLightManager>().LBrakeLightComponent.enabled);

@@ -10,6 +10,8 @@ namespace Tests
 {
     public class MultiplayerTests : GameTest
     {
+        const string Camera = "\"CrossRoadsSceneObjects/Main Camera\"";
+
         static string[] ChatLines()
         {
             return EngineLoop.AllObjects().Where(g => g.name.StartsWith("chatCell") && g.activeInHierarchy)
@@ -42,6 +44,15 @@ namespace Tests
             Assert.Same(network.player.transform.GetChild(2), network.cameraSmoothFollowComponent.target);
             Assert.True(network.soundManagerComponent.gamePlaySoundTrack.isPlaying);
             Assert.Contains(ChatLines(), l => l.Contains(hagwallah_strings.joinedRoom + "racer"));
+        }
+
+        [Fact]
+        public void AFullRoomRefusesAnotherPlayer()
+        {
+            Spawn("crowded");
+            for (int i = 2; i <= 7; i++) Assert.Equal("", Do("player guest" + i));
+            Assert.Equal("the room is full or closed", Do("player guest8"));
+            Assert.Equal(7, PhotonNetwork.room.playerCount);
         }
 
         [Fact]
@@ -115,7 +126,7 @@ namespace Tests
             Do("press \"CrossRoadsSceneObjects/Main Camera\" openChatWindowGuiEvent");
             Assert.True(Active("HUD/chatWindowOpened"));
             Assert.False(Active("HUD/chatWindowClosed"));
-            var other = PhotonNetwork.AddRemotePlayer("guest", null);
+            Do("player guest");
             GameHost.Wait(0.1f);
             Assert.Contains(ChatLines(), l => l.Contains(hagwallah_strings.joinedRoom + "guest"));
 
@@ -127,15 +138,19 @@ namespace Tests
             Assert.Equal(" hello O_o", sent.args[0]);
             Assert.Contains(ChatLines(), l => l.Contains("talker") && l.Contains("hello O_o"));
 
-            PhotonNetwork.RemotePlayerRpc(other, 1, "receiveChatMessageRoom", "hi there");
+            Do("rpc guest " + Camera + " receiveChatMessageRoom \"hi there\"");
             GameHost.Wait(0.1f);
             Assert.Contains(ChatLines(), l => l.Contains("guest") && l.Contains("hi there"));
-            network.chatManagerComponent.addPlayerToBanList("guest");
-            PhotonNetwork.RemotePlayerRpc(other, 1, "receiveChatMessageRoom", "muted words");
+            // the player list's mute button, on the guest's row
+            Do("press " + Camera + " showPlayerListGuiEvent");
+            GameHost.Wait(0.1f);
+            Click(hagwallah_strings.banBtnString);
+            Assert.True(network.chatManagerComponent.isPlayerBanned("guest"));
+            Do("rpc guest " + Camera + " receiveChatMessageRoom \"muted words\"");
             GameHost.Wait(0.1f);
             Assert.DoesNotContain(ChatLines(), l => l.Contains("muted words"));
 
-            PhotonNetwork.RemoveRemotePlayer(other);
+            Do("leave guest");
             GameHost.Wait(0.1f);
             Assert.Contains(ChatLines(), l => l.Contains(hagwallah_strings.leftRoom + "guest"));
             Do("press \"CrossRoadsSceneObjects/Main Camera\" closeChatWindowGuiEvent");
@@ -148,19 +163,19 @@ namespace Tests
             StartServer();
             server.answer("{\"reqID\":0,\"msg\":\"{\\\"userName\\\":\\\"boss\\\",\\\"coin\\\":2500,\\\"kickStatus\\\":true,\\\"maxNumOfPlayerInRoom\\\":15}\"}");
             var network = Spawn("boss");
-            var other = PhotonNetwork.AddRemotePlayer("pest", new Hashtable { { "drift", 30 } });
+            Do("player pest");
+            var other = PhotonNetwork.otherPlayers.Single();
             Do("press \"CrossRoadsSceneObjects/Main Camera\" showPlayerListGuiEvent");
             Assert.True(HagwallahPlayerList.isWindowVisible);
             GameHost.Wait(0.5f);
             var labels = Gui("label");
             Assert.Contains("boss", labels);
-            Assert.Contains("pest", labels);
-            Assert.Contains("30", labels);
+            Assert.Equal(new[] { "boss", "0", "pest", "0" }, labels.SkipWhile(l => l != "boss").Take(4));
             Assert.True(GameHost.WaitUntil(() => (bool)network.PlayerListComponent.canKick, 2f));
 
             Click(hagwallah_strings.kickPlayerString);
             Assert.True(Active("Pop up maneger/popUPBuy"));
-            Do("press \"Pop up maneger\" buyPopUpGuiEventButton");
+            Do("press \"Pop up maneger/popUPBuy/buyButtonPopUp\" onClick");
             Assert.Equal(500, (int)network.userInformationComponent.userInformation.coin);
             var kick = PhotonNetwork.sentRpcs.Single(r => r.method == "kickThisPlayer");
             Assert.Same(other, kick.target);
@@ -175,7 +190,7 @@ namespace Tests
         public void AKickWithoutCoinsOffersTheExchangeInstead()
         {
             var network = Spawn("poor");
-            PhotonNetwork.AddRemotePlayer("pest", null);
+            Do("player pest");
             Do("press \"CrossRoadsSceneObjects/Main Camera\" showPlayerListGuiEvent");
             Assert.True(GameHost.WaitUntil(() => (bool)network.PlayerListComponent.canKick, 2f));
             GameHost.Wait(0.1f);
@@ -190,8 +205,8 @@ namespace Tests
         public void AKickedPlayerGoesToTheLandingSceneAndSeesTheNotice()
         {
             Spawn("victim");
-            var other = PhotonNetwork.AddRemotePlayer("boss", null);
-            PhotonNetwork.RemotePlayerRpc(other, 1, "kickThisPlayer", "boss");
+            Do("player boss");
+            Do("rpc boss " + Camera + " kickThisPlayer boss");
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 2f));
             Assert.False(PhotonNetwork.connected);
             GameHost.Wait(0.1f);
@@ -275,9 +290,12 @@ namespace Tests
         public void OtherPlayersCarsAndCharactersFollowTheirProperties()
         {
             Spawn("host");
-            var other = PhotonNetwork.AddRemotePlayer("visitor", new Hashtable { { "equippedCar", "2-1-1-4" }, { "equipedProductsString", "3-6-2-2,3-1-2-3,2-1-1-4" } });
-            var car = PhotonNetwork.RemoteInstantiate(other, "nissanPatrolModified2008_4", new Vector3(10, 2, 10), Quaternion.identity);
-            var character = PhotonNetwork.RemoteInstantiate(other, "alKingChar", new Vector3(12, 2, 10), Quaternion.identity);
+            Do("player visitor nissanPatrolModified2008_4 3-6-2-2,3-1-2-3,2-1-1-4");
+            var other = PhotonNetwork.otherPlayers.Single();
+            Assert.Equal("2-1-1-4", other.customProperties["equippedCar"]);
+            var car = GameObject.Find("nissanPatrolModified2008_4(Clone)");
+            var character = EngineLoop.AllObjects().Single(g => g.name == "alKingChar(Clone)" && g.GetComponent<PhotonView>().owner == other);
+            Assert.Equal(new Vector3(2780f, 2f, 1411f), car.transform.position);
             GameHost.Wait(0.2f);
             Assert.IsType<nissanPatrolModified2008_4>(car.GetComponent<Car_Move>().equippedCar);
             Assert.Equal("visitor", character.GetComponentInChildren<TextMesh>().text);
@@ -286,7 +304,7 @@ namespace Tests
             Assert.True(slots.Find("serwal_2").gameObject.activeSelf);
             Assert.False(slots.Find("letma_5").gameObject.activeSelf);
 
-            PhotonNetwork.SetRemotePlayerProperties(other, new Hashtable { { "equipedProductsString", "3-4-5-1,3-1-2-3" } });
+            Do("player visitor nissanPatrolModified2008_4 3-4-5-1,3-1-2-3");
             GameHost.Wait(0.2f);
             Assert.True(slots.Find("letma_5").gameObject.activeSelf);
             Assert.False(slots.Find("tshirt_2").gameObject.activeSelf);

@@ -30,8 +30,12 @@ namespace Tests
             Assert.True(Animator(network).GetBool("run"));
             Assert.False(Animator(network).GetBool("walk"));
             float before = network.player.transform.eulerAngles.y;
+            var start = network.player.transform.position;
             GameHost.Wait(1f);
             Assert.InRange(Mathf.DeltaAngle(before, network.player.transform.eulerAngles.y), 85f, 95f);
+            // the running clip carries the character on a quarter circle of 4.5 m a second
+            Assert.InRange(Vector3.Distance(start, network.player.transform.position), 3.6f, 4.5f);
+            Assert.Contains("animation running", Screen());
             Do("press " + Camera + " onPointerUpJoystick");
             Assert.Equal(0f, network.tellenoJoystickReference.x);
             Assert.True(Animator(network).GetBool("idle"));
@@ -47,13 +51,21 @@ namespace Tests
             var animator = Animator(network);
             Do("press " + Camera + " jumpButtonOnClickEventHandler");
             Assert.True(animator.GetBool("jump"));
-            animator.Play(animationNames.running());
+            Assert.True(GameHost.WaitUntil(() => animator.currentState == animationNames.jumping(), 0.2f));
+            Assert.True(Me(network).AnimationClass.isJumping());
+            GameHost.Wait(0.05f);
+            Assert.False(animator.GetBool("jump"));
+            Assert.True(GameHost.WaitUntil(() => animator.currentState == animationNames.idle(), 1.5f));
+
+            Do("press " + Camera + " onPointerDownJoystick 150,245");
+            Assert.True(GameHost.WaitUntil(() => animator.currentState == animationNames.running(), 0.2f));
             Do("press " + Camera + " jumpButtonOnClickEventHandler");
             Assert.Equal(animationNames.jump(), animator.currentState);
 
             Do("press " + Camera + " sitGuiEvent");
             Assert.Equal(Me(network).CHARACTER_ON_FOOT_STATE, Me(network).STATE);
-            animator.Play(animationNames.idle());
+            Do("press " + Camera + " onPointerUpJoystick");
+            Assert.True(GameHost.WaitUntil(() => animator.currentState == animationNames.idle(), 2f));
             Do("press " + Camera + " sitGuiEvent");
             Assert.Equal(Me(network).CHARACTER_RELAXING_STATE, Me(network).STATE);
             Assert.True(animator.GetBool("sitting_idle_1"));
@@ -99,9 +111,9 @@ namespace Tests
         public void ALockedCarRefusesOthersAndAnUnlockedOneLetsThemIn()
         {
             var network = Spawn("owner");
-            var other = PhotonNetwork.AddRemotePlayer("rider", null);
-            var seat = network.playerCar.transform.Find("seats/carSeat_2").GetComponent<PhotonView>().viewID;
-            PhotonNetwork.RemotePlayerRpc(other, seat, "requestSettingInThisSeatRpc");
+            Do("player rider toyotaHilux1990_2");
+            string request = "rpc rider " + SeatPath(network.playerCar, 2) + " requestSettingInThisSeatRpc";
+            Do(request);
             GameHost.Wait(0.1f);
             var answer = PhotonNetwork.sentRpcs.Last();
             Assert.Equal(("settingInThisSeatResponse", false, true), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
@@ -112,11 +124,11 @@ namespace Tests
             Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
             Do("press \"Pop up maneger\" noCarLockPopUpGuiEventButton");
             Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
-            PhotonNetwork.RemotePlayerRpc(other, seat, "requestSettingInThisSeatRpc");
+            Do(request);
             GameHost.Wait(0.1f);
             answer = PhotonNetwork.sentRpcs.Last();
             Assert.Equal(("settingInThisSeatResponse", false, false), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
-            PhotonNetwork.RemotePlayerRpc(other, seat, "requestSettingInThisSeatRpc");
+            Do(request);
             GameHost.Wait(0.1f);
             answer = PhotonNetwork.sentRpcs.Last();
             Assert.Equal(("settingInThisSeatResponse", true, false), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
@@ -126,9 +138,8 @@ namespace Tests
         public void AnotherPlayersCarTakesAPassengerOrRefusesWithTheToast()
         {
             var network = Spawn("hitchhiker");
-            var other = PhotonNetwork.AddRemotePlayer("driver", new ExitGames.Client.Photon.Hashtable { { "equippedCar", "2-1-1-1" } });
-            var car = PhotonNetwork.RemoteInstantiate(other, "toyotaCamry2008_1", new Vector3(50f, 2f, 50f), Quaternion.identity);
-            car.name = "othersCar";
+            Do("player driver toyotaHilux1990_2");
+            var car = GameObject.Find("toyotaHilux1990_2(Clone)");
             GameHost.Wait(0.1f);
             int driverSeat = car.transform.Find("seats/carSeat_1").GetComponent<PhotonView>().viewID;
             int backSeat = car.transform.Find("seats/carSeat_2").GetComponent<PhotonView>().viewID;
@@ -137,21 +148,21 @@ namespace Tests
             Do("press " + Camera + " getInsideTheCarGuiEvent");
             Assert.Equal(Me(network).CHARACTER_TRANSITION_STATE, Me(network).STATE);
             Assert.Equal(driverSeat, PhotonNetwork.sentRpcs.Last().viewID);
-            PhotonNetwork.RemotePlayerRpc(other, driverSeat, "settingInThisSeatResponse", true, false);
+            Do("rpc driver " + SeatPath(car, 1) + " settingInThisSeatResponse true false");
             GameHost.Wait(0.1f);
             Assert.Equal(backSeat, PhotonNetwork.sentRpcs.Last().viewID);
-            PhotonNetwork.RemotePlayerRpc(other, backSeat, "settingInThisSeatResponse", false, false);
+            Do("rpc driver " + SeatPath(car, 2) + " settingInThisSeatResponse false false");
             Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_PASSENGER_STATE, 1f));
             Assert.True(GameHost.WaitUntil(() => Active("HUD/carDashboardPassenger"), 1f));
             Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
             Assert.Equal("requestGettingOutOfThisSeatRpc", PhotonNetwork.sentRpcs.Last().method);
-            PhotonNetwork.RemotePlayerRpc(other, backSeat, "gettingOutOfThisSeatResponse", true);
+            Do("rpc driver " + SeatPath(car, 2) + " gettingOutOfThisSeatResponse true");
             Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
 
             Do("press " + Camera + " getInsideTheCarGuiEvent");
-            PhotonNetwork.RemotePlayerRpc(other, driverSeat, "settingInThisSeatResponse", false, true);
+            Do("rpc driver " + SeatPath(car, 1) + " settingInThisSeatResponse false true");
             GameHost.Wait(0.1f);
-            PhotonNetwork.RemotePlayerRpc(other, backSeat, "settingInThisSeatResponse", true, false);
+            Do("rpc driver " + SeatPath(car, 2) + " settingInThisSeatResponse true false");
             GameHost.Wait(0.1f);
             Assert.Equal(Me(network).CHARACTER_ON_FOOT_STATE, Me(network).STATE);
             Assert.Equal(hagwallah_strings.seatOccupied, Find<Text>("HUD/toastMesg").text);
@@ -162,9 +173,8 @@ namespace Tests
         public void ARequestWithoutAnAnswerFallsBackOnFootAfterFiveSeconds()
         {
             var network = Spawn("waiter");
-            var other = PhotonNetwork.AddRemotePlayer("silent", null);
-            var car = PhotonNetwork.RemoteInstantiate(other, "toyotaCamry2008_1", new Vector3(50f, 2f, 50f), Quaternion.identity);
-            car.name = "othersCar";
+            Do("player silent toyotaHilux1990_2");
+            var car = GameObject.Find("toyotaHilux1990_2(Clone)");
             GameHost.Wait(0.1f);
             Do("enter " + SeatPath(car, 1) + " " + Character);
             Do("press " + Camera + " getInsideTheCarGuiEvent");
@@ -267,12 +277,21 @@ namespace Tests
             GameHost.Wait(0.05f);
             Assert.True(Quaternion.Angle(network.mainCamera.transform.rotation, label.rotation) < 1f);
 
+            network.cameraSmoothFollowComponent.enabled = true;
+            // walking on the road: the steps sound and leave no print
             var sound = network.player.GetComponent<TellenoCharacterSound>().footStepAudioSource;
-            Do("press " + Character + " walkFootStepSound");
-            Assert.Equal(1, sound.playCount);
-            Me(network).onTerrain = true;
-            Do("press " + Character + " rightFootTrailRenderer");
-            Assert.True(GameObject.Find("footprint(Clone)") != null, string.Join("\n", UnityEngine.Debug.log.Where(l => l.StartsWith("[exception]")).Take(2)));
+            Do("press " + Camera + " onPointerDownJoystick 150,210");
+            GameHost.Wait(1.1f);
+            Assert.True(sound.playCount > 0);
+            Assert.False(Me(network).onTerrain);
+            Assert.Null(GameObject.Find("footprint(Clone)"));
+            // a quarter turn to the west, then running onto the sand a few metres away
+            Do("press " + Camera + " onPointerDownJoystick 90,150");
+            GameHost.Wait(1f);
+            Do("press " + Camera + " onPointerDownJoystick 150,245");
+            Assert.True(GameHost.WaitUntil(() => Me(network).onTerrain, 3f));
+            Assert.True(GameHost.WaitUntil(() => GameObject.Find("footprint(Clone)") != null, 1f));
+            Assert.Contains("on Terrain", Screen());
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Tests
         /// <summary>The shop's listed buttons: name, price, locked, equipped.</summary>
         static (string name, string price, bool locked, bool equipped)[] Listed()
         {
-            return Enumerable.Range(1, 16).Select(i => GameObject.Find(Panel + "/categoryListContentView/categoryButton" + i)).Where(b => b != null)
+            return Enumerable.Range(1, 40).Select(i => GameObject.Find(Panel + "/categoryListContentView/categoryButton" + i)).Where(b => b != null)
                 .Select(b => (b.transform.GetChild(0).GetComponent<Text>().text, b.transform.GetChild(1).GetComponent<Text>().text,
                     b.transform.GetChild(2).gameObject.activeSelf, b.transform.GetChild(3).gameObject.activeSelf)).ToArray();
         }
@@ -54,6 +54,7 @@ namespace Tests
             Open(Name("top_6"));
             Open(Name("tshirt_2"));
             var items = Listed();
+            Assert.Equal(29, items.Length);
             Assert.Equal(Name("plainWhiteTshirt_1"), items[0].name);
             Assert.True(items[0].equipped);
             Assert.False(items[0].locked);
@@ -98,7 +99,7 @@ namespace Tests
             Assert.True(Active(Panel + "/buyButton"));
             Do("press " + Panel + "/buyButton onClick");
             Assert.True(Active("Pop up maneger/popUPBuy/buyButtonPopUp"));
-            Do("press \"Pop up maneger\" buyPopUpGuiEventButton");
+            Do("press \"Pop up maneger/popUPBuy/buyButtonPopUp\" onClick");
 
             Assert.Equal(700, (int)User.coin);
             Assert.Contains(User.boughtProducts, p => p is acMilanTshirt_2);
@@ -120,7 +121,7 @@ namespace Tests
             Assert.False(Active("Pop up maneger/popUPBuy/buyButtonPopUp"));
             Assert.True(Active("Pop up maneger/popUPBuy/exchangeButtonPopUp"));
             Assert.Contains("950", Find<Text>("Pop up maneger/popUPBuy/popUpBuyDescriptionCantAffordLineOne").text);
-            Do("press \"Pop up maneger\" exchangeDiamondsPopUpGuiEventButton");
+            Do("press \"Pop up maneger/popUPBuy/exchangeButtonPopUp\" onClick");
             Assert.Equal(10, (int)User.ruby);
             Assert.Equal(1150, (int)User.coin);
             Assert.True(Active("Pop up maneger/popUPBuy/buyButtonPopUp"));
@@ -129,7 +130,7 @@ namespace Tests
             User.ruby = 0;
             User.coin = 0;
             Do("press " + Panel + "/buyButton onClick");
-            Do("press \"Pop up maneger\" exchangeDiamondsPopUpGuiEventButton");
+            Do("press \"Pop up maneger/popUPBuy/exchangeButtonPopUp\" onClick");
             Assert.True(Find<HagwallaGetMoreDiamonds>("CameraDiamonds").showMeSomeDiamonds);
         }
 
@@ -176,9 +177,9 @@ namespace Tests
 
             Open(Name("toyotaHilux1990_2"));
             Do("press " + Panel + "/buyButton onClick");
-            Do("press \"Pop up maneger\" buyPopUpGuiEventButton");
+            Do("press \"Pop up maneger/popUPBuy/buyButtonPopUp\" onClick");
             Assert.Equal(4000, (int)User.coin);
-            Do("press CAR_MOD_ROOT/carStore/carShopExit carShopExitButtonEventHandler");
+            Do("press tellenoProduct/shopGui/carShopExitButton onClick");
             Assert.Equal("2-1-1-2", PhotonNetwork.player.customProperties["equippedCar"]);
             Assert.False(Active("CAR_MOD_ROOT/carStore"));
             Assert.False(Active(Panel));

@@ -225,7 +225,7 @@ namespace Tests
 
             var sign = Find<triggerMirandaParticle>("CrossRoadsSceneObjects/map/mirindaSign");
             Assert.False(sign.particle.isPlaying);
-            Messages.send(sign, "OnCollisionEnter", new Collision());
+            Do("hit CrossRoadsSceneObjects/map/mirindaSign \"" + network.playerCar.name + "\"");
             Assert.True(sign.particle.isPlaying);
 
             Do("press " + Camera + " showMapGuiEvent");
@@ -242,7 +242,8 @@ namespace Tests
             GameObject.Find("CAR_MOD_ROOT").transform.Find("carStore").gameObject.SetActive(true);
             var view = Find<testCode>("CAR_MOD_ROOT/carStore/carModView");
             Assert.Null(FlagsLoader.flags);
-            view.flags_ROOT.SetActive(true);
+            Do("press CAR_MOD_ROOT/carStore/carModView/carMode_ROOT/flagsButton onClick");
+            Assert.False(view.carMode_ROOT.activeSelf);
             GameHost.Wait(0.05f);
             Assert.Equal(6, FlagsLoader.flags.Length);
             Do("press CAR_MOD_ROOT/carStore/carModView backToCarMod");
