@@ -290,6 +290,7 @@ namespace Tests
         public void OtherPlayersCarsAndCharactersFollowTheirProperties()
         {
             Spawn("host");
+            int logged = UnityEngine.Debug.log.Count;
             Do("player visitor nissanPatrolModified2008_4 3-6-2-2,3-1-2-3,2-1-1-4");
             var other = PhotonNetwork.otherPlayers.Single();
             Assert.Equal("2-1-1-4", other.customProperties["equippedCar"]);
@@ -309,6 +310,8 @@ namespace Tests
             Assert.True(slots.Find("letma_5").gameObject.activeSelf);
             Assert.False(slots.Find("tshirt_2").gameObject.activeSelf);
             Assert.True(character.GetComponent<PhotonView>().owner == other);
+            // the other player's character runs its frames without a fault
+            Assert.DoesNotContain(UnityEngine.Debug.log.Skip(logged), l => l.StartsWith("[exception]"));
         }
     }
 }
