@@ -236,6 +236,7 @@ namespace Host
 
             var clothesStore = Obj("clothesStore", crossRoads.transform);
             network.lookAroundClothesShopComponent = Obj<lookAround>("clothesShopCamera", clothesStore.transform);
+            network.lookAroundClothesShopComponent.gameObject.AddComponent<Camera>();
             Obj("pivotPoint", clothesStore.transform);
             Obj<ClothesEnterShopTrigger>("ClothesEnterShopTrigger", map.transform).gameObject.AddComponent<BoxCollider>().isTrigger = true;
             // the ground: the road and parking from x 2765 east, the sand west of it

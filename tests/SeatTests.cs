@@ -214,6 +214,7 @@ namespace Tests
             Do("touch began 400,400");
             Do("touch moved 500,400");
             Assert.Equal(30f, clothes.eulerAngles.y, 1);
+            Assert.Contains("camera CrossRoadsSceneObjects/clothesStore/clothesShopCamera at " + clothes.position + ", heading 30", Screen());
             Do("touch moved 600,100");
             Assert.Equal(30f, clothes.eulerAngles.y, 1);
 
