@@ -358,8 +358,8 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
 
   void OnConnectionFail(DisconnectCause cause)
   {
-
-    resetPlayMode();
+    // OnDisconnectedFromPhoton follows and resets the play mode; a second reset here would start a
+    // second sync on the one socket while the first waits for its answer.
     StartCoroutine("reConnectCoroutine");
   }
 

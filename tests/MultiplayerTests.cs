@@ -232,8 +232,7 @@ namespace Tests
             var user = UserInformationManager.Instance.userInformation;
             user.coinSession = 5;
             user.coin += 5;
-            // the connection drops: OnDisconnectedFromPhoton alone (with OnConnectionFail as well, the
-            // two resets start two syncs at once on one socket, and which one lands is a race)
+            // a plain disconnect: OnDisconnectedFromPhoton alone
             PhotonNetwork.Disconnect();
             Assert.True(GameHost.WaitUntil(() => !hagwallaNetworkManager.playerSpwaned, 1f));
             Assert.True(GameHost.WaitUntil(() => PhotonNetwork.connected, 2f));
@@ -248,11 +247,19 @@ namespace Tests
         public void AFailedConnectionResetsReconnectsAndReturnsToTheLanding()
         {
             Spawn("dropped");
+            int logged = UnityEngine.Debug.log.Count;
+            Info.userInformation.coinSession = 5;
+            Info.userInformation.coin += 5;
+            int asked = server.requests.Count;
             Do("drop");
             Assert.True(GameHost.WaitUntil(() => !hagwallaNetworkManager.playerSpwaned, 1f));
             Assert.Equal(2, NetworkGuiScript.gameMode);
             Assert.True(GameHost.WaitUntil(() => PhotonNetwork.connected, 2f));
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 4f));
+            // OnConnectionFail and then OnDisconnectedFromPhoton: one sync (a request for the record, then the totals)
+            Assert.True(GameHost.WaitUntil(() => server.account("dropped").coin == 155, 3f));
+            Assert.Equal(new[] { 1, 0 }, server.requests.Skip(asked).Take(2));
+            Assert.DoesNotContain(UnityEngine.Debug.log.Skip(logged), l => l.StartsWith("[exception]"));
         }
 
         [Fact]

@@ -25,6 +25,8 @@ namespace GameServer
 
         /// <summary>The messages reqID 3 brought.</summary>
         public readonly ConcurrentQueue<string> messages = new ConcurrentQueue<string>();
+        /// <summary>The reqID of each request, in the order they came.</summary>
+        public readonly ConcurrentQueue<int> requests = new ConcurrentQueue<int>();
 
         public string appVersion = Environment.GetEnvironmentVariable("GAME_SERVER_APP_VERSION") ?? "2.8";
 
@@ -106,6 +108,7 @@ namespace GameServer
         public string answer(string request)
         {
             var message = JsonUtility.FromJson<UserInformationManager.ServerRequestMessage>(request);
+            requests.Enqueue(message.reqID);
             switch (message.reqID)
             {
                 case 2:
