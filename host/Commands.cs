@@ -49,10 +49,10 @@ namespace Host
                     break;
                 case "enter":
                 case "exit":
-                    result = Trigger(Find(words[1]), Find(words[2]), verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
+                    result = Collide(Find(words[1]), Find(words[2]), verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit", c => c);
                     break;
                 case "hit":
-                    result = Hit(Find(words[1]), Find(words[2]));
+                    result = Collide(Find(words[1]), Find(words[2]), "OnCollisionEnter", c => new Collision { collider = c });
                     break;
                 case "physics":
                     result = Physics(Find(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), words[4]);
@@ -169,12 +169,16 @@ namespace Host
                 PhotonNetwork.SetRemotePlayerProperties(known, props);
                 return "";
             }
-            var defaults = Scenes.Catalogue().Where(p => p.productGameobjectStruct.isDefualt).ToList();
-            carClass = carClass ?? defaults.OfType<allCars_1>().First().GetType().Name;
-            props["drift"] = 0;
-            props["equippedCar"] = ProductId(carClass);
-            if (productIds == null) props[Hashtable_strings.hashtableEquipedProductsString] = string.Join(",", defaults.Select(p => p.productID));
             if (!PhotonNetwork.inRoom) return "not in a room";
+            // the defaults of the catalogue the game holds
+            var defaults = UnityEngine.Object.FindObjectOfType<TellenoProducts>().list.Where(p => p.productGameobjectStruct.isDefualt).ToList();
+            if (carClass == null)
+            {
+                carClass = defaults.OfType<allCars_1>().First().GetType().Name;
+                props["equippedCar"] = ProductId(carClass);
+            }
+            props["drift"] = 0;
+            if (productIds == null) props[Hashtable_strings.hashtableEquipedProductsString] = string.Join(",", defaults.Select(p => p.productID));
             var other = PhotonNetwork.AddRemotePlayer(name, props);
             if (other == null) return "the room is full or closed";
             var network = UnityEngine.Object.FindObjectOfType<hagwallaNetworkManager>();
@@ -256,22 +260,13 @@ namespace Host
             return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
         }
 
-        static string Trigger(GameObject go, GameObject other, string message)
+        /// <summary>Each object's scripts get the message about the other's collider: a trigger message, or a collision.</summary>
+        static string Collide(GameObject go, GameObject other, string message, Func<Collider, object> about)
         {
             var otherCollider = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
             var ownCollider = go.GetComponent<Collider>() ?? go.AddComponent<BoxCollider>();
-            foreach (var mb in go.GetComponents<MonoBehaviour>()) Messages.send(mb, message, otherCollider);
-            foreach (var mb in other.GetComponents<MonoBehaviour>()) Messages.send(mb, message, ownCollider);
-            return "";
-        }
-
-        /// <summary>The two objects collide: each one's scripts get OnCollisionEnter with the other's collider.</summary>
-        static string Hit(GameObject go, GameObject other)
-        {
-            var otherCollider = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
-            var ownCollider = go.GetComponent<Collider>() ?? go.AddComponent<BoxCollider>();
-            foreach (var mb in go.GetComponents<MonoBehaviour>()) Messages.send(mb, "OnCollisionEnter", new Collision { collider = otherCollider });
-            foreach (var mb in other.GetComponents<MonoBehaviour>()) Messages.send(mb, "OnCollisionEnter", new Collision { collider = ownCollider });
+            foreach (var mb in go.GetComponents<MonoBehaviour>()) Messages.send(mb, message, about(otherCollider));
+            foreach (var mb in other.GetComponents<MonoBehaviour>()) Messages.send(mb, message, about(ownCollider));
             return "";
         }
 
@@ -287,6 +282,8 @@ namespace Host
         }
 
         static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
+
+        static string OwnerName(PhotonView view) { return view.owner == null ? "?" : view.owner.name; }
 
         static string Lights(Car_Move car)
         {
@@ -317,7 +314,7 @@ namespace Host
                 }
             }
             foreach (var view in EngineLoop.AllObjects().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && !v.isSceneView && v.viewID == v.instantiationId))
-                sb.AppendLine("player " + view.name + " of " + (view.owner == null ? "?" : view.owner.name) + " at " + view.transform.position);
+                sb.AppendLine("player " + view.name + " of " + OwnerName(view) + " at " + view.transform.position);
             foreach (var car in EngineLoop.AllObjects().Select(g => g.GetComponent<Car_Move>()).Where(c => c != null && c.gameObject.activeInHierarchy))
             {
                 var view = car.photonView;
@@ -326,7 +323,7 @@ namespace Host
                         + ", motor torque " + car.FL_wheel.motorTorque + ", rear brake " + car.RL_wheel.brakeTorque + ", tank " + car.carGasTankComponent.gasTank
                         + ", rotation " + car.transform.eulerAngles + ", " + Lights(car));
                 else if (!view.isMine)
-                    sb.AppendLine("car    " + car.name + " of " + (view.owner == null ? "?" : view.owner.name) + ": at " + car.transform.position + ", heading " + Mathf.Round(car.transform.eulerAngles.y)
+                    sb.AppendLine("car    " + car.name + " of " + OwnerName(view) + ": at " + car.transform.position + ", heading " + Mathf.Round(car.transform.eulerAngles.y)
                         + ", " + car.currentSpeed + " km/h, steer " + car.FL_wheel.steerAngle + ", tank " + car.carGasTankComponent.gasTank + ", " + Lights(car));
                 if (view.isMine && view.lastSerialized != null) sb.AppendLine("sent   " + car.name + ": " + string.Join(", ", view.lastSerialized));
                 var signal = car.GetComponentInChildren<HagwallaCarMapSignal>();
@@ -337,7 +334,7 @@ namespace Host
                 var animator = body.characterReference.AnimationClass.charAnimator;
                 string moves = "heading " + Mathf.Round(body.transform.eulerAngles.y) + ", animation " + animator.currentState + " " + animator.normalizedTime.ToString("0.00", CultureInfo.InvariantCulture);
                 if (body.photonView.isMine) sb.AppendLine("me     " + body.name + ": " + moves + ", on " + (body.characterReference.onTerrain ? "Terrain" : "road"));
-                else sb.AppendLine("char   " + body.name + " of " + (body.photonView.owner == null ? "?" : body.photonView.owner.name) + ": at " + body.transform.position + ", " + moves
+                else sb.AppendLine("char   " + body.name + " of " + OwnerName(body.photonView) + ": at " + body.transform.position + ", " + moves
                     + ", state " + body.networkPlayerState + ", seat view " + body.photonViewIdOfTheSeatCharIsUsingNetwork);
             }
             foreach (var particles in EngineLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<ParticleSystem>()).Where(p => p.isPlaying))

@@ -236,39 +236,31 @@ namespace UnityEngine
             var go = o as GameObject;
             if (go != null)
             {
-                // as Unity does: OnDisable to every component of the tree, then OnDestroy, all of them still reachable
                 var tree = go.transform.selfAndDescendants().Reverse().ToArray();
-                var parts = tree.SelectMany(t => t.gameObject.components.Where(c => !c.destroyed)).ToArray();
-                foreach (var c in parts) disableForDestroy(c);
-                foreach (var b in parts.OfType<MonoBehaviour>()) if (b.awoken) Messages.send(b, "OnDestroy");
-                foreach (var c in parts) { c.destroyed = true; if (c is MonoBehaviour) behaviours.Remove((MonoBehaviour)c); }
+                destroyAll(tree.SelectMany(t => t.gameObject.components).ToArray());
                 foreach (var t in tree) t.gameObject.destroyed = true;
                 if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
                 GameObject.roots.Remove(go);
                 return;
             }
             var comp = o as Component;
-            if (comp != null) { destroyComponent(comp); comp.gameObject.components.Remove(comp); return; }
+            if (comp != null) { destroyAll(new[] { comp }); comp.gameObject.components.Remove(comp); return; }
             o.destroyed = true;
         }
 
-        static void disableForDestroy(Component c)
+        /// <summary>As Unity does: OnDisable to every one of the components, then OnDestroy, all of them still reachable.</summary>
+        static void destroyAll(Component[] parts)
         {
-            var b = c as MonoBehaviour;
-            if (b == null || !b.awoken) return;
-            Coroutines.stop(b, r => true);
-            Invokes.cancel(b, null);
-            if (b.enabled && b.gameObject.activeInHierarchy) Messages.send(b, "OnDisable");
-        }
-
-        static void destroyComponent(Component c)
-        {
-            if (c.destroyed) return;
-            var b = c as MonoBehaviour;
-            disableForDestroy(c);
-            if (b != null && b.awoken) Messages.send(b, "OnDestroy");
-            c.destroyed = true;
-            if (b != null) behaviours.Remove(b);
+            var scripts = parts.Where(c => !c.destroyed).OfType<MonoBehaviour>().Where(b => b.awoken).ToArray();
+            foreach (var b in scripts)
+            {
+                Coroutines.stop(b, r => true);
+                Invokes.cancel(b, null);
+                if (b.enabled && b.gameObject.activeInHierarchy) Messages.send(b, "OnDisable");
+            }
+            foreach (var b in scripts) Messages.send(b, "OnDestroy");
+            foreach (var c in parts) c.destroyed = true;
+            foreach (var b in parts.OfType<MonoBehaviour>()) behaviours.Remove(b);
         }
 
         /// <summary>Sends a message to every live script, as the player does for OnApplicationPause and the like.</summary>
