@@ -408,8 +408,10 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
   {
 
     // The three seconds give the sync started by syncWhileInGameplay time to send before loading
-    // scene 1 destroys this object.
+    // scene 1 destroys this object. The reconnect may have joined a room meanwhile; the landing
+    // starts disconnected, as the main page button leaves it.
     yield return (new WaitForSeconds(3f));
+    PhotonNetwork.Disconnect();
     UnityEngine.SceneManagement.SceneManager.LoadScene(1);
   }
 

@@ -215,10 +215,11 @@ namespace Tests
         }
 
         [Fact]
-        public void TheMainPageButtonLeavesAndALostConnectionRecovers()
+        public void TheMainPageButtonLeavesARejoinShowsWhoIsThereAndALostConnectionRecovers()
         {
             Spawn("leaver");
             int logged = UnityEngine.Debug.log.Count;
+            Do("player stayer nissanPatrolModified2008_4 3-4-5-1,3-1-2-3");
             Do("press \"CrossRoadsSceneObjects/Main Camera\" moveToLandingScene");
             Assert.True(GameHost.WaitUntil(() => SceneManager.GetActiveScene().buildIndex == Scenes.Landing, 1f));
             Assert.False(PhotonNetwork.inRoom);
@@ -229,6 +230,12 @@ namespace Tests
             Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
             Do("press NETWORK_GUI_ROOT/RandomRoomButton onClick");
             Assert.True(GameHost.WaitUntil(() => hagwallaNetworkManager.playerSpwaned, 8f));
+            // the room kept the other player's car and character, dressed from its properties
+            Assert.Equal("stayer", PhotonNetwork.otherPlayers.Single().name);
+            Assert.IsType<nissanPatrolModified2008_4>(GameObject.Find("nissanPatrolModified2008_4(Clone)").GetComponent<Car_Move>().equippedCar);
+            var stayer = EngineLoop.AllObjects().Single(g => g.name == "alKingChar(Clone)" && !g.GetComponent<PhotonView>().isMine);
+            Assert.Equal("stayer", stayer.GetComponentInChildren<TextMesh>().text);
+            Assert.True(stayer.transform.GetChild(0).Find("letma_5").gameObject.activeSelf);
             var user = UserInformationManager.Instance.userInformation;
             user.coinSession = 5;
             user.coin += 5;
@@ -259,6 +266,12 @@ namespace Tests
             // OnConnectionFail and then OnDisconnectedFromPhoton: one sync (a request for the record, then the totals)
             Assert.True(GameHost.WaitUntil(() => server.account("dropped").coin == 155, 3f));
             Assert.Equal(new[] { 1, 0 }, server.requests.Skip(asked).Take(2));
+            // the landing starts disconnected, so Random server plays again
+            Assert.False(PhotonNetwork.inRoom);
+            Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
+            Assert.Equal(1, server.requests.Skip(asked).Count(r => r == 0));
+            Do("press NETWORK_GUI_ROOT/RandomRoomButton onClick");
+            Assert.True(GameHost.WaitUntil(() => hagwallaNetworkManager.playerSpwaned, 8f));
             Assert.DoesNotContain(UnityEngine.Debug.log.Skip(logged), l => l.StartsWith("[exception]"));
         }
 

@@ -93,7 +93,9 @@ namespace Tests
             Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_DRIVING_STATE, 1f));
             Assert.True(car.GetComponent<Car_Move>().hasLocalDriver);
             Assert.Same(car.transform, network.cameraSmoothFollowComponent.target);
-            Assert.Equal((4f, 6f, 2f), (network.cameraSmoothFollowComponent.collisionDistance, network.cameraSmoothFollowComponent.distance, network.cameraSmoothFollowComponent.height));
+            // the collision distance starts at the car's 4 and grows a little each frame the car moves
+            Assert.Equal(4f, network.cameraSmoothFollowComponent.collisionDistance, 1);
+            Assert.Equal((6f, 2f), (network.cameraSmoothFollowComponent.distance, network.cameraSmoothFollowComponent.height));
             Assert.True(GameHost.WaitUntil(() => Active("HUD/carDashboardDriver") && Active("HUD/steeringArea"), 1f));
             Assert.Equal(PhotonNetwork.player.ID, car.GetComponent<PhotonView>().ownerId);
 

@@ -2,7 +2,8 @@
 // custom properties) and for the Photon cloud it talks to, both in this one process. The
 // server's answers reach the scripts a frame later as the PUN callbacks, by name. Other players
 // exist only when AddRemotePlayer puts one in the room; RPCs aimed at them are recorded in
-// sentRpcs, and RemotePlayerRpc lets one call the local player. Written from the game's calls.
+// sentRpcs, and RemotePlayerRpc lets one call the local player. A room keeps what its players
+// instantiate and creates it for a player who joins later. Written from the game's calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -127,6 +128,7 @@ public class Room : RoomInfo
 {
     internal int masterClientId;
     internal int nextActor = 1;
+    internal readonly List<KeptInstantiation> kept = new List<KeptInstantiation>();
 
     public void SetCustomProperties(Hashtable propertiesToSet)
     {
@@ -134,6 +136,17 @@ public class Room : RoomInfo
         var changed = new Hashtable(propertiesToSet);
         PhotonServer.post(() => PhotonServer.callback("OnPhotonCustomRoomPropertiesChanged", changed));
     }
+}
+
+/// <summary>A PhotonNetwork.Instantiate the room keeps, until its owner leaves or the object is destroyed, for players who join later.</summary>
+internal class KeptInstantiation
+{
+    internal PhotonPlayer owner;
+    internal string prefabName;
+    internal Vector3 position;
+    internal Quaternion rotation;
+    internal int firstViewID;
+    internal GameObject instance;
 }
 
 public struct PhotonMessageInfo
@@ -289,7 +302,6 @@ public static class PhotonServer
     internal static readonly List<Room> rooms = new List<Room>();
     static readonly List<Action> outbox = new List<Action>();
     internal static readonly Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>>();
-    internal static readonly List<KeyValuePair<int, GameObject>> instantiated = new List<KeyValuePair<int, GameObject>>();
     internal static int nextViewNumber = 1;
     static float serializeTimer;
     static bool hooked;
@@ -362,46 +374,50 @@ public static class PhotonServer
 
     internal static GameObject instantiate(PhotonPlayer owner, string prefabName, Vector3 position, Quaternion rotation)
     {
-        Func<GameObject> factory;
-        if (!prefabs.TryGetValue(prefabName, out factory))
+        if (!prefabs.ContainsKey(prefabName))
         {
             UnityEngine.Debug.LogError("Failed to Instantiate prefab: " + prefabName + ". Verify the Prefab is in a Resources folder (and not in a subfolder)");
             return null;
         }
+        var kept = new KeptInstantiation { owner = owner, prefabName = prefabName, position = position, rotation = rotation, firstViewID = owner.ID * PhotonNetwork.MAX_VIEW_IDS + nextViewNumber };
+        owner.room.kept.Add(kept);
+        var go = create(kept);
+        nextViewNumber += go.GetComponentsInChildren<PhotonView>(true).Length;
+        return go;
+    }
+
+    /// <summary>Builds a kept instantiation here with its owner's view IDs, and tells its scripts OnPhotonInstantiate.</summary>
+    internal static GameObject create(KeptInstantiation kept)
+    {
         GameObject go = null;
         EngineLoop.Build(() =>
         {
-            go = factory();
-            go.name = prefabName + "(Clone)";
-            go.transform.position = position;
-            go.transform.rotation = rotation;
-            int instantiationId = owner.ID * PhotonNetwork.MAX_VIEW_IDS + nextViewNumber;
+            go = prefabs[kept.prefabName]();
+            go.name = kept.prefabName + "(Clone)";
+            go.transform.position = kept.position;
+            go.transform.rotation = kept.rotation;
+            int viewID = kept.firstViewID;
             foreach (var view in go.GetComponentsInChildren<PhotonView>(true))
             {
-                view.viewID = owner.ID * PhotonNetwork.MAX_VIEW_IDS + nextViewNumber++;
-                view.ownerId = owner.ID;
-                view.instantiationId = instantiationId;
+                view.viewID = viewID++;
+                view.ownerId = kept.owner.ID;
+                view.instantiationId = kept.firstViewID;
             }
         });
-        instantiated.Add(new KeyValuePair<int, GameObject>(owner.ID, go));
-        var info = new PhotonMessageInfo(owner, PhotonNetwork.time, go.GetComponent<PhotonView>());
+        kept.instance = go;
+        var info = new PhotonMessageInfo(kept.owner, PhotonNetwork.time, go.GetComponent<PhotonView>());
         foreach (var mb in go.GetComponentsInChildren<UnityEngine.MonoBehaviour>(true).ToArray()) Messages.send(mb, "OnPhotonInstantiate", info);
         return go;
     }
 
-    internal static void destroyObjectsOf(int actorId)
+    /// <summary>The room forgets the actor's instantiations, and they go from here.</summary>
+    internal static void destroyObjectsOf(Room room, int actorId)
     {
-        foreach (var kv in instantiated.Where(k => k.Key == actorId).ToArray())
+        foreach (var kept in room.kept.Where(k => k.owner.ID == actorId).ToArray())
         {
-            instantiated.Remove(kv);
-            if (kv.Value) UnityEngine.Object.Destroy(kv.Value);
+            room.kept.Remove(kept);
+            if (kept.instance) UnityEngine.Object.Destroy(kept.instance);
         }
-    }
-
-    internal static void destroyAllNetworked()
-    {
-        foreach (var kv in instantiated.ToArray()) if (kv.Value) UnityEngine.Object.Destroy(kv.Value);
-        instantiated.Clear();
     }
 }
 
@@ -583,12 +599,14 @@ public static class PhotonNetwork
         currentRoom = room;
         inLobby = false;
         state = ClientState.Joined;
+        foreach (var kept in room.kept.ToArray()) PhotonServer.create(kept);
     }
 
     static void leave(bool notify)
     {
         if (currentRoom == null) return;
-        PhotonServer.destroyAllNetworked();
+        PhotonServer.destroyObjectsOf(currentRoom, player.ID);
+        foreach (var kept in currentRoom.kept) if (kept.instance) UnityEngine.Object.Destroy(kept.instance);
         currentRoom.players.Remove(player);
         if (currentRoom.players.Count(p => p.isLocal) == 0 && currentRoom.players.Count == 0) PhotonServer.rooms.Remove(currentRoom);
         else if (currentRoom.masterClientId == player.ID && currentRoom.players.Count > 0) currentRoom.masterClientId = currentRoom.players[0].ID;
@@ -624,13 +642,13 @@ public static class PhotonNetwork
 
     public static void Destroy(GameObject targetGo)
     {
-        PhotonServer.instantiated.RemoveAll(k => k.Value == targetGo);
+        if (currentRoom != null) currentRoom.kept.RemoveAll(k => k.instance == targetGo);
         UnityEngine.Object.Destroy(targetGo);
     }
 
     public static void Destroy(PhotonView targetView) { Destroy(targetView.gameObject); }
-    public static void DestroyPlayerObjects(PhotonPlayer targetPlayer) { PhotonServer.destroyObjectsOf(targetPlayer.ID); }
-    public static void DestroyPlayerObjects(int targetPlayerId) { PhotonServer.destroyObjectsOf(targetPlayerId); }
+    public static void DestroyPlayerObjects(PhotonPlayer targetPlayer) { DestroyPlayerObjects(targetPlayer.ID); }
+    public static void DestroyPlayerObjects(int targetPlayerId) { if (currentRoom != null) PhotonServer.destroyObjectsOf(currentRoom, targetPlayerId); }
 
     /// <summary>Puts another player into the local player's room, as if it joined from its own device; a full or closed room refuses it.</summary>
     public static PhotonPlayer AddRemotePlayer(string name, Hashtable properties)
@@ -648,7 +666,7 @@ public static class PhotonNetwork
     {
         if (currentRoom == null || !currentRoom.players.Remove(other)) return;
         if (currentRoom.masterClientId == other.ID) currentRoom.masterClientId = currentRoom.players[0].ID;
-        PhotonServer.destroyObjectsOf(other.ID);
+        PhotonServer.destroyObjectsOf(currentRoom, other.ID);
         other.room = null;
         PhotonServer.post(() => PhotonServer.callback("OnPhotonPlayerDisconnected", other));
     }
@@ -686,7 +704,6 @@ public static class PhotonNetwork
     public static void ResetServer()
     {
         PhotonServer.rooms.Clear();
-        PhotonServer.instantiated.Clear();
         sentRpcs.Clear();
         currentRoom = null;
         inLobby = false;

@@ -21,7 +21,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
         static float fixedAccumulator;
 
-        /// <summary>Runs each frame after LateUpdate; outside stand-ins (Photon) dispatch here.</summary>
+        /// <summary>Runs each frame before the scripts' Update, as a handler script's Update would; outside stand-ins (Photon) dispatch here.</summary>
         public static event Action frameHooks;
 
         /// <summary>True once Application.Quit was called.</summary>
@@ -172,6 +172,8 @@ namespace UnityEngine
         /// <summary>Runs one frame of dt seconds.</summary>
         public static void Frame(float dt)
         {
+            // a load asked for between frames (a command, a test) is done before the next frame, as one asked for in a frame
+            SceneManager.processLoads();
             fixedAccumulator += dt;
             while (fixedAccumulator >= Time.fixedDeltaTime)
             {
@@ -187,13 +189,13 @@ namespace UnityEngine
             Time.realtimeSinceStartup += dt;
             Time.frameCount++;
             runStarts();
+            if (frameHooks != null) frameHooks();
             broadcast("Update");
             foreach (var t in timers.Where(t => t.Key <= Time.time).ToArray()) { timers.Remove(t); t.Value(); }
             Invokes.run();
             Coroutines.run();
             Animator.updateAll(dt * Time.timeScale);
             broadcast("LateUpdate");
-            if (frameHooks != null) frameHooks();
             // rendering is plain: each enabled camera's scripts hear that it culled and rendered
             foreach (var camera in Camera.allCameras)
                 foreach (var b in camera.GetComponents<MonoBehaviour>().Where(live))
