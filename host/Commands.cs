@@ -131,11 +131,28 @@ namespace Host
             return words;
         }
 
+        /// <summary>
+        /// The active object at the path, as GameObject.Find gives it; where the path matches objects of more than
+        /// one player, the local player's, as physics would touch the collider that is there.
+        /// </summary>
         static GameObject Find(string path)
         {
-            var go = GameObject.Find(path);
-            if (go == null) throw new ArgumentException("no active object '" + path + "'");
-            return go;
+            var parts = path.Trim('/').Split('/');
+            var matches = EngineLoop.AllObjects().Where(g => g.activeInHierarchy && At(g.transform, parts, parts.Length - 1, path.StartsWith("/"))).ToList();
+            if (matches.Count == 0) throw new ArgumentException("no active object '" + path + "'");
+            Func<GameObject, int> owner = g => { var view = g.GetComponentInParent<PhotonView>(); return view == null ? 0 : view.ownerId; };
+            if (matches.Select(owner).Distinct().Count() == 1) return GameObject.Find(path);
+            var mine = matches.FirstOrDefault(g => owner(g) == PhotonNetwork.player.ID);
+            if (mine == null) throw new ArgumentException("'" + path + "' is ambiguous: it matches objects of more than one player, none of them yours");
+            return mine;
+        }
+
+        /// <summary>Whether the object and its parents carry the path's names, the last part on the object.</summary>
+        static bool At(Transform t, string[] parts, int i, bool rooted)
+        {
+            if (t.name != parts[i]) return false;
+            if (i == 0) return !rooted || t.parent == null;
+            return t.parent != null && At(t.parent, parts, i - 1, rooted);
         }
 
         /// <summary>Another player of the room, by name.</summary>
@@ -337,6 +354,11 @@ namespace Host
                 else sb.AppendLine("char   " + body.name + " of " + OwnerName(body.photonView) + ": at " + body.transform.position + ", " + moves
                     + ", state " + body.networkPlayerState + ", seat view " + body.photonViewIdOfTheSeatCharIsUsingNetwork);
             }
+            foreach (var sound in AudioSource.played.GroupBy(p => PathOf(p.Key.transform) + ": " + (p.Value == null ? "no clip" : p.Value.name)))
+                sb.AppendLine("sound  " + sound.Key + (sound.Count() > 1 ? " (" + sound.Count() + " times)" : ""));
+            AudioSource.played.Clear();
+            foreach (var footprint in EngineLoop.AllObjects().Where(g => g.name == Prefabs.Footprint.name + "(Clone)"))
+                sb.AppendLine("footprint at " + footprint.transform.position);
             foreach (var particles in EngineLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<ParticleSystem>()).Where(p => p.isPlaying))
                 sb.AppendLine("particles " + PathOf(particles.transform) + " playing");
             foreach (var camera in Camera.allCameras)

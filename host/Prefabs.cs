@@ -117,6 +117,7 @@ namespace Host
             Add<Rigidbody>(root);
             var view = Add<PhotonView>(root);
             var car = Add<Car_Move>(root);
+            car.engineSound = Audio(Obj("engineSound", root.transform), "engineSound");
             var tank = Add<GasTank>(root);
             tank.tagMeAsPlayerCarToGetSomeFuelifIsMine = root;
             Add<BoxCollider>(root);

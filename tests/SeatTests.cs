@@ -109,6 +109,17 @@ namespace Tests
             Assert.False(car.GetComponent<Car_Move>().hasLocalDriver);
         }
 
+        /// <summary>Into the own car's driver seat, then out, leaving it unlocked.</summary>
+        static void DriveAndGetOutUnlocked(hagwallaNetworkManager network)
+        {
+            Do("enter " + SeatPath(network.playerCar, 1) + " " + Character);
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_DRIVING_STATE, 1f));
+            Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
+            Do("press \"Pop up maneger\" noCarLockPopUpGuiEventButton");
+            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
+        }
+
         [Fact]
         public void ALockedCarRefusesOthersAndAnUnlockedOneLetsThemIn()
         {
@@ -120,12 +131,7 @@ namespace Tests
             var answer = PhotonNetwork.sentRpcs.Last();
             Assert.Equal(("settingInThisSeatResponse", false, true), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
 
-            Do("enter " + SeatPath(network.playerCar, 1) + " " + Character);
-            Do("press " + Camera + " getInsideTheCarGuiEvent");
-            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_DRIVING_STATE, 1f));
-            Do("press \"CrossRoadsSceneObjects/Exit the car event\" getOutOfTheCarGuiEvent");
-            Do("press \"Pop up maneger\" noCarLockPopUpGuiEventButton");
-            Assert.True(GameHost.WaitUntil(() => Me(network).STATE == Me(network).CHARACTER_ON_FOOT_STATE, 1f));
+            DriveAndGetOutUnlocked(network);
             Do(request);
             GameHost.Wait(0.1f);
             answer = PhotonNetwork.sentRpcs.Last();
@@ -134,6 +140,22 @@ namespace Tests
             GameHost.Wait(0.1f);
             answer = PhotonNetwork.sentRpcs.Last();
             Assert.Equal(("settingInThisSeatResponse", true, false), (answer.method, (bool)answer.args[0], (bool)answer.args[1]));
+        }
+
+        [Fact]
+        public void OnFootBesideAnotherPlayersCharacterATriggerReachesTheLocalOne()
+        {
+            var network = Spawn("walker");
+            Do("player rival toyotaHilux1990_2");
+            var hilux = GameObject.Find("toyotaHilux1990_2(Clone)");
+            GameHost.Wait(0.1f);
+            DriveAndGetOutUnlocked(network);
+            // both characters now stand under the map, the other player's first
+            const string onFoot = "\"CrossRoadsSceneObjects/map/alKingChar(Clone)\"";
+            Do("exit " + SeatPath(network.playerCar, 1) + " " + onFoot);
+            Do("enter " + SeatPath(hilux, 2) + " " + onFoot);
+            Do("press " + Camera + " getInsideTheCarGuiEvent");
+            Assert.Equal(hilux.transform.Find("seats/carSeat_1").GetComponent<PhotonView>().viewID, PhotonNetwork.sentRpcs.Last().viewID);
         }
 
         [Fact]
@@ -282,19 +304,22 @@ namespace Tests
 
             network.cameraSmoothFollowComponent.enabled = true;
             // walking on the road: the steps sound and leave no print
-            var sound = network.player.GetComponent<TellenoCharacterSound>().footStepAudioSource;
+            Screen();
             Do("press " + Camera + " onPointerDownJoystick 150,210");
             GameHost.Wait(1.1f);
-            Assert.True(sound.playCount > 0);
-            Assert.False(Me(network).onTerrain);
-            Assert.Null(GameObject.Find("footprint(Clone)"));
+            string screen = Screen();
+            Assert.Contains("sound  CrossRoadsSceneObjects/alKingChar(Clone): tarmacFootStepSoundFile", screen);
+            Assert.DoesNotContain("footprint", screen);
             // a quarter turn to the west, then running onto the sand a few metres away
             Do("press " + Camera + " onPointerDownJoystick 90,150");
             GameHost.Wait(1f);
             Do("press " + Camera + " onPointerDownJoystick 150,245");
             Assert.True(GameHost.WaitUntil(() => Me(network).onTerrain, 3f));
-            Assert.True(GameHost.WaitUntil(() => GameObject.Find("footprint(Clone)") != null, 1f));
-            Assert.Contains("on Terrain", Screen());
+            GameHost.Wait(1f);
+            screen = Screen();
+            Assert.Contains("on Terrain", screen);
+            Assert.Contains("sound  CrossRoadsSceneObjects/alKingChar(Clone): sandFootStepSoundFile", screen);
+            Assert.Contains("footprint at (27", screen);
         }
     }
 }

@@ -179,6 +179,8 @@ namespace Tests
             Do("press " + Panel + "/buyButton onClick");
             Do("press \"Pop up maneger/popUPBuy/buyButtonPopUp\" onClick");
             Assert.Equal(4000, (int)User.coin);
+            // a moment, as a player takes, so the buy's sync is answered before the exit's starts on the one socket
+            GameHost.Wait(1f);
             Do("press tellenoProduct/shopGui/carShopExitButton onClick");
             Assert.Equal("2-1-1-2", PhotonNetwork.player.customProperties["equippedCar"]);
             Assert.False(Active("CAR_MOD_ROOT/carStore"));

@@ -56,11 +56,14 @@ namespace UnityEngine
 
         /// <summary>Playing until the clip's length has passed, or until stopped when it loops.</summary>
         public bool isPlaying { get { return playing && (loop || Time.time < endsAt); } }
-        public int playCount;
-        public void Play() { playing = true; endsAt = Time.time + (clip != null ? clip.length : 0f); playCount++; }
+
+        /// <summary>Each play, in order: the source and the clip it played (the host prints and clears these).</summary>
+        public static readonly List<KeyValuePair<AudioSource, AudioClip>> played = new List<KeyValuePair<AudioSource, AudioClip>>();
+
+        public void Play() { playing = true; endsAt = Time.time + (clip != null ? clip.length : 0f); played.Add(new KeyValuePair<AudioSource, AudioClip>(this, clip)); }
         public void Play(ulong delay) { Play(); }
-        public void PlayOneShot(AudioClip c) { playCount++; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { playCount++; }
+        public void PlayOneShot(AudioClip c) { played.Add(new KeyValuePair<AudioSource, AudioClip>(this, c)); }
+        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
         public void Stop() { playing = false; }
         public void Pause() { playing = false; }
     }

@@ -93,6 +93,7 @@ namespace UnityEngine
             GUI.pendingSlider.Clear();
             GUI.lastFrame = new List<GUIRecord>();
             Application.openedUrls.Clear();
+            AudioSource.played.Clear();
             PlayerPrefs.Reload();
         }
 
