@@ -308,6 +308,7 @@ namespace Tests
             Do("press " + Camera + " onPointerDownJoystick 150,210");
             GameHost.Wait(1.1f);
             string screen = Screen();
+            Assert.False(Me(network).onTerrain);
             Assert.Contains("sound  CrossRoadsSceneObjects/alKingChar(Clone): tarmacFootStepSoundFile", screen);
             Assert.DoesNotContain("footprint", screen);
             // a quarter turn to the west, then running onto the sand a few metres away
