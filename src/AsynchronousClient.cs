@@ -56,9 +56,10 @@ public class AsynchronousClient
                 IPEndPoint endPoint = new IPEndPoint(ipAddress, port);
                 Socket socket = new Socket(endPoint.Address.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
-                socket.BeginConnect(endPoint, new AsyncCallback(Connected), socket);
-
+                // set before the connect starts, so its callback's state is not overwritten.
                 currentConnictionState = AsynchronousClient.ConnectionState.connecting;
+
+                socket.BeginConnect(endPoint, new AsyncCallback(Connected), socket);
             }
         }
         catch (Exception)
@@ -78,6 +79,12 @@ public class AsynchronousClient
 		}
 		catch (SocketException)
 		{
+			tempClient.Close();
+			// another address of the host may have connected meanwhile.
+			if (currentConnictionState == AsynchronousClient.ConnectionState.connecting)
+			{
+				currentConnictionState = AsynchronousClient.ConnectionState.disconnected;
+			}
 		}
 
 	}
@@ -206,6 +213,13 @@ public class AsynchronousClient
 		{
 			// don't kill worker thread if data is not available right away.
 			recieved = socket.EndReceive(iar);
+			// a reply can come in more than one segment: reads on until the whole blocks received decrypt.
+			int more = recieved;
+			while (more > 0 && (recieved % 16 != 0 || Aes.decrypt(data[..recieved]).Length == 0))
+			{
+				more = socket.Receive(data, recieved, size - recieved, SocketFlags.None);
+				recieved += more;
+			}
 		}
 		catch (Exception ex)
 		{

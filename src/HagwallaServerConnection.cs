@@ -34,12 +34,11 @@ public class HagwallaServerConnection : MonoBehaviour
 
         try
         {
-            // The empty catch hides both a missing handler and any exception a handler throws.
             didReceiveResponse(serverResponse);
         }
-        catch
+        catch (System.Exception e)
         {
-
+            Debug.LogException(e);
         }
     }
 
@@ -56,9 +55,9 @@ public class HagwallaServerConnection : MonoBehaviour
         {
             didReceiveResponse(serverResponse);
         }
-        catch
+        catch (System.Exception e)
         {
-
+            Debug.LogException(e);
         }
     }
 }

@@ -294,15 +294,15 @@ public class UserInformationManager : MonoBehaviour
             dataSent = dataSent.Trim();
             UserInformationSerializable usrinfo = JsonUtility.FromJson<UserInformationSerializable>(dataSent); //this json string is correct
 
-            if (!checkStringValue(usrinfo.appVersionAndroid)) { yield return null; }
-            if (!checkStringValue(usrinfo.appVersioniOS)) { yield return null; }
-            if (!checkStringValue(usrinfo.userName)) { yield return null; }
+            if (!checkStringValue(usrinfo.appVersionAndroid)) { yield break; }
+            if (!checkStringValue(usrinfo.appVersioniOS)) { yield break; }
+            if (!checkStringValue(usrinfo.userName)) { yield break; }
 
-            if (!checkBoolValue(usrinfo.kickStatus)) { yield return null; }
+            if (!checkBoolValue(usrinfo.kickStatus)) { yield break; }
 
-            if (!checkIntValue(usrinfo.maxNumOfPlayerInRoom)) { yield return null; }
+            if (!checkIntValue(usrinfo.maxNumOfPlayerInRoom)) { yield break; }
 
-            if (!checkDoubleValue(usrinfo.timeStamp)) { yield return null; }
+            if (!checkDoubleValue(usrinfo.timeStamp)) { yield break; }
 
             if (!checkIntValue(usrinfo.coin)) { usrinfo.coin = 0; }
             if (!checkIntValue(usrinfo.ruby)) { usrinfo.ruby = 0; }
@@ -344,6 +344,7 @@ public class UserInformationManager : MonoBehaviour
             }
             else
             {
+                userInformation.equipedProducts.Clear();
                 userInformation.equipedProducts.AddRange(products.list.FindAll(element => { return element.productGameobjectStruct.isDefualt; }));
             }
             #endregion  
@@ -364,6 +365,7 @@ public class UserInformationManager : MonoBehaviour
             }
             else
             {
+                userInformation.boughtProducts.Clear();
                 userInformation.boughtProducts.AddRange(products.list.FindAll(element => { return element.productGameobjectStruct.isDefualt; }));
             }
             #endregion
@@ -388,8 +390,9 @@ public class UserInformationManager : MonoBehaviour
             var androidServerVersion = new Version(appAndroidVerReceivedFromServer);
 
             var androidResult = androidClientVersion.CompareTo(androidServerVersion);
+            var iosResult = iosClientVersion.CompareTo(iosServerVersion);
 
-            if (androidResult >= 0)
+            if ((Application.platform == RuntimePlatform.IPhonePlayer ? iosResult : androidResult) >= 0)
             {
                 //We could have make it only avalible for Network GUI scene to do so, but the upload cost is low due to it not really being much :)
                 if (SceneManager.GetActiveScene().buildIndex == 1)

@@ -137,7 +137,7 @@ public class UsernameGuiScript : MonoBehaviour
         #region responseCheckAndAssignUsername()
         if (string.IsNullOrEmpty(respone))
         {
-            usernameInputFeild.readOnly = true;
+            usernameInputFeild.readOnly = false;
             feedbackMessage.text = hagwallah_strings.errorString; // try again later
             yield return null;
         }

@@ -68,6 +68,39 @@ namespace Tests
             Do("type " + NameField + " player1");
             Do("press USERNAME_ROOT/enterButton onClick");
             Assert.Equal(hagwallah_strings.errorString, Feedback());
+            // each refused connect leaves the client disconnected, not connecting
+            GameHost.Wait(1.5f);
+            Assert.True(GameHost.WaitUntil(() => AsynchronousClient.currentConnictionState == AsynchronousClient.ConnectionState.disconnected, 2f));
+        }
+
+        [Fact]
+        public void AReplyInTwoSegmentsIsReadWhole()
+        {
+            var split = new TcpListener(IPAddress.Loopback, 3000);
+            GameServer.Server.allowRebind(split.Server);
+            split.Start();
+            var serving = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = split.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    stream.Read(new byte[AsynchronousClient.size], 0, AsynchronousClient.size);
+                    byte[] reply = Aes.encrypt("1");
+                    stream.Write(reply, 0, 8);
+                    System.Threading.Thread.Sleep(300);
+                    stream.Write(reply, 8, reply.Length - 8);
+                    System.Threading.Thread.Sleep(2000);
+                }
+            });
+            try
+            {
+                BootConnected();
+                Do("type " + NameField + " player1");
+                Do("press USERNAME_ROOT/enterButton onClick");
+                Assert.True(GameHost.WaitUntil(() => Active("NETWORK_GUI_ROOT"), 3f));
+                Assert.True(PlayerPrefs.HasKey("UserName"));
+            }
+            finally { split.Stop(); serving.Wait(); }
         }
 
         [Fact]
@@ -144,6 +177,18 @@ namespace Tests
             Assert.True(GameHost.WaitUntil(() => Active("Pop up maneger/outdatedVersionPopUp"), 5f));
             GameHost.Wait(0.5f);
             Assert.False(Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable);
+
+            // an iPhone compares the iOS version, which the server has not raised
+            GameHost.Reset();
+            server.appVersioniOS = "2.8";
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            try
+            {
+                Boot();
+                Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
+                Assert.False(Active("Pop up maneger/outdatedVersionPopUp"));
+            }
+            finally { Application.platform = RuntimePlatform.LinuxPlayer; }
         }
 
         [Fact]

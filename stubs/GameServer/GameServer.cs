@@ -5,7 +5,7 @@
 //   reqID 1  the record of user msg, as UserInformationManager.UserInformationSerializable;
 //   reqID 0  store the totals in msg (a serialised record) and answer "1";
 //   reqID 3  a message from TellenoAsyncSocket: kept, no answer.
-// The version it reports is GAME_SERVER_APP_VERSION, or "2.8".
+// The version it reports is GAME_SERVER_APP_VERSION, or "2.8"; for iOS, appVersioniOS where set.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -29,6 +29,7 @@ namespace GameServer
         public readonly ConcurrentQueue<int> requests = new ConcurrentQueue<int>();
 
         public string appVersion = Environment.GetEnvironmentVariable("GAME_SERVER_APP_VERSION") ?? "2.8";
+        public string appVersioniOS;
 
         public Server(IPAddress address, int port) { listener = new TcpListener(address, port); }
 
@@ -116,7 +117,7 @@ namespace GameServer
                 case 1:
                     var record = accounts.GetOrAdd(message.msg, newAccount);
                     record.appVersionAndroid = appVersion;
-                    record.appVersioniOS = appVersion;
+                    record.appVersioniOS = appVersioniOS ?? appVersion;
                     record.timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                     return JsonUtility.ToJson(record);
                 case 0:
