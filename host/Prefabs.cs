@@ -114,7 +114,8 @@ namespace Host
         {
             var root = Obj(name);
             root.tag = "iamacar";
-            Add<Rigidbody>(root);
+            // the car body's own drag, which it keeps while it has fuel
+            Add<Rigidbody>(root).drag = 0.1f;
             var view = Add<PhotonView>(root);
             var car = Add<Car_Move>(root);
             car.engineSound = Audio(Obj("engineSound", root.transform), "engineSound");

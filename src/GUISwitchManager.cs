@@ -181,6 +181,12 @@ public class GUISwitchManager : MonoBehaviour
 				}
 			}
 		} else {
+			if (generalGameplayDashbord.activeSelf == true) {
+				generalGameplayDashbord.SetActive (false);
+			}
+			if (coinsAndRubysDashboard.activeSelf == true) {
+				coinsAndRubysDashboard.SetActive (false);
+			}
 			if (chatWindow.activeSelf == true) {
 				chatWindow.SetActive (false);
 			}

@@ -34,6 +34,7 @@ public class GasTank : Photon.MonoBehaviour
 	{
 		popUpBuyComponent = GameObject.Find ("Pop up maneger").GetComponent<PopUpBuy> ();
 			if (photonView.isMine) {
+				initialDrag = carMoveComponent.carRigidbody.drag;
 				getPetrolLevelFromPlayerPrefs ();
 				checkIfPlayerHasNoPetrol ();
 			}
@@ -110,7 +111,7 @@ public class GasTank : Photon.MonoBehaviour
                 // An empty tank drops drag to 0.3.
                 carMoveComponent.carRigidbody.drag = 0.3f;
             } else {
-                // initialDrag is never assigned here, so it keeps the float default of 0.
+                // the drag the car had when it started.
                 carMoveComponent.carRigidbody.drag = initialDrag;
 
             }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GetMorDiamondsHolder : MonoBehaviour
 {
 	/// <summary>
-	/// Nothing here assigns this field, so GameObjectInstance stays null.
+	/// The first holder; a later copy destroys its whole GameObject.
 	/// </summary>
 	private static GetMorDiamondsHolder gameObjectInstance = null;
 
@@ -15,6 +15,12 @@ public class GetMorDiamondsHolder : MonoBehaviour
 
 	void Awake ()
 	{
+		if (gameObjectInstance != null && gameObjectInstance != this)
+		{
+			Destroy (gameObject);
+			return;
+		}
+		gameObjectInstance = this;
 		DontDestroyOnLoad (gameObject);
 	}
 

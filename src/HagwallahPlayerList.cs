@@ -373,8 +373,13 @@ public class HagwallahPlayerList : Photon.MonoBehaviour
     }
 
     [PunRPC]
-    void kickThisPlayer(string kickerUsername)
+    void kickThisPlayer(string kickerUsername, PhotonMessageInfo info)
     {
+        // only the player the kick names may send it.
+        if (info.sender == null || info.sender.name != kickerUsername)
+        {
+            return;
+        }
         PlayerPrefs.SetString("GKOBOP", kickerUsername);
         PlayerPrefs.Save();
         networkManager.playerSettingsManagerComponent.moveToLandingScene();

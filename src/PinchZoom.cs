@@ -37,7 +37,7 @@ public class PinchZoom : MonoBehaviour {
 				if (mapCam.orthographic)
 				{
 					// ... change the orthographic size based on the change in distance between the touches.
-					mapCam.orthographicSize += deltaMagnitudeDiff * orthoZoomSpeed * 1001.0f;
+					mapCam.orthographicSize += deltaMagnitudeDiff * orthoZoomSpeed;
 					// Make sure the orthographic size never drops below zero.
 					mapCam.orthographicSize = Mathf.Max(mapCam.orthographicSize, 0.1f);
 				}

@@ -152,12 +152,12 @@ public static class SwearWords {
 		string test = string.Empty;
 		string[] words= enteredText.Split(' ');
 		for(int i=0;i<words.Length;i++){
-			// Runs of a repeated letter are collapsed before matching, so stretched spellings
-			// still match. An entry with two equal letters side by side therefore never matches.
+			// Runs of a repeated letter are collapsed on both sides before matching, so stretched
+			// spellings still match.
 			string testTheWord = RemoveRepetedChars(words[i],1);
 			bool swearWordFound = false;
 			for(int x=0;x<swearWords.Length;x++){
-				if(swearWords[x] == testTheWord || swearWordsWithOBeginingOfTheWord[x] ==  testTheWord || swearWordsWithYaEndOfTheWord[x] == testTheWord){
+				if(RemoveRepetedChars(swearWords[x],1) == testTheWord || RemoveRepetedChars(swearWordsWithOBeginingOfTheWord[x],1) ==  testTheWord || RemoveRepetedChars(swearWordsWithYaEndOfTheWord[x],1) == testTheWord){
 					swearWordFound = true;
 				}
 			}

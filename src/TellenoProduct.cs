@@ -39,7 +39,7 @@ public class TellenoProduct : ScriptableObject {
 	}
 
 	public TellenoProduct() {
-		this.productGameobjectStruct = new ProductGameobjectStruct (null, null, new Color(255, 255, 255), false, true); 
+		this.productGameobjectStruct = new ProductGameobjectStruct (null, null, new Color(1, 1, 1), false, true); 
 	}
 
 	public void constructMyId() {

@@ -17,7 +17,7 @@ public class carAI : MonoBehaviour
 
         for (int i = 0; i < wayPoints.Length; i++)
         {
-			while(transform.position.x != wayPoints[i].transform.position.x && transform.position.z != wayPoints[i].transform.position.z){
+			if(transform.position.x != wayPoints[i].transform.position.x && transform.position.z != wayPoints[i].transform.position.z){
 				transform.position = Vector3.SmoothDamp(transform.position, new Vector3(wayPoints[i].transform.position.x, transform.position.y, wayPoints[i].transform.position.z), ref refVelocity, Time.deltaTime*10000f );
 			}
             

@@ -366,11 +366,11 @@ public class carSeatIdentifier : Photon.MonoBehaviour
 
                 if (playerCurrentlySettingInThisSeat != null)
                 {
-                    // The owner still being among the other players means the car was removed by
-                    // the owner rather than by the owner leaving.
+                    // The owner still being among the players means the car was removed by the
+                    // owner rather than by the owner leaving.
                     bool carOwnerLeftRoom = true;
 
-                    foreach (var item in PhotonNetwork.otherPlayers)
+                    foreach (var item in PhotonNetwork.playerList)
                     {
                         if (item.Equals(photonView.owner) == true)
                         {

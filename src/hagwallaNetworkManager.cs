@@ -1140,9 +1140,13 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
       }
 
     }
-    // Only the first equipped product whose base type is allCars_1 is used. If none is equipped,
-    // reading productID throws.
+    // Only the first equipped product whose base type is allCars_1 is used; with none equipped, the
+    // default car is, as the spawn does.
     equippedCar = userInformationComponent.userInformation.equipedProducts.Find(element => element.GetType().BaseType.Name.Equals("allCars_1"));
+    if (equippedCar == null)
+    {
+      equippedCar = userInformationComponent.productManager.products.list.Find(element => element.GetType().BaseType.Name.Equals("allCars_1") && element.productGameobjectStruct.isDefualt == true);
+    }
     props.Add("equippedCar", equippedCar.productID); //name important for chars array list
     props.Add("equipedProductsString", equippedProductsString);
 

@@ -119,6 +119,7 @@ namespace Tests
             Assert.True(Active("Pop up maneger/popUPBuy"));
             Do("press \"Pop up maneger/popUPBuy/buyButtonPopUp\" onClick");
             Assert.Equal(7, tank.gasTank);
+            Assert.Equal(0.1f, car.carRigidbody.drag);
             Assert.Equal(135, (int)network.userInformationComponent.userInformation.coin);
             Do("exit CrossRoadsSceneObjects/map/gasStation \"" + car.name + "\"");
             Assert.False(FillGasTank.isInsideGasStation);
@@ -189,6 +190,12 @@ namespace Tests
             Assert.Equal(0.1f, map.fieldOfView, 3);
             Do("touch moved 100,100 200,100");
             Assert.Equal(179.9f, map.fieldOfView, 3);
+            // an orthographic map camera changes its size at its own rate
+            map.orthographic = true;
+            Do("touch moved 99,100 201,100");
+            Assert.Equal(0.1f, map.orthographicSize, 3);
+            Do("touch moved 100,100 200,100");
+            Assert.Equal(2000.1f, map.orthographicSize, 1);
             Assert.Contains("camera CrossRoadsSceneObjects/mapCamera at", Screen());
             // the balance sits in the dashboard the map hides
             Assert.DoesNotContain("coinsViewText", Screen());

@@ -192,6 +192,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TakingOffTheCarInTheCarShopLeavesInTheDefaultCar()
+        {
+            var network = Spawn("walker");
+            Do("enter CrossRoadsSceneObjects/map/CarShopTrigger \"CrossRoadsSceneObjects/alKingChar(Clone)\"");
+            Open(Name("toyotaCamry2008_1"));
+            Assert.DoesNotContain(User.equipedProducts, p => p is allCars_1);
+            Do("press tellenoProduct/shopGui/carShopExitButton onClick");
+            Assert.Equal("2-1-1-1", PhotonNetwork.player.customProperties["equippedCar"]);
+            Assert.Equal("toyotaCamry2008_1(Clone)", network.playerCar.name);
+            Assert.False(Active("CAR_MOD_ROOT/carStore"));
+        }
+
+        [Fact]
         public void TheCoinShopChangesDiamondsWhenThereAreEnough()
         {
             var network = Spawn("changer");

@@ -259,6 +259,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AWaypointCarStepsTowardsItsPointFrameByFrame()
+        {
+            Boot();
+            var car = new GameObject("aiCar").AddComponent<carAI>();
+            var point = new GameObject("wayPoint");
+            point.transform.position = new Vector3(10f, 0f, 10f);
+            car.wayPoints = new[] { point };
+            // the frames run apart, so a frame that never ends fails the test instead of stalling the run
+            Assert.True(System.Threading.Tasks.Task.Run(() => GameHost.Wait(0.1f)).Wait(5000));
+            Assert.InRange(car.transform.position.x, float.Epsilon, 10f);
+        }
+
+        [Fact]
         public void TheSpinnerShowsWhileTheProfileLoads()
         {
             SaveName("slow");
