@@ -1141,11 +1141,12 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
 
     }
     // Only the first equipped product whose base type is allCars_1 is used; with none equipped, the
-    // default car is, as the spawn does.
+    // default car is equipped, as the profile load does.
     equippedCar = userInformationComponent.userInformation.equipedProducts.Find(element => element.GetType().BaseType.Name.Equals("allCars_1"));
     if (equippedCar == null)
     {
       equippedCar = userInformationComponent.productManager.products.list.Find(element => element.GetType().BaseType.Name.Equals("allCars_1") && element.productGameobjectStruct.isDefualt == true);
+      userInformationComponent.userInformation.equipedProducts.Add(equippedCar);
     }
     props.Add("equippedCar", equippedCar.productID); //name important for chars array list
     props.Add("equipedProductsString", equippedProductsString);

@@ -202,6 +202,8 @@ namespace Tests
             Assert.Equal("2-1-1-1", PhotonNetwork.player.customProperties["equippedCar"]);
             Assert.Equal("toyotaCamry2008_1(Clone)", network.playerCar.name);
             Assert.False(Active("CAR_MOD_ROOT/carStore"));
+            Assert.Contains(User.equipedProducts, p => p is toyotaCamry2008_1);
+            Assert.Equal(7, network.playerCar.GetComponent<GasTank>().gasTank);
         }
 
         [Fact]
