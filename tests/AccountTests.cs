@@ -182,13 +182,9 @@ namespace Tests
             GameHost.Reset();
             server.appVersioniOS = "2.8";
             Application.platform = RuntimePlatform.IPhonePlayer;
-            try
-            {
-                Boot();
-                Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
-                Assert.False(Active("Pop up maneger/outdatedVersionPopUp"));
-            }
-            finally { Application.platform = RuntimePlatform.LinuxPlayer; }
+            Boot();
+            Assert.True(GameHost.WaitUntil(() => Find<Button>("NETWORK_GUI_ROOT/RandomRoomButton").interactable, 5f));
+            Assert.False(Active("Pop up maneger/outdatedVersionPopUp"));
         }
 
         [Fact]

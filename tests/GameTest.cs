@@ -88,6 +88,7 @@ namespace Tests
             var queue = (System.Collections.Generic.Queue<Action>)typeof(UserInformationManager).GetField("_executionQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             lock (queue) queue.Clear();
             iosPluginInterface.SetLookupAnswer(0);
+            Application.platform = RuntimePlatform.LinuxPlayer;
             GameHost.Reset();
             File.Delete(prefs);
         }
