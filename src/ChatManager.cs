@@ -136,7 +136,7 @@ public class ChatManager : Photon.MonoBehaviour {
 				networkManager.mainCameraPhotonView.photonView.RPC("receiveChatMessageRoom", PhotonTargets.AllViaServer, messageToSend);
 				break;
 				case chatChannel.general:
-				receiveChatMessageGeneralChannal((string)networkManager.userInformationComponent.userInformation.userName, messageToSend);
+				receiveChatMessageGeneralChannal(networkManager.userInformationComponent.userInformation.userName, messageToSend);
 				break;
 				case chatChannel.kick:
 				networkManager.mainCameraPhotonView.photonView.RPC("receiveChatMessageKickChannal", PhotonTargets.AllViaServer, kickedPlayerName);
@@ -273,7 +273,7 @@ public class ChatManager : Photon.MonoBehaviour {
 
 		if (chatCellStructArray[4].chatCellGameobject.activeSelf == true)
 		{
-			chatScrollRect.velocity = Vector2.up * ((float)activeCells * chatScrollRect.verticalNormalizedPosition * 55.0f);
+			chatScrollRect.velocity = Vector2.up * (activeCells * chatScrollRect.verticalNormalizedPosition * 55.0f);
 		}
 
 		// forces canvas rebuild if not all cells have data in them.

@@ -287,8 +287,7 @@ public class HagwallahPlayerList : Photon.MonoBehaviour
         {
             GUILayout.BeginHorizontal();
             GUILayout.Label(players[i].playerName, GUILayout.Width(nameLabelWidth));
-            PlayerData playerEntry = players[i];
-            GUILayout.Label(playerEntry.driftPoints.ToString(), GUILayout.Width(repsCountLabelWidth));
+            GUILayout.Label(players[i].driftPoints.ToString(), GUILayout.Width(repsCountLabelWidth));
             skin.button.fontSize = Screen.height / 45;
 
             if (networkManager.chatManagerComponent.isPlayerBanned(players[i].playerName))
@@ -309,9 +308,9 @@ public class HagwallahPlayerList : Photon.MonoBehaviour
             {
                 networkManager.chatManagerComponent.addPlayerToBanList(players[i].playerName);
             }
-            if ((bool)networkManager.userInformationComponent.userInformation.kickStatus)
+            if (networkManager.userInformationComponent.userInformation.kickStatus)
             {
-                if ((bool)canKick)
+                if (canKick)
                 {
                     Color tempColor2 = skin.button.normal.textColor;
                     skin.button.normal.textColor = Color.green;
@@ -357,9 +356,7 @@ public class HagwallahPlayerList : Photon.MonoBehaviour
         ExitGames.Client.Photon.Hashtable playerAttributes = player.customProperties;
         if (playerAttributes.ContainsKey("drift"))
         {
-            int driftCount = (int)playerAttributes["drift"];
-
-            return driftCount;
+            return (int)playerAttributes["drift"];
         }
         else
         {
@@ -392,21 +389,21 @@ public class HagwallahPlayerList : Photon.MonoBehaviour
 
     void playerKickCooldown()
     {
-        if ((double)networkManager.userInformationComponent.userInformation.timeStamp > 0 && !(bool)canKick)
+        if (networkManager.userInformationComponent.userInformation.timeStamp > 0 && !canKick)
         {
 
             if (ObscuredPrefs.HasKey("ClDwnKck"))
             {
                  ObscuredDouble hisTime = networkManager.userInformationComponent.userInformation.timeStamp;
                  ObscuredDouble prefsTime = ObscuredPrefs.GetDouble("unxTmstmpnPst");
-                if ((double)hisTime - (double)prefsTime > 150d)
+                if (hisTime - prefsTime > 150d)
                 {
                     canKick = true;
                 }
             }
             else
             {
-                ObscuredPrefs.SetDouble("unxTmstmpnPst", (double)networkManager.userInformationComponent.userInformation.timeStamp);
+                ObscuredPrefs.SetDouble("unxTmstmpnPst", networkManager.userInformationComponent.userInformation.timeStamp);
                 ObscuredPrefs.SetBool("ClDwnKck", true);
                 ObscuredPrefs.Save();
                 canKick = true;
@@ -416,9 +413,9 @@ public class HagwallahPlayerList : Photon.MonoBehaviour
 
     public void setKickTimeInPrefs()
     {
-        if ((double)networkManager.userInformationComponent.userInformation.timeStamp > 0)
+        if (networkManager.userInformationComponent.userInformation.timeStamp > 0)
         {
-            ObscuredPrefs.SetDouble("unxTmstmpnPst", (double)networkManager.userInformationComponent.userInformation.timeStamp);
+            ObscuredPrefs.SetDouble("unxTmstmpnPst", networkManager.userInformationComponent.userInformation.timeStamp);
             ObscuredPrefs.Save();
         }
     }

@@ -266,7 +266,7 @@ public class UserInformationManager : MonoBehaviour
         string encryptedUserName = PlayerPrefs.GetString("UserName");
         userInformation.userName = magicMashroom.Decrypt(encryptedUserName, "KEY_PLACEHOLDER_");
 
-        messageHolder.reqID = (byte)1;
+        messageHolder.reqID = 1;
         messageHolder.msg = userInformation.userName;
         string dataToSend = JsonUtility.ToJson(messageHolder);
         asyncClient.sendData(dataToSend, AsynchronousClient.Request.getPlayerData);
@@ -383,10 +383,10 @@ public class UserInformationManager : MonoBehaviour
             #endregion  
             usrinfo = null;
 
-            var iosClientVersion = new Version((string)userInformation.appVersioniOS);
+            var iosClientVersion = new Version(userInformation.appVersioniOS);
             var iosServerVersion = new Version(appiOSVerReceivedFromServer);
 
-            var androidClientVersion = new Version((string)userInformation.appVersionAndroid);
+            var androidClientVersion = new Version(userInformation.appVersionAndroid);
             var androidServerVersion = new Version(appAndroidVerReceivedFromServer);
 
             var androidResult = androidClientVersion.CompareTo(androidServerVersion);
@@ -495,7 +495,7 @@ public class UserInformationManager : MonoBehaviour
         #region setAllInfoToServer()
         if (userInformation.userName != "Guest")
         {
-            messageHolder.reqID = (byte)1;
+            messageHolder.reqID = 1;
             messageHolder.msg = userInformation.userName;
             string dataToSend = JsonUtility.ToJson(messageHolder);
             asyncClient.sendData(dataToSend, AsynchronousClient.Request.syncPlayerDataGet);

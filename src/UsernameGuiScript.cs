@@ -114,7 +114,7 @@ public class UsernameGuiScript : MonoBehaviour
         UserInformationManager.ServerRequestMessage messageHolder;
         messageHolder = new UserInformationManager.ServerRequestMessage();
 
-        messageHolder.reqID = (byte)2;
+        messageHolder.reqID = 2;
         messageHolder.msg = name;
 
         var dataToSend = JsonUtility.ToJson(messageHolder);
@@ -162,7 +162,7 @@ public class UsernameGuiScript : MonoBehaviour
 
                 if (usernameInputFeild.text.Length <= 10)
                 {
-                    usernameInputFeild.text = usernameInputFeild.text + UnityEngine.Random.Range(1, 99); ;
+                    usernameInputFeild.text = usernameInputFeild.text + UnityEngine.Random.Range(1, 99);
                 }
                 yield return null;
             }

@@ -216,7 +216,7 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
     // This assigns the value to itself and has no effect.
     scrollPosition.y = scrollPosition.y;
     // Set number of palyers in a room to half.
-    int numberOfPlayerPerRoom = (int)userInformationComponent.userInformation.maxNumOfPlayerInRoom / 2;
+    int numberOfPlayerPerRoom = userInformationComponent.userInformation.maxNumOfPlayerInRoom / 2;
     defaultNumberOfPlayers = string.Empty + numberOfPlayerPerRoom;
     numOfPlayers = Convert.ToByte(numberOfPlayerPerRoom);
 
@@ -320,7 +320,7 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
     skin.button.fontSize = Screen.height / 30;
     skin.textField.fontSize = Screen.height / 30;
 
-    PhotonNetwork.playerName = (string)userInformationComponent.userInformation.userName;
+    PhotonNetwork.playerName = userInformationComponent.userInformation.userName;
     if (string.IsNullOrEmpty(PhotonNetwork.playerName))
     {
       playerSpwaned = false;
@@ -470,7 +470,7 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
     Quaternion carRotation = Quaternion.Euler(0f, 0f, 0f);
     StartCoroutine(waitForOtherPlayersSpawn(carPosition, carRotation));
 
-    chatManagerComponent.sendChatMessage(ChatManager.chatChannel.general, hagwallah_strings.joinedRoom + (string)userInformationComponent.userInformation.userName, string.Empty);
+    chatManagerComponent.sendChatMessage(ChatManager.chatChannel.general, hagwallah_strings.joinedRoom + userInformationComponent.userInformation.userName, string.Empty);
 
   }
 
@@ -747,7 +747,7 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
         GUI.Label(new Rect(scrollPosX + qScreeWidth / 3f * 2f, qScreenHeight + scrollPosY / 1.7f, qScreeWidth / 3f, scrollPosY / 3f), hagwallah_strings.nameLabelText);
 
         // Creates a text field for creating a room
-        roomName = (ObscuredString)GUI.TextField(new Rect(scrollPosX + qScreeWidth / 7f, qScreenHeight + scrollPosY / 1.7f, qScreeWidth / 2f, scrollPosY / 3f), (string)roomName, 20);
+        roomName = GUI.TextField(new Rect(scrollPosX + qScreeWidth / 7f, qScreenHeight + scrollPosY / 1.7f, qScreeWidth / 2f, scrollPosY / 3f), roomName, 20);
 
         // Creates a label called player/room
         skin.label.fontSize = Screen.height / 41;
@@ -770,7 +770,7 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
             int numberOfPlayersUnderTheLimit = int.Parse(defaultNumberOfPlayers);
             // Values above the user's cap are clamped down to the cap, and 0 to 2 are raised to 3.
             // Example: with a cap of 7, typing 12 becomes 7 and typing 1 becomes 3.
-            if (numberOfPlayersUnderTheLimit > (int)userInformationComponent.userInformation.maxNumOfPlayerInRoom && numberOfPlayersUnderTheLimit <= 99)
+            if (numberOfPlayersUnderTheLimit > userInformationComponent.userInformation.maxNumOfPlayerInRoom && numberOfPlayersUnderTheLimit <= 99)
             {
               defaultNumberOfPlayers = string.Empty + userInformationComponent.userInformation.maxNumOfPlayerInRoom;
             }
@@ -790,10 +790,10 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
             numOfPlayers = Convert.ToByte(defaultNumberOfPlayers);
             // Rooms must hold at least 3 players and no more than the user's cap. The name is
             // passed through the profanity filter before creating the room.
-            if (numOfPlayers > 2 && numOfPlayers <= (int)userInformationComponent.userInformation.maxNumOfPlayerInRoom)
+            if (numOfPlayers > 2 && numOfPlayers <= userInformationComponent.userInformation.maxNumOfPlayerInRoom)
             {
-              roomName = (ObscuredString)SwearWords.profanityFilter((string)roomName);
-              if (PhotonNetwork.CreateRoom((string)roomName, new RoomOptions() {isOpen = true, isVisible = true, maxPlayers = numOfPlayers }, networkVersionLobby))
+              roomName = SwearWords.profanityFilter(roomName);
+              if (PhotonNetwork.CreateRoom(roomName, new RoomOptions() {isOpen = true, isVisible = true, maxPlayers = numOfPlayers }, networkVersionLobby))
               {
                 showProgress = true;
               }
