@@ -112,7 +112,7 @@ public class AsynchronousClient
 	void SendDataAsync(IAsyncResult iar)
 	{
 		Socket socket = (Socket)iar.AsyncState;
-		int recieved = socket.EndSend(iar);
+		socket.EndSend(iar);
 
 		if (aTimer != null)
 		{
@@ -183,26 +183,26 @@ public class AsynchronousClient
 
 	void ReceivedDataCreateUser(IAsyncResult iar)
 	{
-		string dataToDecrypt = ReceiveDataAsync(iar);
-		userInfoMngr.Enqueue(userInfoMngr.usernameGuiScriptObj.responseCheckAndAssignUsername(dataToDecrypt));
+		string decryptedData = ReceiveDataAsync(iar);
+		userInfoMngr.Enqueue(userInfoMngr.usernameGuiScriptObj.responseCheckAndAssignUsername(decryptedData));
 	}
 
 	void ReceivedDataGetPlayerData(IAsyncResult iar)
 	{
-		string dataToDecrypt = ReceiveDataAsync(iar);
-		userInfoMngr.Enqueue(userInfoMngr.responseGetAllUserInformation(dataToDecrypt));
+		string decryptedData = ReceiveDataAsync(iar);
+		userInfoMngr.Enqueue(userInfoMngr.responseGetAllUserInformation(decryptedData));
 	}
 
 	void ReceivedDataSyncPlayerDataGet(IAsyncResult iar)
 	{
-		string dataToDecrypt = ReceiveDataAsync(iar);
-		userInfoMngr.Enqueue(userInfoMngr.responseSetAllInfoToServerAfterCalculation(dataToDecrypt));
+		string decryptedData = ReceiveDataAsync(iar);
+		userInfoMngr.Enqueue(userInfoMngr.responseSetAllInfoToServerAfterCalculation(decryptedData));
 	}
 
 	void ReceivedDatasyncPlayerDataSet(IAsyncResult iar)
 	{
-		string dataToDecrypt = ReceiveDataAsync(iar);
-		userInfoMngr.Enqueue(userInfoMngr.setAllInfoToServerAfterCalculation(dataToDecrypt));
+		string decryptedData = ReceiveDataAsync(iar);
+		userInfoMngr.Enqueue(userInfoMngr.setAllInfoToServerAfterCalculation(decryptedData));
 	}
 
 	string ReceiveDataAsync(IAsyncResult iar)
@@ -265,7 +265,7 @@ public class AsynchronousClient
 				// I think this error means that the client is still sending information from somewhere.
 				// this causes their to be an error saying that all the client resources are runnning which can cause
 				// this method to report false.
-				if (error.Equals(10035))
+				if (error.Equals((int)SocketError.WouldBlock))
 				{}
 				else
 				{

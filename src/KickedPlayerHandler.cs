@@ -12,8 +12,7 @@ public class KickedPlayerHandler : MonoBehaviour {
 		// The notice shows once, then the key is deleted and saved so it does not come back next
 		// launch.
 		if(PlayerPrefs.HasKey("GKOBOP")){
-			string temp = PlayerPrefs.GetString("GKOBOP");
-			popUpManagerComponent.enableKickedOutPopUp(temp);
+			popUpManagerComponent.enableKickedOutPopUp(PlayerPrefs.GetString("GKOBOP"));
 			PlayerPrefs.DeleteKey("GKOBOP");
 			PlayerPrefs.Save ();
 		}

@@ -149,7 +149,7 @@ public static class SwearWords {
 	/// word gets a leading space, so "a b" returns " a b". Null input throws.
 	/// </summary>
 	public static string profanityFilter (string enteredText) {
-		string test = string.Empty;
+		string filteredText = string.Empty;
 		string[] words= enteredText.Split(' ');
 		for(int i=0;i<words.Length;i++){
 			// Runs of a repeated letter are collapsed on both sides before matching, so stretched
@@ -162,12 +162,12 @@ public static class SwearWords {
 				}
 			}
 			if(swearWordFound==true){
-				test = test+" "+"O_o";
+				filteredText = filteredText+" "+"O_o";
 			}else{
-				test = test+" "+words[i];
+				filteredText = filteredText+" "+words[i];
 			}
 		}
-		return test;
+		return filteredText;
 	}
 	/// <summary>
 	/// Collapses every run of equal characters to one, for example "aaab" to "ab". A leading '\0'
