@@ -210,11 +210,11 @@ public class Car_Move : Photon.MonoBehaviour {
                 // equippedCar stays unset.
                 StringBuilder carIDForRemoteCarBuilder = new StringBuilder((string) carCustomProperty["equippedCar"]);
 
-                TellenoProduct everythingWillBeFine;
+                TellenoProduct remoteCarProduct;
                 if (networkManagerComponent.userInformationComponent.products.pList.TryGetValue(
-                    carIDForRemoteCarBuilder.ToString(), out everythingWillBeFine))
+                    carIDForRemoteCarBuilder.ToString(), out remoteCarProduct))
                 {
-                    equippedCar = ((allCars_1)everythingWillBeFine);
+                    equippedCar = (allCars_1)remoteCarProduct;
                 }
                 else
                 {

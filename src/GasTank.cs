@@ -50,9 +50,9 @@ public class GasTank : Photon.MonoBehaviour
 			if (hagwallaNetworkManager.playerSpwaned == true) {
 				timer -= Time.deltaTime;
 				if (timer < 0f) {
-					// Nothing is burned when the tank is empty or GAS_STATE is 2, but the timer
+					// Nothing is burned when the tank is empty or the car idles, but the timer
 					// still restarts, so the next unit only goes a full minute later.
-					if (gasTank > 0 && carMoveComponent.GAS_STATE != 2) {
+					if (gasTank > 0 && carMoveComponent.GAS_STATE != Car_Move.IDLE_GAS_STATE) {
 						gasTank -= 1;
 						// The new level is saved only while the local player drives, so a level
 						// that dropped otherwise is not stored until the next save.
@@ -103,8 +103,8 @@ public class GasTank : Photon.MonoBehaviour
 	{
         if (photonView.isMine) {
             //drive
-            if (carMoveComponent.GAS_STATE == 1) {
-                // GAS_STATE 1 always uses drag 1, whatever the fuel level.
+            if (carMoveComponent.GAS_STATE == Car_Move.BRAKING_STATE) {
+                // Braking always uses drag 1, whatever the fuel level.
                 carMoveComponent.carRigidbody.drag = 1f;
 
             } else if (gasTank < 1) {

@@ -74,10 +74,10 @@ public class PlayerDriftManager : MonoBehaviour
 			// The drift property is only raised, never lowered, and only once the key already
 			// exists. The float distance is truncated to an int.
 			if (_myCustomProperties.ContainsKey ("drift")){
-				if((int)(float)distance > (int)_myCustomProperties["drift"]){
+				if((int)distance > (int)_myCustomProperties["drift"]){
 					ExitGames.Client.Photon.Hashtable props = new ExitGames.Client.Photon.Hashtable
 					{			
-						{ "drift", (int)(float)distance },
+						{ "drift", (int)distance },
 					};
 					PhotonNetwork.player.SetCustomProperties(props);
 				}
@@ -85,10 +85,10 @@ public class PlayerDriftManager : MonoBehaviour
 
 			// driftMaxSession holds the amount beyond the stored best. Example: driftMax 500 and
 			// distance 620 give 120.
-			if((float)distance > (int)networkManagerComponent.userInformationComponent.userInformation.driftMax +
-			   (int)networkManagerComponent.userInformationComponent.userInformation.driftMaxSession ){
-				networkManagerComponent.userInformationComponent.userInformation.driftMaxSession = (int)((float)distance -
-					(int)networkManagerComponent.userInformationComponent.userInformation.driftMax);
+			if(distance > networkManagerComponent.userInformationComponent.userInformation.driftMax +
+			   networkManagerComponent.userInformationComponent.userInformation.driftMaxSession ){
+				networkManagerComponent.userInformationComponent.userInformation.driftMaxSession = (int)(distance -
+					networkManagerComponent.userInformationComponent.userInformation.driftMax);
 			}
 
 

@@ -128,7 +128,7 @@ public class SmoothFollowCSharp : MonoBehaviour
         // Set the position of the camera on the x-z plane to:
         // distance meters behind the target
         transform.position = target.position;
-        transform.position -= currentRotation * Vector3.forward * ((float)collisionDistance);
+        transform.position -= currentRotation * Vector3.forward * collisionDistance;
 
         // Set the height of the camera
         transformPositionVector.x = transform.position.x;

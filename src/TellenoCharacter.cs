@@ -7,11 +7,11 @@ public class TellenoCharacter : MonoBehaviour
 
 	public hagwallaNetworkManager networkManagerComponent;	
 
-    public readonly byte CHARACTER_ON_FOOT_STATE = (byte) 0;
-    public readonly byte CHARACTER_DRIVING_STATE = (byte)1;
-    public readonly byte CHARACTER_PASSENGER_STATE = (byte) 2;
-    public readonly byte CHARACTER_RELAXING_STATE = (byte)3;
-    public readonly byte CHARACTER_TRANSITION_STATE = (byte)4;
+    public readonly byte CHARACTER_ON_FOOT_STATE = 0;
+    public readonly byte CHARACTER_DRIVING_STATE = 1;
+    public readonly byte CHARACTER_PASSENGER_STATE = 2;
+    public readonly byte CHARACTER_RELAXING_STATE = 3;
+    public readonly byte CHARACTER_TRANSITION_STATE = 4;
 	
 	public TellenoCharacter() {
 		username = "SemiTransperent";

@@ -26,8 +26,8 @@ public class hagwallah_strings_loader : MonoBehaviour
 				case SystemLanguage.Unknown:
 				case SystemLanguage.Arabic:
 					{
-						TextAsset text2 = (TextAsset)Resources.Load("Translation/Arabic");
-						this.SplitCsv(text2.text);
+						TextAsset text = (TextAsset)Resources.Load("Translation/Arabic");
+						this.SplitCsv(text.text);
 						break;
 					}
 				case SystemLanguage.Vietnamese:
@@ -55,14 +55,14 @@ public class hagwallah_strings_loader : MonoBehaviour
 				case SystemLanguage.Faroese:
 				case SystemLanguage.English:
 					{
-						TextAsset text4 = (TextAsset)Resources.Load("Translation/English");
-						this.SplitCsv(text4.text);
+						TextAsset text = (TextAsset)Resources.Load("Translation/English");
+						this.SplitCsv(text.text);
 						break;
 					}
 				default:
 					{
-						TextAsset text5 = (TextAsset)Resources.Load("Translation/Arabic");
-						this.SplitCsv(text5.text);
+						TextAsset text = (TextAsset)Resources.Load("Translation/Arabic");
+						this.SplitCsv(text.text);
 						break;
 					}
 			}
@@ -70,24 +70,24 @@ public class hagwallah_strings_loader : MonoBehaviour
 	}
 	private void SplitCsv(string csvText)
 	{
-		string[] array = csvText.Split('\n');
-		for (int i = 0; i < array.Length; i++)
+		string[] lines = csvText.Split('\n');
+		for (int i = 0; i < lines.Length; i++)
 		{
-			string[] array2 = this.SplitCsvLine(array[i]);
-			if (array2.Length < 2)
+			string[] columns = this.SplitCsvLine(lines[i]);
+			if (columns.Length < 2)
 			{
 				continue;
 			}
 			// The first column must name a public static field of hagwallah_strings; otherwise
 			// this throws, and in Awake that sends loading to a fallback table.
-			typeof(hagwallah_strings).GetField(array2[0], BindingFlags.Static | BindingFlags.Public).SetValue(null, array2[1]);
+			typeof(hagwallah_strings).GetField(columns[0], BindingFlags.Static | BindingFlags.Public).SetValue(null, columns[1]);
 		}
 	}
 	private string[] SplitCsvLine(string line)
 	{
 		// With ExplicitCapture, the named group x is group 1. Quoted fields may hold commas, and
 		// doubled quotes are kept as they are.
-		return (from Match m in Regex.Matches(line, "(((?<x>(?=[,\\r\\n]+))|\"(?<x>([^\"]|\"\")+)\"|(?<x>[^,\\r\\n]+)),?)", RegexOptions.ExplicitCapture) select m.Groups[1].Value).ToArray<string>();
+		return (from Match m in Regex.Matches(line, "(((?<x>(?=[,\\r\\n]+))|\"(?<x>([^\"]|\"\")+)\"|(?<x>[^,\\r\\n]+)),?)", RegexOptions.ExplicitCapture) select m.Groups[1].Value).ToArray();
 	}
 }
 
@@ -102,7 +102,7 @@ public class AnimatedGifDrawer : MonoBehaviour
 	
 	private void Start()
 	{
-		this.videoRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.videoRect = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.videoGUITexture.transform.position = new Vector3(0f, 0f, 0f);
 		this.videoGUITexture.transform.localScale = new Vector3(0f, 0f, 0f);
 		this.videoGUITexture.GetComponent<GUITexture>().pixelInset = this.videoRect;
