@@ -77,7 +77,7 @@ public class PopUpBuy : MonoBehaviour
 
 	private ObscuredInt amountOfCoinsReceivedFromDiamonds;
 
-	private ObscuredInt currentRequstedAction = (ObscuredInt)0;
+	private ObscuredInt currentRequstedAction = 0;
 
 	private void Update()
 	{
@@ -144,7 +144,7 @@ public class PopUpBuy : MonoBehaviour
 		stringBuilder.Append(" ");
 		stringBuilder.Append(hagwallah_strings.priceString);
 		popUpBuyDescriptionPrice.text = stringBuilder.ToString();
-		currentRequstedAction = (ObscuredInt)(int)action;
+		currentRequstedAction = (int)action;
 		if (productManagerComponent.userInformationComponent.userInformation.coin >= price)
 		{
 			canAffordCoinBuy();
@@ -201,7 +201,7 @@ public class PopUpBuy : MonoBehaviour
 
 	public void hideBuyPopUp()
 	{
-		if ((int)currentRequstedAction == 939425)
+		if (currentRequstedAction == (int)requstedAction.KickPlayer)
 		{
 			networkManagerComponent.PlayerListComponent.potentialKick.Clear();
 		}
@@ -219,13 +219,11 @@ public class PopUpBuy : MonoBehaviour
 
 	public void buyPopUpGuiEventButton()
 	{
-		if (((int)currentRequstedAction == 939425) && networkManagerComponent.PlayerListComponent.potentialKick.Count != 0)
+		if (currentRequstedAction == (int)requstedAction.KickPlayer && networkManagerComponent.PlayerListComponent.potentialKick.Count != 0)
 		{
-			UserInformationManager.UserInformation userInformation = productManagerComponent.userInformationComponent.userInformation;
-			userInformation.coin -= price;
-			UserInformationManager.UserInformation userInformation2 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation2.coinSession -= price;
-			networkManagerComponent.PlayerListComponent.canKick = (ObscuredBool)false;
+			productManagerComponent.userInformationComponent.userInformation.coin -= price;
+			productManagerComponent.userInformationComponent.userInformation.coinSession -= price;
+			networkManagerComponent.PlayerListComponent.canKick = false;
 			networkManagerComponent.chatManagerComponent.sendChatMessage(ChatManager.chatChannel.kick, "kick", networkManagerComponent.PlayerListComponent.potentialKick[0].name);
 			Hashtable propertiesToSet = new Hashtable { 
 		{
@@ -238,37 +236,29 @@ public class PopUpBuy : MonoBehaviour
 			networkManagerComponent.PlayerListComponent.setKickTimeInPrefs();
 			networkManagerComponent.PlayerListComponent.potentialKick.Clear();
 		}
-		if ((int)currentRequstedAction == 939426)
+		if (currentRequstedAction == (int)requstedAction.FillTank)
 		{
-			UserInformationManager.UserInformation userInformation3 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation3.coin -= price;
-			UserInformationManager.UserInformation userInformation4 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation4.coinSession -= price;
+			productManagerComponent.userInformationComponent.userInformation.coin -= price;
+			productManagerComponent.userInformationComponent.userInformation.coinSession -= price;
 			tankToFill.filledTheTank();
 		}
-		if ((int)currentRequstedAction == 939427)
+		if (currentRequstedAction == (int)requstedAction.ExpressFill)
 		{
-			UserInformationManager.UserInformation userInformation5 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation5.coin -= price;
-			UserInformationManager.UserInformation userInformation6 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation6.coinSession -= price;
+			productManagerComponent.userInformationComponent.userInformation.coin -= price;
+			productManagerComponent.userInformationComponent.userInformation.coinSession -= price;
 			tankToFill.showExpressFillButton = false;
 			tankToFill.filledTheTank();
 		}
-		if ((int)currentRequstedAction == 939428)
+		if (currentRequstedAction == (int)requstedAction.BuyCharClothes)
 		{
-			UserInformationManager.UserInformation userInformation7 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation7.coin -= price;
-			UserInformationManager.UserInformation userInformation8 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation8.coinSession -= price;
+			productManagerComponent.userInformationComponent.userInformation.coin -= price;
+			productManagerComponent.userInformationComponent.userInformation.coinSession -= price;
 			productManagerComponent.buy(product, root);
 		}
-		if ((int)currentRequstedAction == 939429)
+		if (currentRequstedAction == (int)requstedAction.BuyCarProducts)
 		{
-			UserInformationManager.UserInformation userInformation9 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation9.coin -= price;
-			UserInformationManager.UserInformation userInformation10 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation10.coinSession -= price;
+			productManagerComponent.userInformationComponent.userInformation.coin -= price;
+			productManagerComponent.userInformationComponent.userInformation.coinSession -= price;
 			productManagerComponent.buy(product, root);
 		}
 		productManagerComponent.userInformationComponent.syncWhileInGameplay();
@@ -279,14 +269,10 @@ public class PopUpBuy : MonoBehaviour
 	{
 		if (productManagerComponent.userInformationComponent.userInformation.ruby >= diamondsNeeded)
 		{
-			UserInformationManager.UserInformation userInformation = productManagerComponent.userInformationComponent.userInformation;
-			userInformation.ruby -= diamondsNeeded;
-			UserInformationManager.UserInformation userInformation2 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation2.rubySession -= diamondsNeeded;
-			UserInformationManager.UserInformation userInformation3 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation3.coin += amountOfCoinsReceivedFromDiamonds;
-			UserInformationManager.UserInformation userInformation4 = productManagerComponent.userInformationComponent.userInformation;
-			userInformation4.coinSession += amountOfCoinsReceivedFromDiamonds;
+			productManagerComponent.userInformationComponent.userInformation.ruby -= diamondsNeeded;
+			productManagerComponent.userInformationComponent.userInformation.rubySession -= diamondsNeeded;
+			productManagerComponent.userInformationComponent.userInformation.coin += amountOfCoinsReceivedFromDiamonds;
+			productManagerComponent.userInformationComponent.userInformation.coinSession += amountOfCoinsReceivedFromDiamonds;
 			canAffordCoinBuy();
 		}
 		else

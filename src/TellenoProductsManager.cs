@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Linq;
 using UnityEngine.Audio;
 using UnityEngine.UI;
@@ -136,7 +135,7 @@ public class TellenoProductsManager : MonoBehaviour
     isShopOpen = true;
 
         // Update shows the car-shop exit button only while this is false.
-        if (isCharacterProduct(category) || ((MemberInfo)category.GetType()).Name.Equals("character_3"))
+        if (isCharacterProduct(category) || category.GetType().Name.Equals("character_3"))
         {
             isCharacterShop = true;
         }else
@@ -222,7 +221,7 @@ public class TellenoProductsManager : MonoBehaviour
     {
         // A type whose base is TellenoProduct is a top-level category and is no one's child.
         // Stopping here also means an instance of TellenoProduct itself is never created.
-        if (((MemberInfo)subCategory.GetType().BaseType).Name.Equals(typeof(TellenoProduct).Name))
+        if (subCategory.GetType().BaseType.Name.Equals(typeof(TellenoProduct).Name))
         {
             return;
         }
@@ -246,7 +245,7 @@ public class TellenoProductsManager : MonoBehaviour
         }
         else
         {
-            findCategoryChild((TellenoProduct)ScriptableObject.CreateInstance(((MemberInfo)subCategory.GetType().BaseType).Name), wantedCategory);
+            findCategoryChild((TellenoProduct)ScriptableObject.CreateInstance(subCategory.GetType().BaseType.Name), wantedCategory);
         }
     }
 
@@ -358,7 +357,7 @@ public class TellenoProductsManager : MonoBehaviour
                 //item is locked
 
                 //remove used element from tryOnList
-                if (tryOnList.Exists(element => ((MemberInfo)element.GetType()).Name.Equals(((MemberInfo)category.GetType()).Name)))
+                if (tryOnList.Exists(element => element.GetType().Name.Equals(category.GetType().Name)))
                 {
 
                     //check if its a removable element
@@ -395,9 +394,9 @@ public class TellenoProductsManager : MonoBehaviour
                     // One item per slot, where the slot is the type two levels up, compared by
                     // name. Trying a new car replaces the car already tried, since every car
                     // class's grandparent is carList_1.
-                    if (tryOnList.Exists(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)category.GetType().BaseType.BaseType).Name)))
+                    if (tryOnList.Exists(element => element.GetType().BaseType.BaseType.Name.Equals(category.GetType().BaseType.BaseType.Name)))
                     {
-                        TellenoProduct currentlyTriedProduct = tryOnList.Find(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)category.GetType().BaseType.BaseType).Name));
+                        TellenoProduct currentlyTriedProduct = tryOnList.Find(element => element.GetType().BaseType.BaseType.Name.Equals(category.GetType().BaseType.BaseType.Name));
 
                         currentlyTriedProduct.productGameobjectStruct.productGameobject.SetActive(false);
 
@@ -433,7 +432,7 @@ public class TellenoProductsManager : MonoBehaviour
                 //item is unlocked
 
                 //remove used element from tryOnList
-                if (tryOnList.Exists(element => ((MemberInfo)element.GetType()).Name.Equals(((MemberInfo)category.GetType()).Name)))
+                if (tryOnList.Exists(element => element.GetType().Name.Equals(category.GetType().Name)))
                 {
 
                     //check if its a removable element
@@ -447,9 +446,9 @@ public class TellenoProductsManager : MonoBehaviour
                 }
                 else
                 {
-                    if (tryOnList.Exists(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)category.GetType().BaseType.BaseType).Name)))
+                    if (tryOnList.Exists(element => element.GetType().BaseType.BaseType.Name.Equals(category.GetType().BaseType.BaseType.Name)))
                     {
-                        TellenoProduct currentlyTriedProduct = tryOnList.Find(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)category.GetType().BaseType.BaseType).Name));
+                        TellenoProduct currentlyTriedProduct = tryOnList.Find(element => element.GetType().BaseType.BaseType.Name.Equals(category.GetType().BaseType.BaseType.Name));
 
                         currentlyTriedProduct.productGameobjectStruct.productGameobject.SetActive(false);
 
@@ -468,14 +467,14 @@ public class TellenoProductsManager : MonoBehaviour
 
                 //remove element from equiped product list
 
-                if (userInformationComponent.userInformation.equipedProducts.Exists(element => ((MemberInfo)element.GetType()).Name.Equals(((MemberInfo)category.GetType()).Name)))
+                if (userInformationComponent.userInformation.equipedProducts.Exists(element => element.GetType().Name.Equals(category.GetType().Name)))
                 {
 
                     //check if its a removable element
                     if (category.productGameobjectStruct.removable == true)
                     {
                         //remove element from equiped list if it is no longer tried on
-                        if (!tryOnList.Exists(element => ((MemberInfo)element.GetType()).Name.Equals(((MemberInfo)category.GetType()).Name)))
+                        if (!tryOnList.Exists(element => element.GetType().Name.Equals(category.GetType().Name)))
                         {
                             // An equipped removable item is unequipped only once the click above
                             // has taken it off. A non-removable item stays equipped.
@@ -488,9 +487,9 @@ public class TellenoProductsManager : MonoBehaviour
                     // Equipping replaces whatever is equipped in the same two-levels-up slot. This
                     // keeps at most one equipped item per slot as long as every add goes through
                     // here or through buy.
-                    if (userInformationComponent.userInformation.equipedProducts.Exists(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)category.GetType().BaseType.BaseType).Name)))
+                    if (userInformationComponent.userInformation.equipedProducts.Exists(element => element.GetType().BaseType.BaseType.Name.Equals(category.GetType().BaseType.BaseType.Name)))
                     {
-                        TellenoProduct currentlyEquipedProduct = userInformationComponent.userInformation.equipedProducts.Find(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)category.GetType().BaseType.BaseType).Name));
+                        TellenoProduct currentlyEquipedProduct = userInformationComponent.userInformation.equipedProducts.Find(element => element.GetType().BaseType.BaseType.Name.Equals(category.GetType().BaseType.BaseType.Name));
 
                         userInformationComponent.userInformation.equipedProducts.Remove(currentlyEquipedProduct);
                     }
@@ -524,9 +523,9 @@ public class TellenoProductsManager : MonoBehaviour
 
         // A bought item is equipped at once, replacing the item in its slot. The reopen below
         // unlocks it, because lock state is rebuilt from boughtProducts.
-        if (userInformationComponent.userInformation.equipedProducts.Exists(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)product.GetType().BaseType.BaseType).Name)))
+        if (userInformationComponent.userInformation.equipedProducts.Exists(element => element.GetType().BaseType.BaseType.Name.Equals(product.GetType().BaseType.BaseType.Name)))
         {
-            TellenoProduct currentlyEquipedProduct = userInformationComponent.userInformation.equipedProducts.Find(element => ((MemberInfo)element.GetType().BaseType.BaseType).Name.Equals(((MemberInfo)product.GetType().BaseType.BaseType).Name));
+            TellenoProduct currentlyEquipedProduct = userInformationComponent.userInformation.equipedProducts.Find(element => element.GetType().BaseType.BaseType.Name.Equals(product.GetType().BaseType.BaseType.Name));
 
             userInformationComponent.userInformation.equipedProducts.Remove(currentlyEquipedProduct);
         }
@@ -563,7 +562,7 @@ public class TellenoProductsManager : MonoBehaviour
                 }
             }
             // Other clients receive the list under this exact key.
-            ExitGames.Client.Photon.Hashtable playerCustomProps = new ExitGames.Client.Photon.Hashtable() { { "equipedProductsString", equipedProductsString } };
+            ExitGames.Client.Photon.Hashtable playerCustomProps = new ExitGames.Client.Photon.Hashtable() { { Hashtable_strings.hashtableEquipedProductsString, equipedProductsString } };
 
             PhotonNetwork.player.SetCustomProperties(playerCustomProps);
         }
@@ -623,16 +622,16 @@ public class TellenoProductsManager : MonoBehaviour
     /// </summary>
     public bool isCharacterProduct(TellenoProduct product)
     {
-        if (((MemberInfo)product.GetType()).Name.Equals(typeof(character_3).Name))
+        if (product.GetType().Name.Equals(typeof(character_3).Name))
         {
             return true;
         }
 
-        while (!((MemberInfo)product.GetType()).Name.Equals(typeof(TellenoProduct).Name))
+        while (!product.GetType().Name.Equals(typeof(TellenoProduct).Name))
         {
             product = (TellenoProduct)ScriptableObject.CreateInstance((product.GetType().BaseType).Name);
 
-            if (((MemberInfo)product.GetType()).Name.Equals(typeof(character_3).Name))
+            if (product.GetType().Name.Equals(typeof(character_3).Name))
             {
                 return true;
             }

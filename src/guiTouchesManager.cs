@@ -238,15 +238,15 @@ public class guiTouchesManager : Photon.MonoBehaviour {
 				if (!carMove.isEditor) {
 
 					// Gas takes priority over brake, and brake over reverse; with nothing pressed
-					// the state is 2.
+					// the car idles.
 					if (isGasPadelPressed) {
-						carMove.GAS_STATE = 0;
+						carMove.GAS_STATE = Car_Move.FLOORING_IT_STATE;
 					} else if (isBrakePressed) {
-						carMove.GAS_STATE = 1;
+						carMove.GAS_STATE = Car_Move.BRAKING_STATE;
 					} else if (isReversePressed) {
-						carMove.GAS_STATE = 3;
+						carMove.GAS_STATE = Car_Move.REVERSE_STATE;
 					} else {
-						carMove.GAS_STATE = 2;
+						carMove.GAS_STATE = Car_Move.IDLE_GAS_STATE;
 					}
 
 				}
