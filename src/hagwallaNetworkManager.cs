@@ -1149,7 +1149,7 @@ new Vector3(3127.5f, 12.4f, 1538.3f), new Vector3(2908.4f, 3.4f, 1420.9f), new V
       userInformationComponent.userInformation.equipedProducts.Add(equippedCar);
     }
     props.Add("equippedCar", equippedCar.productID); //name important for chars array list
-    props.Add("equipedProductsString", equippedProductsString);
+    props.Add(Hashtable_strings.hashtableEquipedProductsString, equippedProductsString);
 
     PhotonNetwork.player.SetCustomProperties(props, null, false);
   }
